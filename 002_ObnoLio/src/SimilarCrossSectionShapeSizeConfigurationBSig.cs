@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ObnoLio
+{
+	[Serializable]
+	[DataContract]
+	public class SimilarCrossSectionShapeSizeConfigurationBSig : SimilarityConfigurationBSig
+	{
+		public SimilarCrossSectionShapeSizeConfigurationBSig(Part comparePart, bool inUseNormalised) :
+			this((Signature)comparePart.Signature, inUseNormalised)
+        {
+        }
+		public SimilarCrossSectionShapeSizeConfigurationBSig(Signature inCompareSignature, bool inUseNormalised)
+		{
+            this.Init();
+			_compareSignature = inCompareSignature;
+			_useNormalised = inUseNormalised;
+		}
+
+		private void Init()
+		{
+			// Index 15 appears twice, so that criterion is counted twice in the comparison.
+			_criteriaIndicesToUse = new int[] { 
+			2,3,4,5,6,
+			10,11,12,13,14,15,
+			15,
+			17,
+			21,
+			23,
+			25, 
+			27, 
+			};
+		}
+	}
+}

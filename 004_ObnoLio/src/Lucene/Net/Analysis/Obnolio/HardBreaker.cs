@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+
+namespace Lucene.Net.Analysis.Obnolio
+{
+    /// <summary>
+    /// Hard Breaker - Defines token for separation of words
+    /// </summary>
+    public class HardBreaker : CharTokenizer
+    {        
+        public HardBreaker(TextReader in_Renamed) : base(in_Renamed)
+        {
+        }
+
+        /// <summary>
+        /// Any character listed here ends a token and is dropped. Example: "bolt_M8-20.sldprt"
+        /// splits into "bolt", "M8", "20" and "sldprt".
+        /// </summary>
+        protected override bool IsTokenChar(char c)
+        {
+            bool isTokenChar = true;
+
+            // they are hard breakers not valid tokenize chars
+            if (char.IsWhiteSpace(c)) {      isTokenChar = false; }
+            else if (c == '_') { isTokenChar = false; }
+            else if (c == '.') { isTokenChar = false; }
+            else if (c == '\\'){ isTokenChar = false; }
+            else if (c == '/') { isTokenChar = false; }
+            else if (c == ':') { isTokenChar = false; }
+            else if (c == '-') { isTokenChar = false; }
+            else if (c == ',') { isTokenChar = false; }
+            else if (c == ';') { isTokenChar = false; }
+            else if (c == '(') { isTokenChar = false; }
+            else if (c == ')') { isTokenChar = false; }
+            else if (c == '{') { isTokenChar = false; }
+            else if (c == '}') { isTokenChar = false; }
+            else if (c == '[') { isTokenChar = false; }
+            else if (c == ']') { isTokenChar = false; }
+            
+            return isTokenChar;
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using pellenix.publisher.sentinel.system;
+using System.IO;
+
+namespace pellenix.publisher.sentinelService.source
+{
+    /// <summary>
+    /// Wraps a live FileSystemWatcher, which is created only for jobs with no scan interval that do
+    /// not run once; every other job relies on the timed scanner alone.
+    /// </summary>
+    public class SentinelFileSystemWatcher
+    {
+        FileSystemWatcher       watcher;
+        AsyncFSEventSentinelCall   m_sentinelDelegate;
+        SentinelJob             m_sentinelJob;
+
+        public SentinelFileSystemWatcher(AsyncFSEventSentinelCall sentinelDelegate, SentinelJob sentinelJob)
+        {
+            m_sentinelJob = sentinelJob;
+            if (m_sentinelJob.Settings.Basic.Interval < 1 && 
+                m_sentinelJob.Settings.Advanced.RunOnlyOnce == false)
+            {
+                m_sentinelDelegate = sentinelDelegate;
+                watcher = new FileSystemWatcher();
+
+                // A 64 KB buffer lowers the chance of overflow when many changes arrive in a
+                // burst.
+                watcher.InternalBufferSize = 64*1024;
+
+                string path = m_sentinelJob.Settings.Basic.Source;
+                if (path[path.Length - 1] != '\\')
+                {
+                    path = path + "\\";
+                }
+                watcher.Path = path;
+
+                watcher.NotifyFilter =  NotifyFilters.FileName | 
+                                        NotifyFilters.DirectoryName | 
+                                        NotifyFilters.Size | 
+                                        NotifyFilters.LastWrite;
+                watcher.IncludeSubdirectories = m_sentinelJob.Settings.Basic.IncludeSubFolders;
+  
+                watcher.Created += new FileSystemEventHandler(CreateFSEvent);
+                watcher.Changed += new FileSystemEventHandler(ChangeFSEvent);
+                watcher.Renamed += new RenamedEventHandler(RenameFSEvent);
+                watcher.Deleted += new FileSystemEventHandler(DeleteFSEvent);
+
+                watcher.EnableRaisingEvents = true;
+            }
+        }
+
+        public void CreateFSEvent(object source, FileSystemEventArgs e)
+        {
+            // BeginInvoke returns at once, so the watcher's event thread is never held up by
+            // queueing work.
+            m_sentinelDelegate.BeginInvoke(e, FSEventType.Create, null, null);
+        }
+
+        public void ChangeFSEvent(object source, FileSystemEventArgs e)
+        {
+            m_sentinelDelegate.BeginInvoke(e, FSEventType.Change, null, null);
+        }
+
+        public void RenameFSEvent(object source, RenamedEventArgs e)
+        {
+            m_sentinelDelegate.BeginInvoke(e, FSEventType.Rename, null, null);
+        }
+
+        public void DeleteFSEvent(object source, FileSystemEventArgs e)
+        {
+            m_sentinelDelegate.BeginInvoke(e, FSEventType.Delete, null, null);
+        }
+
+        /// <summary>
+        /// Errors during shutdown are swallowed so the remaining teardown can still run.
+        /// </summary>
+        public void Terminate()
+        {
+            try
+            {
+                if (watcher != null)
+                {
+                    watcher.EnableRaisingEvents = false;
+
+                    watcher.Dispose();
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+    }
+}
