@@ -1065,7 +1065,7 @@ namespace ObnoLio
                 if (currentShapeStore != null)
                 {
                     // Execute random query 
-                    var inRQ = new RandomQuery(orderedPartsList);
+                    var inRQ = new RandomQuery(seed);
 
                     var result = currentShapeStore.RunRandomQuery(inRQ);
                     currentLayout = layoutManager.CreateGridLayout(result, numPartsPerAxis);

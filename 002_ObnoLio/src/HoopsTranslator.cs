@@ -144,12 +144,12 @@ namespace ObnoLio
             for (i = 0; i < xNumTempShells; i++)
             {
                 HCS.Find_Contents(xTempHoopsString, ref xTempKey);
-                HCS.Show_Shell_Size(xTempKey, ref xTempNumPoints, ref xTempNumFaces);
+                HCS.Show_Shell_Size(xTempKey, out xTempNumPoints, out xTempNumFaces);
                 xTempPointList = new float[3 * xTempNumPoints];
                 // The HOOPS face-list length is used as an array size here, not the triangle
                 // count.
                 xTempVert = new int[xTempNumFaces];
-                HCS.Show_Shell(xTempKey, ref xTempNumPoints, xTempPointList, ref xTempNumFaces, xTempVert);
+                HCS.Show_Shell(xTempKey, out xTempNumPoints, xTempPointList, out xTempNumFaces, xTempVert);
                 xPointsList.Add(xTempPointList);
                 xFacesList.Add(xTempVert);
                 // The point and face totals are summed over all shells so the merged arrays can be
@@ -229,18 +229,18 @@ namespace ObnoLio
                 HCS.Show_Contents_Count(out xNumTempShells);
 
                 int xTempKey = 0, xTempNumPoints = 0, xTempNumFaces = 0;
-                // These counts are declared outside the loop and are passed by ref, so each
+                // These counts are declared outside the loop and are passed as out, so each
                 // shell's call overwrites them.
                 int xOutPointCount = 0, xOutFaceListSize = 0;
                 for (int i = 0; i < xNumTempShells; i++)
                 {
                     HCS.Find_Contents(xTempHoopsString, ref xTempKey);
-                    HCS.Show_Shell_Size(xTempKey, ref xTempNumPoints, ref xTempNumFaces);
+                    HCS.Show_Shell_Size(xTempKey, out xTempNumPoints, out xTempNumFaces);
 
                     float[] xInPoints = new float[3 * xTempNumPoints];
                     int[] xInFaceList = new int[xTempNumFaces];
 
-                    HCS.Show_Shell(xTempKey, ref xTempNumPoints, xInPoints, ref xTempNumFaces, xInFaceList);
+                    HCS.Show_Shell(xTempKey, out xTempNumPoints, xInPoints, out xTempNumFaces, xInFaceList);
 
                     float[] xOutPoints = new float[3 * xTempNumPoints];
                     int[] xOutFaceList = new int[xTempNumFaces];
@@ -356,13 +356,13 @@ namespace ObnoLio
                 for (int i = 0; i < xNumTempShells; i++)
                 {
                     HCS.Find_Contents(xTempHoopsString, ref xTempKey);
-                    HCS.Show_Shell_Size(xTempKey, ref xTempNumPoints, ref xTempNumFaces);
+                    HCS.Show_Shell_Size(xTempKey, out xTempNumPoints, out xTempNumFaces);
 
                     float[] xInPoints = new float[3 * xTempNumPoints];
                     int[] xInFaceList = new int[xTempNumFaces];
 
                     // The buffers for each shell are sized from Show_Shell_Size just above.
-                    HCS.Show_Shell(xTempKey, ref xTempNumPoints, xInPoints, ref xTempNumFaces, xInFaceList);
+                    HCS.Show_Shell(xTempKey, out xTempNumPoints, xInPoints, out xTempNumFaces, xInFaceList);
 
                     float[] xOutPoints = new float[3 * xTempNumPoints];
                     int[] xOutFaceList = new int[xTempNumFaces];

@@ -270,9 +270,9 @@ namespace ObnoLio
 				return;
 			}
 			// This function wants to always save the files to the disk
-			if (PartState.Loaded == partState_ || PartState.GloballyCached == partState_)
+			if (PartState.LocallyCached == partState_ || PartState.GloballyCached == partState_)
 			{
-				// Loaded and GloballyCached parts hold no byte arrays, so they are first pulled
+				// LocallyCached and GloballyCached parts hold no byte arrays, so they are first pulled
 				// back into memory or nothing would be written.
 				MakeInternallyStored(); // If this is called only to save to a different disk then don't lose its memory data
 			}
@@ -348,7 +348,7 @@ namespace ObnoLio
 				MakeLocallyCached(directoryToSaveTo);
 			}
 
-			if (PartState.Loaded == partState_)
+			if (PartState.LocallyCached == partState_)
 			{
 				// Move the cached files to the directory to be saved to if they aren't already there
 				if (meshFileInfo_ != null)
@@ -407,7 +407,7 @@ namespace ObnoLio
 					bitmapData_ = null;
 				}
 			}
-			if (PartState.Loaded == partState_)
+			if (PartState.LocallyCached == partState_)
 			{
 				try
 				{
@@ -528,7 +528,7 @@ namespace ObnoLio
 			// The lock keeps a part's concurrent mesh loads from racing over mesh_.
 			lock (runningLock)
 			{
-				if (partState_ == PartState.Loaded)
+				if (partState_ == PartState.LocallyCached)
 				{
 					if (meshFileInfo_ != null)
 					{
@@ -623,7 +623,7 @@ namespace ObnoLio
 		/// </summary>
 		private void LoadBitmap()
 		{
-			if (partState_ == PartState.Loaded)
+			if (partState_ == PartState.LocallyCached)
 			{
 				if (bitmapFileInfo_ != null)
 				{

@@ -9,7 +9,7 @@ namespace pellenix.publisher
 	/// Static holder for the connection string; it is shared process-wide, so every caller connects
 	/// to the last value assigned.
 	/// </summary>
-	internal static class DBAccess
+	internal static class DBAccessHelper
 	{
 		private static string s_databaseConnection;
 

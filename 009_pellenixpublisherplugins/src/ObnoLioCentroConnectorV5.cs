@@ -111,7 +111,7 @@ namespace pellenix.publisher.plugins
                 Process p = Process.Start(procStartInfo);
 
                 // determine timeout from the settings in the job file
-                int timeout = job.TimeLimit.Milliseconds;
+                int timeout = (int)job.TimeLimit.TotalMilliseconds;
                 // Zero falls back to a 30 second default.
                 if (timeout == 0)
                 {

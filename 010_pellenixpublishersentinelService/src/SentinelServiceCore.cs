@@ -65,10 +65,6 @@ namespace pellenix.publisher.sentinelService
 
         public void Start()
         {            
-            // The manager is started before the validity check, so it runs even when timers will
-            // not be created.
-            m_sentinelManager.Start();            
-
             string dStr;
             if (!m_isValid)
             {
@@ -77,6 +73,8 @@ namespace pellenix.publisher.sentinelService
                 Console.Error.WriteLine(dStr);
                 return;
             }
+
+            m_sentinelManager.Start();            
 
             dStr = string.Format(Thread.CurrentThread.CurrentCulture, "{0} - New instance of Sentinel ServiceCore created", DateTime.Now.ToLongTimeString());
             AddEventLog(dStr, EventLogEntryType.Information);

@@ -53,7 +53,7 @@ namespace pellenix.publisher.service
             }
             catch (ArgumentException)
             {
-                AddEventLog(string.Format("CENTRO Sentinel Service already Installed, getting ready to start "), EventLogEntryType.Information);
+                AddEventLog(string.Format("CENTRO Publisher Service already Installed, getting ready to start "), EventLogEntryType.Information);
  
                	found = true;
            }   

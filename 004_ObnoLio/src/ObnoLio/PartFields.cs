@@ -53,40 +53,33 @@ namespace ObnoLio
 
 		public PartFields(Part part, long location)
 		{
-			uri_ = new Field("uri",
+			uri_ = new StringField("uri",
 				part.Uri.AbsoluteUri,
-				Field.Store.YES,
-				Field.Index.UN_TOKENIZED);
+				Field.Store.YES);
 
-			uri_tokenised_ = new Field("uri_tokenised",
+			uri_tokenised_ = new TextField("uri_tokenised",
 				part.Uri.AbsoluteUri,
-				Field.Store.YES,
-				Field.Index.TOKENIZED);
+				Field.Store.YES);
 
-			name_ = new Field("filename",
+			name_ = new StringField("filename",
 				part.PropertySet.GetValue("FullName"),
-				Field.Store.YES, 
-				Field.Index.UN_TOKENIZED);
+				Field.Store.YES);
 
-			created_ = new Field("created",
+			created_ = new StringField("created",
 				part.PropertySet.GetValue("CreationTime"),
-				Field.Store.YES, 
-				Field.Index.UN_TOKENIZED);
+				Field.Store.YES);
 
-			modified_ = new Field("modified",
+			modified_ = new StringField("modified",
 				part.PropertySet.GetValue("LastWriteTime"),
-				Field.Store.YES, 
-				Field.Index.UN_TOKENIZED);
+				Field.Store.YES);
 
-			length_ = new Field("length",
+			length_ = new StringField("length",
 				part.PropertySet.GetValue("Length"),
-				Field.Store.YES, 
-				Field.Index.UN_TOKENIZED);
+				Field.Store.YES);
 
-			location_ = new Field("location",
+			location_ = new StringField("location",
 				location.ToString(),
-				Field.Store.YES, 
-				Field.Index.UN_TOKENIZED);
+				Field.Store.YES);
 		}
 	}
 }

@@ -6,12 +6,12 @@ using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
-using Lucene.Net.Search.Function;
 using Lucene.Net.Store;
 using Lucene.Net.Util;
 using Lucene.Net.Analysis.Obnolio;
+using Lucene.Net.Analysis.TokenAttributes;
 
 namespace ObnoLio
 {
@@ -92,9 +92,9 @@ namespace ObnoLio
 			// Opening, optimizing and closing once here creates the index if it is missing and
 			// clears a stale lock before any real use.
 			IndexWriter writer = OpenIndexWriter(indexDirectory_);
-			writer.Optimize();
+			writer.ForceMerge(1);
 			writer.Commit();
-			writer.Close();
+			writer.Dispose();
             // Parts are cached locally under "Cache" in the index directory; AddPart depends on
             // this folder existing.
             cachePath_ = Path.Combine(inIndexDirectory.FullName, "Cache");
@@ -144,11 +144,11 @@ namespace ObnoLio
 					else
 					{
                       
-						if(IndexWriter.IsLocked(directory.FullName))
+						if(IndexWriter.IsLocked(FSDirectory.Open(directory.FullName)))
 						{
 							try
 							{
-								IndexWriter.Unlock(FSDirectory.GetDirectory(directory));
+								IndexWriter.Unlock(FSDirectory.Open(directory.FullName));
 								writer = OpenIndexWriter(directory,false);
 							}
 							catch 
@@ -172,7 +172,7 @@ namespace ObnoLio
 
 		private IndexWriter OpenIndexWriter(DirectoryInfo directory, bool createNewIndex)
 		{
-            return new IndexWriter(directory.FullName, new CADFileNameAnalyzer(), createNewIndex);
+            return new IndexWriter(FSDirectory.Open(directory.FullName), new IndexWriterConfig(LuceneVersion.LUCENE_48, new CADFileNameAnalyzer()) { OpenMode = createNewIndex ? OpenMode.CREATE : OpenMode.APPEND });
 		}
 
 		/// <summary>
@@ -183,7 +183,7 @@ namespace ObnoLio
 		{
 			if(writerOptimizeIntervalCount_ >= MAX_WRITER_OPTIMIZE_INTERVAL_COUNT)
 			{
-				inWriter.Optimize();
+				inWriter.ForceMerge(1);
 				writerOptimizeIntervalCount_ = 0;
 				inWriter.Commit();
 				partSaver_.Save();
@@ -216,7 +216,7 @@ namespace ObnoLio
 
 		public void FinishBatchLoad()
 		{
-			writer_.Close();
+			writer_.Dispose();
 			inBatchMode_ = false;
 		}
 
@@ -252,7 +252,7 @@ namespace ObnoLio
                 
 				if(!inBatchMode_)
 				{
-					writer.Close();
+					writer.Dispose();
 				}
 
 				OnNumPartsInIndexChanged();
@@ -307,19 +307,19 @@ namespace ObnoLio
 					OnNumPartsInIndexChanged();
 				}
 
-				writer.Close();
+				writer.Dispose();
 			}
 		}
 
 		/// <summary>
-		/// Deletes through an IndexReader; a null URI opens and closes the reader and deletes
+		/// Deletes through an IndexWriter; a null URI opens and closes the writer and deletes
 		/// nothing.
 		/// </summary>
 		private void deleteDocumentsWithUri(Uri uriToDelete)
 		{
 			lock(runningLock_)
 			{
-				IndexReader reader = IndexReader.Open(indexDirectory_.FullName);
+				IndexWriter writer = OpenIndexWriter(indexDirectory_);
 				try
 				{
 					if(uriToDelete != null)
@@ -327,12 +327,12 @@ namespace ObnoLio
 						// Matches on the exact absolute URI string, so the stored "uri" field must
 						// hold AbsoluteUri in the same form.
 						Term term = new Term("uri",uriToDelete.AbsoluteUri);
-						reader.DeleteDocuments(term);
+						writer.DeleteDocuments(term);
 					}
 				}
 				finally
 				{
-					reader.Close();
+					writer.Dispose();
 				}
 			}
 		}
@@ -345,22 +345,22 @@ namespace ObnoLio
 		{
 			lock(runningLock_)
 			{
-				IndexReader reader = IndexReader.Open(indexDirectory_.FullName);
+				IndexReader reader = DirectoryReader.Open(FSDirectory.Open(indexDirectory_.FullName));
 
 				IndexSearcher searcher = new IndexSearcher(reader);
 				try
 				{
 					BooleanQuery booleanQuery = new BooleanQuery();
 					Term term = new Term("uri",uriToCheck.AbsoluteUri);
-					booleanQuery.Add(new TermQuery(term),BooleanClause.Occur.SHOULD);
-					Hits hits = searcher.Search(booleanQuery);
-					int numHits = hits.Length();
-					reader.Close();
+					booleanQuery.Add(new TermQuery(term),Occur.SHOULD);
+					ScoreDoc[] hits = searcher.Search(booleanQuery, int.MaxValue).ScoreDocs;
+					int numHits = hits.Length;
+					reader.Dispose();
 					return numHits > 0;
 				}
 				finally
 				{
-					searcher.Close();
+					reader.Dispose();
 				}
 			}
 		}
@@ -373,7 +373,7 @@ namespace ObnoLio
 		{
 			lock(runningLock_)
 			{
-				IndexReader reader = IndexReader.Open(indexDirectory_.FullName);
+				IndexReader reader = DirectoryReader.Open(FSDirectory.Open(indexDirectory_.FullName));
 
 				IndexSearcher searcher = new IndexSearcher(reader);
 				ArrayList partslist = new ArrayList();
@@ -384,8 +384,8 @@ namespace ObnoLio
 					{
 						Term term = new Term("uri",uriToRetrieve.AbsoluteUri);
 						TermQuery query = new TermQuery(term);
-						Hits hits = searcher.Search(query);
-						partslist = ConvertHitsToParts(hits);
+						ScoreDoc[] hits = searcher.Search(query, int.MaxValue).ScoreDocs;
+						partslist = ConvertHitsToParts(hits, searcher);
 						if(partslist.Count > 0)
 						{
 							part = partslist[0] as Part;
@@ -394,8 +394,7 @@ namespace ObnoLio
 				}
 				finally
 				{
-					reader.Close();
-					searcher.Close();
+					reader.Dispose();
 				}
 
 				return part;
@@ -414,7 +413,7 @@ namespace ObnoLio
 			lock(runningLock_)
 			{
 				ArrayList partslist = new ArrayList();
-				 IndexReader reader = IndexReader.Open(indexDirectory_.FullName);
+				 IndexReader reader = DirectoryReader.Open(FSDirectory.Open(indexDirectory_.FullName));
 
 				 IndexSearcher searcher = new IndexSearcher(reader);
 
@@ -427,16 +426,18 @@ namespace ObnoLio
 				 StringReader stringReader = new StringReader(queryText);
 				 // Runs the query through the same analyzer used at indexing so the query tokens
 				 // match the indexed terms.
-				 TokenStream tokenStream = cFileNameAnalyzer.TokenStream("",stringReader);
+				 TokenStream tokenStream = cFileNameAnalyzer.GetTokenStream("",stringReader);
+				 ICharTermAttribute termAtt = tokenStream.AddAttribute<ICharTermAttribute>();
+				 tokenStream.Reset();
 
 				 BooleanQuery boolQuery = new BooleanQuery();
 					 
-				 Token tokenParam;
-				 tokenParam = tokenStream.Next();
+				 bool tokenParam;
+				 tokenParam = tokenStream.IncrementToken();
 				
-				 while(tokenParam != null)
+				 while(tokenParam)
 				 {
-                    string tokenText = tokenParam.TermText();
+                    string tokenText = termAtt.ToString();
 
 					// if the word itself starts with ( *) then just remove the wildcard character in the starting.
 					if(tokenText.StartsWith("*"))
@@ -447,10 +448,10 @@ namespace ObnoLio
                     if (tokenText.Contains("*"))
                     {
 						WildcardQuery queryDesc = new WildcardQuery(new Term(uriPartField, tokenText));
-						boolQuery.Add (queryDesc, BooleanClause.Occur.SHOULD);
+						boolQuery.Add (queryDesc, Occur.SHOULD);
 
 						WildcardQuery queryDesc1 = new WildcardQuery(new Term(searchTextField, tokenText));
-						boolQuery.Add(queryDesc1, BooleanClause.Occur.SHOULD);
+						boolQuery.Add(queryDesc1, Occur.SHOULD);
 					}
 					else
 					{
@@ -458,20 +459,22 @@ namespace ObnoLio
 						// The raw token text is used here; it equals tokenText since only a
 						// leading "*" could have changed it, and such text would contain no "*"
 						// only if it was all stars.
-						TermQuery termQuery = new TermQuery(new Term(uriPartField, tokenParam.TermText()));
-						boolQuery.Add(termQuery, BooleanClause.Occur.SHOULD);
+						TermQuery termQuery = new TermQuery(new Term(uriPartField, termAtt.ToString()));
+						boolQuery.Add(termQuery, Occur.SHOULD);
 
-						TermQuery termQuery1 = new TermQuery(new Term(searchTextField, tokenParam.TermText()));
-						boolQuery.Add(termQuery1, BooleanClause.Occur.SHOULD);
+						TermQuery termQuery1 = new TermQuery(new Term(searchTextField, termAtt.ToString()));
+						boolQuery.Add(termQuery1, Occur.SHOULD);
 					}
-					 tokenParam = tokenStream.Next();
+					 tokenParam = tokenStream.IncrementToken();
 				 }
+				 tokenStream.End();
+				 tokenStream.Dispose();
 				// Add a fuzzy query to the expression, in case spelling was bad
 				
-				Query fq = new FuzzyQuery(new Term(uriPartField, queryText), (float)0.6);
-				boolQuery.Add(fq, BooleanClause.Occur.SHOULD);
-				Query fq1 = new FuzzyQuery(new Term(searchTextField, queryText), (float)0.6);
-				boolQuery.Add(fq1, BooleanClause.Occur.SHOULD);
+				Lucene.Net.Search.Query fq = new FuzzyQuery(new Term(uriPartField, queryText), FuzzyQuery.SingleToEdits((float)0.6, queryText.Length));
+				boolQuery.Add(fq, Occur.SHOULD);
+				Lucene.Net.Search.Query fq1 = new FuzzyQuery(new Term(searchTextField, queryText), FuzzyQuery.SingleToEdits((float)0.6, queryText.Length));
+				boolQuery.Add(fq1, Occur.SHOULD);
 
 				// Remove Special Characters from the searchString as QueryParser Fails for special characters.
 				queryText = RemoveSpecialCharacters(queryText);
@@ -479,21 +482,21 @@ namespace ObnoLio
 				// empty list is returned, even though the token and fuzzy clauses were built.
 				if(queryText == "")
 				{
-					reader.Close();
+					reader.Dispose();
 				}
 				else
 				{
-					Query query = new QueryParser(Lucene.Net.Util.Version.LUCENE_CURRENT,uriPartField,cFileNameAnalyzer).Parse (queryText); 
-                    boolQuery.Add(query, BooleanClause.Occur.SHOULD);
+					Lucene.Net.Search.Query query = new QueryParser(LuceneVersion.LUCENE_48,uriPartField,cFileNameAnalyzer).Parse (queryText); 
+                    boolQuery.Add(query, Occur.SHOULD);
 
-					Query query1 = new QueryParser(Lucene.Net.Util.Version.LUCENE_CURRENT,searchTextField,cFileNameAnalyzer).Parse(queryText);
-					boolQuery.Add(query1, BooleanClause.Occur.SHOULD);
+					Lucene.Net.Search.Query query1 = new QueryParser(LuceneVersion.LUCENE_48,searchTextField,cFileNameAnalyzer).Parse(queryText);
+					boolQuery.Add(query1, Occur.SHOULD);
 
-					Hits hits = searcher.Search(boolQuery);
+					ScoreDoc[] hits = searcher.Search(boolQuery, int.MaxValue).ScoreDocs;
 
-					partslist = ConvertHitsToParts(hits);
+					partslist = ConvertHitsToParts(hits, searcher);
 						
-					reader.Close();
+					reader.Dispose();
 				}
 				return partslist;
 			
@@ -530,6 +533,7 @@ namespace ObnoLio
 		
 				Document doc = new Document();
 				doc.Add(fieldUri);				
+				doc.Add(partFields.UriTokenised);
 				doc.Add(fieldName);				
 				doc.Add(fieldCreated);
 				doc.Add(fieldModified);
@@ -556,7 +560,7 @@ namespace ObnoLio
 						string fieldValue = searchableFieldValues[i] as string;
 						if(fieldValue != null && fieldValue.Length > 0)
 						{
-							doc.Add(new Field("SearchableText", fieldValue, Field.Store.YES, Field.Index.TOKENIZED));
+							doc.Add(new TextField("SearchableText", fieldValue, Field.Store.YES));
 						}
 					}
 				}
@@ -583,14 +587,14 @@ namespace ObnoLio
 		/// are dropped, and a missing or non-numeric location throws FormatException or
 		/// ArgumentNullException.
 		/// </summary>
-		private ArrayList ConvertHitsToParts(Hits hits)
+		private ArrayList ConvertHitsToParts(ScoreDoc[] hits, IndexSearcher searcher)
 		{
 			lock(runningLock_)
 			{
 				ArrayList partsList = new ArrayList();
-				for (int i=0;i<hits.Length();i++)
+				for (int i=0;i<hits.Length;i++)
 				{
-					Lucene.Net.Documents.Document doc = hits.Doc(i);
+					Lucene.Net.Documents.Document doc = searcher.Doc(hits[i].Doc);
 					string locationAsString = doc.Get("location");
 
 					long location = long.Parse(locationAsString);
@@ -673,18 +677,18 @@ namespace ObnoLio
             ArrayList parts = new ArrayList();
             try
             {
-                IndexReader reader = Lucene.Net.Index.IndexReader.Open(indexDirectory_.FullName);
+                IndexReader reader = DirectoryReader.Open(FSDirectory.Open(indexDirectory_.FullName));
 
                 // NumDocs counts live documents but Document(i) is indexed by maxDoc, so once
                 // documents have been deleted some ids here may be deleted and later live ones
                 // missed.
-                int n = reader.NumDocs();
+                int n = reader.NumDocs;
                 for (int i = 0; i < n; i++)
                 {
                     Lucene.Net.Documents.Document doc = reader.Document(i);
                     if (doc != null)
                     {
-                        string locationAsString = doc.GetField("location").StringValue();
+                        string locationAsString = doc.GetField("location").GetStringValue();
                         long location = long.Parse(locationAsString);
                         try
                         {
@@ -716,15 +720,15 @@ namespace ObnoLio
         {
             ArrayList parts = new ArrayList();
             ArrayList documents = new ArrayList();
-            IndexReader reader = Lucene.Net.Index.IndexReader.Open(indexDirectory_.FullName);
+            IndexReader reader = DirectoryReader.Open(FSDirectory.Open(indexDirectory_.FullName));
 
-            int n = reader.NumDocs();
+            int n = reader.NumDocs;
             for (int i = 0; i < n; i++)
             {
                 Lucene.Net.Documents.Document doc = reader.Document(i);
                 if (doc != null)
                 {
-                    string locationAsString = doc.GetField("location").StringValue();
+                    string locationAsString = doc.GetField("location").GetStringValue();
                     long location = long.Parse(locationAsString);
                     try
                     {
@@ -756,9 +760,9 @@ namespace ObnoLio
                 // location field are made only on the document copies, not written back to the
                 // index.
                 partSaver_.Add(part);
-                Field locationField = doc.GetField("location");
+                Field locationField = (Field)doc.GetField("location");
                 
-                locationField.SetValue(locationField.ToString());
+                locationField.SetStringValue(locationField.ToString());
             }
             
         }
@@ -818,15 +822,19 @@ namespace Lucene.Net.Analysis.Obnolio
 	/// objects in the list.
     /// </summary>
 
-    public class TokenExtractorSoftBreak : TokenFilter
+    public sealed class TokenExtractorSoftBreak : TokenFilter
 	{
         System.Collections.Stack tokenStack;
 		System.Collections.ArrayList testMethodList;
+		private Lucene.Net.Analysis.TokenAttributes.ICharTermAttribute termAtt;
+		private Lucene.Net.Analysis.TokenAttributes.IOffsetAttribute offsetAtt;
 
         public TokenExtractorSoftBreak(TokenStream in_Renamed, System.Collections.ArrayList inTestMethodList)
             : base(in_Renamed)
         {
             tokenStack = new System.Collections.Stack();
+			termAtt = AddAttribute<Lucene.Net.Analysis.TokenAttributes.ICharTermAttribute>();
+			offsetAtt = AddAttribute<Lucene.Net.Analysis.TokenAttributes.IOffsetAttribute>();
 			
 			if(inTestMethodList != null)
 			{
@@ -838,17 +846,32 @@ namespace Lucene.Net.Analysis.Obnolio
 			}
 		}
 
-		public override Token Next()
+		public override void Reset()
+		{
+			base.Reset();
+			tokenStack.Clear();
+		}
+
+		/// <summary>Sets the attributes to a token taken from the stack.</summary>
+		private bool Emit(Token token)
+		{
+			ClearAttributes();
+			termAtt.SetEmpty().Append(token.ToString());
+			offsetAtt.SetOffset(token.StartOffset, token.EndOffset);
+			return true;
+		}
+
+		public override bool IncrementToken()
 		{
 			// Substrings queued from an earlier input token are handed out before the next token
 			// is read.
 			if (tokenStack.Count > 0)
 			{
-				return (Token) tokenStack.Pop();
+				return Emit((Token) tokenStack.Pop());
 			}
 			
 			Token candidateToken;
-			candidateToken = input.Next();
+			candidateToken = m_input.IncrementToken() ? new Token(termAtt.ToString(), offsetAtt.StartOffset, offsetAtt.EndOffset) : null;
 			if (candidateToken != null)
 			{
 				// Collect the sorted, distinct break positions reported by all testers
@@ -856,7 +879,7 @@ namespace Lucene.Net.Analysis.Obnolio
 
                 foreach (SoftBreakTester sbTester in testMethodList)
                 {
-                    System.Collections.ArrayList breakPositions = sbTester.GetSoftBreakPositions(candidateToken.TermText());
+                    System.Collections.ArrayList breakPositions = sbTester.GetSoftBreakPositions(candidateToken.ToString());
 					
                     foreach (int position in breakPositions)
                     {
@@ -897,7 +920,7 @@ namespace Lucene.Net.Analysis.Obnolio
                 // pieces; k inner breaks give (k+2)(k+1)/2 pieces, e.g. "ab|cd" gives "ab",
                 // "abcd", "cd".
                 allBreakPositions.Insert(0, 0);
-                allBreakPositions.Add(candidateToken.TermText().Length);
+                allBreakPositions.Add(candidateToken.ToString().Length);
 
                 for (int p = 0; p < allBreakPositions.Count; p++)
                 {
@@ -907,10 +930,10 @@ namespace Lucene.Net.Analysis.Obnolio
                     {
                         int endPosition = (int)allBreakPositions[q];
 
-                        string tempToken = candidateToken.TermText().Substring(startPosition, endPosition - startPosition);
+                        string tempToken = candidateToken.ToString().Substring(startPosition, endPosition - startPosition);
                         // Offsets are shifted by the token's own start so each piece points at its
                         // span in the original text.
-                        Token newToken = new Token(tempToken, candidateToken.StartOffset() + startPosition, candidateToken.StartOffset() + endPosition);
+                        Token newToken = new Token(tempToken, candidateToken.StartOffset + startPosition, candidateToken.StartOffset + endPosition);
                         tokenStack.Push(newToken);
                     }
                 }
@@ -918,10 +941,10 @@ namespace Lucene.Net.Analysis.Obnolio
                 if (tokenStack.Count > 0)
                 {
                     Token tokenToReturn = (Token)tokenStack.Pop();
-                    return tokenToReturn;
+                    return Emit(tokenToReturn);
                 }
             }
-            return null;
+            return false;
         }
     }
 }

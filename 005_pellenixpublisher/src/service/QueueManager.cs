@@ -338,8 +338,8 @@ namespace pellenix.publisher.service
             // The Value will nil in case query fail.
             int returnValue = 0;
             
-            // Uses DBAccessHelper's connection string, not the one passed to this instance's
-            // constructor.
+            // Uses DBAccessHelper's connection string, which the QueueDBAccess constructor sets
+            // to this instance's.
             using (System.Data.SqlClient.SqlConnection conn = DBAccessHelper.Connect())
             {
                 System.Data.SqlClient.SqlCommand cmd = DBAccessHelper.CreateStoredProcedure(conn, "KillJob");

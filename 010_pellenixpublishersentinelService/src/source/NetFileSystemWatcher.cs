@@ -305,12 +305,12 @@ namespace pellenix.publisher.sentinelService.source
                     // Check db
                     string elementKey = fi.FullName;
 
-                    // Path is given a trailing backslash so that removing it from the full name
+                    // Path is given a trailing directory separator so that removing it from the full name
                     // leaves a relative key, e.g. C:\src\a\b.txt with Path C:\src\ gives a\b.txt
                     // and base C:\src\.
-                    if (Path[Path.Length - 1] != '\\')
+                    if (Path[Path.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                     {
-                        Path = Path + "\\";
+                        Path = Path + System.IO.Path.DirectorySeparatorChar;
                     }
 
                     string pathKey = elementKey.Replace(Path, "");

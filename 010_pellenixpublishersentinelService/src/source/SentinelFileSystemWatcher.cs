@@ -27,9 +27,9 @@ namespace pellenix.publisher.sentinelService.source
                 watcher.InternalBufferSize = 64*1024;
 
                 string path = m_sentinelJob.Settings.Basic.Source;
-                if (path[path.Length - 1] != '\\')
+                if (path[path.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                 {
-                    path = path + "\\";
+                    path = path + System.IO.Path.DirectorySeparatorChar;
                 }
                 watcher.Path = path;
 

@@ -27,9 +27,9 @@ namespace pellenix.publisher.sentinelService.source
             m_watcher = new NetFileSystemWatcher(m_sentinelJob);
 
             string path = m_sentinelJob.Settings.Basic.Source;
-            if (path[path.Length - 1] != '\\')
+            if (path[path.Length - 1] != System.IO.Path.DirectorySeparatorChar)
             {
-                path = path + "\\";
+                path = path + System.IO.Path.DirectorySeparatorChar;
             }
             m_watcher.Path = path;
 

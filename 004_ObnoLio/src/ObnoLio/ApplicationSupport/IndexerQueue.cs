@@ -214,7 +214,7 @@ namespace ObnoLio.ApplicationSupport
                 {
                     // Our path parsing doesn't take into account the "/" character,
                     // so translate the path.
-                    string pathTranslated = path.Replace("/", "\\");
+                    string pathTranslated = path.Replace("/", Path.DirectorySeparatorChar.ToString());
 
                     bool done = false;
 
@@ -232,11 +232,11 @@ namespace ObnoLio.ApplicationSupport
                             }
                         }
                     }
-                    else if (ps.pathExist && ps.pathType.Equals(FileType))
+                    else if (!ps.pathExist || ps.pathType.Equals(FileType))
                     {
-                        // A file whose folder has left the library is removed from the index even
-                        // though the file still exists.
-                        if (isPathToBeRemoved(pathTranslated))
+                        // A file that no longer exists is removed from the index, and so is a file
+                        // whose folder has left the library even though the file still exists.
+                        if (!ps.pathExist || isPathToBeRemoved(pathTranslated))
                         {
                             // the file doesn't exist anymore, remove it from index
                             FileInfo fileInfoToRemove = new FileInfo(pathTranslated);
@@ -249,7 +249,7 @@ namespace ObnoLio.ApplicationSupport
                             string fileName = ""; // this is actually for ref arg - "fileType"
 
                             // create lucene document if the file is a mash file.
-                            if (MeshLoader.AcceptsExtension(fileInfoToUpdate.FullName, ref fileName))
+                            if (MeshLoader.AcceptsExtension(fileInfoToUpdate.FullName, out fileName))
                             {
                                 try
                                 {
@@ -398,7 +398,7 @@ namespace ObnoLio.ApplicationSupport
             foreach (FileInfo fileInfo in fileInfos)
             {
                 // Names starting with "~$" are skipped along with unsupported extensions.
-                if (MeshLoader.AcceptsExtension(fileInfo.FullName, ref fileName) && (!fileInfo.Name.StartsWith("~$")))
+                if (MeshLoader.AcceptsExtension(fileInfo.FullName, out fileName) && (!fileInfo.Name.StartsWith("~$")))
                 {
                     AddFilePath(fileInfo.FullName);
                 }

@@ -722,7 +722,7 @@ namespace ObnoLio.ApplicationSupport
                             allLibraryDirectories.Clear();
                             return allLibraryDirectories;
                         }
-                        if (MeshLoader.AcceptsExtension(fileInfo.FullName, ref extension))
+                        if (MeshLoader.AcceptsExtension(fileInfo.FullName, out extension))
                         {
                             numCADFilesFound++;
 
@@ -732,7 +732,7 @@ namespace ObnoLio.ApplicationSupport
                                 partFileInfosToIndexList.Add(fileInfo);
                             }
                         }
-                        if (MeshLoader.AcceptsExtensionForShapeSearch(fileInfo.FullName, ref extension))
+                        if (MeshLoader.AcceptsExtensionForShapeSearch(fileInfo.FullName, out extension))
                         {
                             numShapeSearchFilesFound++;
                         }

@@ -56,7 +56,7 @@ namespace ObnoLio.ApplicationSupport
 			
 				// Only supported file formats are added.
 				string fileName = ""; // this is actually for ref arg - "fileType"
-				if (MeshLoader.AcceptsExtension(fileInfo.FullName, ref fileName))
+				if (MeshLoader.AcceptsExtension(fileInfo.FullName, out fileName))
 				{
 					Part foundPart = LoadPartIfIndexed(fileInfo);
 					if (foundPart != null)
@@ -92,7 +92,7 @@ namespace ObnoLio.ApplicationSupport
 				string fileName = ""; // this is actually for ref arg - "fileType"
 				
 				// Any load failure returns null, and so does an unsupported extension.
-				if (MeshLoader.AcceptsExtension(inFileInfo.FullName, ref fileName))
+				if (MeshLoader.AcceptsExtension(inFileInfo.FullName, out fileName))
 				{					
 					try
 					{
@@ -132,7 +132,7 @@ namespace ObnoLio.ApplicationSupport
 						true, // handleLibPathPrefix
 						true);// useDefaultPartHeaderSize
 					
-					// Each part is added here and again by AddParts after the loop.
+					// Each part is added here, one at a time.
 					partsStore_.AddPart(indexingPart);
 					
 					// A null part is still passed to AddPart above before this check.
@@ -146,8 +146,6 @@ namespace ObnoLio.ApplicationSupport
 				catch (System.Exception) { }
 			}
 			
-			partsStore_.AddParts(returnedParts);
-		    			
 			return returnedParts;
 		}
 		

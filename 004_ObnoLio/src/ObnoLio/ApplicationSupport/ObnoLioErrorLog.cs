@@ -5,12 +5,14 @@ using System.Runtime.Serialization.Formatters.Soap;
 
 namespace ObnoLio.ApplicationSupport
 {
+	[System.Serializable]
 	public class ObnoLioError
 	{
 		public string SourceName;
 		public string Message;
 	}
 
+	[System.Serializable]
 	public class ObnoLioErrorLog
 	{
 		private  string errorLogSavePath_;
@@ -33,6 +35,7 @@ namespace ObnoLio.ApplicationSupport
 		public void Save(string libraryFileSavePath)
 		{
 			// Any failure while saving is swallowed, and the caller gets no indication of it.
+			errorLogSavePath_ = libraryFileSavePath;
 			try
 			{
 				FileStream soapFileStream = new FileStream(errorLogSavePath_,System.IO.FileMode.OpenOrCreate);

@@ -92,7 +92,7 @@ namespace ObnoLio.ApplicationSupport
 				ArrayList alreadyIndexedParts = partsStore_.AllIndexedParts;
 				// A part is removed when its DirectoryName is not in the library list.
 				// ArrayList.Contains compares strings exactly and case-sensitively.
-				foreach (Part curPart in alreadyIndexedParts) 
+				foreach (Part curPart in (ArrayList)alreadyIndexedParts.Clone()) 
 				{
 					string partDirectory = curPart.PropertySet.GetValue("DirectoryName");
 					if (!allDirectoriesInLibraryList.Contains(partDirectory)) 

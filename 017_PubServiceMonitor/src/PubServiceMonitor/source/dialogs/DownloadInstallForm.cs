@@ -236,7 +236,7 @@ namespace PubServiceMonitor.source.dialogs
             {
                 String defaultContext = String.Format("centro{0}", ApplicationInfo.GetVersion(System.Reflection.Assembly.GetExecutingAssembly()).Replace(".", ""));
                 ConfigurationManager.RefreshSection("appSettings");
-                String serverAddress = ConfigurationManager.AppSettings["UpdaterAddress"] ?? "http://updates.example/importers/latest";
+                String serverAddress = ConfigurationManager.AppSettings["UpdaterAddress"] ?? "http://arm.updates.example/importers/latest";
                 String contextAppName = String.Format("/{0}", ConfigurationManager.AppSettings["ContextAppName"] ?? defaultContext);
                 String role = ConfigurationManager.AppSettings["Role"] ?? "release";
 

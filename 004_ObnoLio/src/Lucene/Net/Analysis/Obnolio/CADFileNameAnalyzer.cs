@@ -1,5 +1,7 @@
 using System.Collections;
 using System.IO;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Util;
 
 namespace Lucene.Net.Analysis.Obnolio
 {    
@@ -25,15 +27,16 @@ namespace Lucene.Net.Analysis.Obnolio
 		/// </summary>
 		/// <returns> A TokenStream built from a HardBreaker, split at soft breaks and filtered with LowerCaseFilter
 		/// </returns>
-		public override TokenStream TokenStream(System.String fieldName, System.IO.TextReader reader)
+		protected override TokenStreamComponents CreateComponents(System.String fieldName, System.IO.TextReader reader)
 		{	
-            TokenStream result = new HardBreaker(reader);
+            Tokenizer source = new HardBreaker(reader);
+            TokenStream result = source;
             result = new TokenExtractorSoftBreak(result, softBreakTestList);
 			// Lowercasing comes last because the soft-break testers rely on case. Example:
 			// "BoltHead" splits at the case change into "Bolt" and "Head" before becoming "bolt"
 			// and "head".
-			result = new LowerCaseFilter(result);
-			return result;
+			result = new LowerCaseFilter(LuceneVersion.LUCENE_48, result);
+			return new TokenStreamComponents(source, result);
 		}
 	}
 }

@@ -1,14 +1,16 @@
 using System;
 using System.IO;
+using Lucene.Net.Analysis.Util;
+using Lucene.Net.Util;
 
 namespace Lucene.Net.Analysis.Obnolio
 {
     /// <summary>
     /// Hard Breaker - Defines token for separation of words
     /// </summary>
-    public class HardBreaker : CharTokenizer
+    public sealed class HardBreaker : CharTokenizer
     {        
-        public HardBreaker(TextReader in_Renamed) : base(in_Renamed)
+        public HardBreaker(TextReader in_Renamed) : base(LuceneVersion.LUCENE_48, in_Renamed)
         {
         }
 
@@ -16,8 +18,9 @@ namespace Lucene.Net.Analysis.Obnolio
         /// Any character listed here ends a token and is dropped. Example: "bolt_M8-20.sldprt"
         /// splits into "bolt", "M8", "20" and "sldprt".
         /// </summary>
-        protected override bool IsTokenChar(char c)
+        protected override bool IsTokenChar(int ci)
         {
+            char c = (char)ci;
             bool isTokenChar = true;
 
             // they are hard breakers not valid tokenize chars

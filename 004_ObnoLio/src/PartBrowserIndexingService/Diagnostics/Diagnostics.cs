@@ -1,0 +1,4 @@
+// The configuration code names this namespace in a using directive but uses none of its types.
+namespace PartBrowserIndexingService.Diagnostics
+{
+}
