@@ -8,7 +8,7 @@ namespace PubSentinelUI
     public static class UIHelper
     {
         // Find parent in the visual tree
-        public static T FindParent<T>(DependencyObject child) where T : DependencyObject
+        public static T FindParent<T>(this DependencyObject child) where T : DependencyObject
         {
             //get parent item
             DependencyObject parentObject = VisualTreeHelper.GetParent(child);
@@ -31,7 +31,7 @@ namespace PubSentinelUI
         //
         // Search for a child element with it's name
         //
-        public static T FindChild<T>(DependencyObject parent, string childName)
+        public static T FindChild<T>(this DependencyObject parent, string childName)
            where T : DependencyObject
         {
             // Confirm parent and childName are valid. 

@@ -90,7 +90,7 @@ namespace ObnoLioServiceLib
 		{
 			ArrayList localCopyOfPartsToRunQueryOn = (ArrayList) remotePartsStoreManager.GetAllIndexedParts().Clone();
 
-			ShapeStore shapeStore = new ShapeStore(localCopyOfPartsToRunQueryOn, NormalisationType.DOUBLE, new BasicSignature());
+			ShapeStore shapeStore = new ShapeStore(localCopyOfPartsToRunQueryOn, NormalisationType.Rank, new BasicSignature());
 			SimilarityAndClusteredQueryResult results = shapeStore.RunSimilarityAndClusteredQuery(query);
 
 			try
@@ -133,7 +133,7 @@ namespace ObnoLioServiceLib
 		{
 			ArrayList localCopyOfPartsToRunQueryOn = (ArrayList) remotePartsStoreManager.GetAllIndexedParts().Clone();
 
-			ShapeStore shapeStore = new ShapeStore(localCopyOfPartsToRunQueryOn, NormalisationType.DOUBLE, new BasicSignature());
+			ShapeStore shapeStore = new ShapeStore(localCopyOfPartsToRunQueryOn, NormalisationType.Rank, new BasicSignature());
 			ClusteredQueryResult clusteredResults = shapeStore.RunKMeansClusterQuery(query);
 
 			try
@@ -353,7 +353,7 @@ namespace ObnoLioServiceLib
 					Part current = localCopyOfPartsToRunQueryOn[i] as Part;
 					if (conf.Compare(inPart, current) <= 0)
 					{
-						start = i+1;
+						start = conf.Compare(inPart, current) < 0 ? i : i+1;
 						break;
 					}
 				}

@@ -50,6 +50,7 @@ namespace SqlServer
         public TdsSession(TcpClient client, string mariaDb)
         {
             m_client = client;
+            m_client.NoDelay = true;
             m_stream = client.GetStream();
             m_mariaDb = mariaDb;
         }
@@ -441,9 +442,11 @@ namespace SqlServer
             long rows = 0;
             while (reader.Read())
             {
-                m_out.Byte(0xD1);
+                var row = new Writer(); // whole rows only, should a value fail
+                row.Byte(0xD1);
                 for (int i = 0; i < types.Length; i++)
-                    types[i].WriteValue(m_out, reader.IsDBNull(i) ? null : reader.GetValue(i));
+                    types[i].WriteValue(row, reader.IsDBNull(i) ? null : reader.GetValue(i));
+                m_out.Bytes(row.ToArray());
                 rows++;
             }
             Done(doneToken, DoneMore | DoneCount, CurCmdSelect, rows);
@@ -563,14 +566,16 @@ namespace SqlServer
                 return;
             int chunk = m_packetSize - 8;
             byte packetId = 1;
+            var packets = new MemoryStream();
             for (int at = 0; at < data.Length; at += chunk)
             {
                 int length = Math.Min(chunk, data.Length - at);
                 bool last = at + length >= data.Length;
                 var header = new byte[] { Reply, (byte)(last ? 1 : 0), (byte)((length + 8) >> 8), (byte)(length + 8), 0, 0, packetId++, 0 };
-                m_stream.Write(header, 0, 8);
-                m_stream.Write(data, at, length);
+                packets.Write(header, 0, 8);
+                packets.Write(data, at, length);
             }
+            m_stream.Write(packets.GetBuffer(), 0, (int)packets.Length);
             m_stream.Flush();
         }
     }

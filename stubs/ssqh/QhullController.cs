@@ -109,6 +109,9 @@ namespace ssqh
             faces.Add(new[] { a, d, b });
             faces.Add(new[] { b, d, c });
             faces.Add(new[] { c, d, a });
+            List<double[]> planes = new List<double[]>();
+            foreach (int[] f in faces)
+                planes.Add(Plane(pts, f));
 
             for (int i = 0; i < pts.Count; i++)
             {
@@ -117,14 +120,17 @@ namespace ssqh
                 double[] p = pts[i];
                 List<int[]> visible = new List<int[]>();
                 List<int[]> kept = new List<int[]>();
-                foreach (int[] f in faces)
+                List<double[]> keptPlanes = new List<double[]>();
+                for (int j = 0; j < faces.Count; j++)
                 {
-                    double[] n = Normal(pts[f[0]], pts[f[1]], pts[f[2]]);
-                    double len = Length(n);
-                    if (len > 0 && Dot(n, Sub(p, pts[f[0]])) / len > eps)
-                        visible.Add(f);
+                    double[] plane = planes[j];
+                    if (plane[0] * p[0] + plane[1] * p[1] + plane[2] * p[2] - plane[3] > eps)
+                        visible.Add(faces[j]);
                     else
-                        kept.Add(f);
+                    {
+                        kept.Add(faces[j]);
+                        keptPlanes.Add(plane);
+                    }
                 }
                 if (visible.Count == 0)
                     continue;
@@ -139,12 +145,28 @@ namespace ssqh
                     {
                         int from = f[e], to = f[(e + 1) % 3];
                         if (!edges.Contains(EdgeKey(to, from)))
+                        {
                             kept.Add(new[] { from, to, i });
+                            keptPlanes.Add(Plane(pts, kept[kept.Count - 1]));
+                        }
                     }
                 }
                 faces = kept;
+                planes = keptPlanes;
             }
             return faces;
+        }
+
+        /// <summary>Unit normal and offset of face f's plane (a flat face gives a zero normal).</summary>
+        private static double[] Plane(List<double[]> pts, int[] f)
+        {
+            double[] n = Normal(pts[f[0]], pts[f[1]], pts[f[2]]);
+            double len = Length(n);
+            if (len == 0)
+                return new double[4];
+            double[] plane = { n[0] / len, n[1] / len, n[2] / len, 0 };
+            plane[3] = Dot(plane, pts[f[0]]);
+            return plane;
         }
 
         private static long EdgeKey(int from, int to)

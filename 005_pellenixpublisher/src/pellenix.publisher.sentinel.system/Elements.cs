@@ -21,7 +21,7 @@ namespace pellenix.publisher.sentinel.system
     /// </summary>
     public class PublishedResult
     {
-        public long ID;
+        public long PUBLISHEDRESULT_ID;
         public long QUEUE_ID;
         public long SENTINELJOB_ID;
         public short REQUEST_STATUS;

@@ -43,7 +43,6 @@ namespace pellenix.publisher.sentinel.system
     /// </summary>
     public enum ElementStatus
     {
-        Undefined = 0,
         Queued = 1,
         Published = 2,
         Failed = 3,
@@ -65,7 +64,6 @@ namespace pellenix.publisher.sentinel.system
     /// </summary>
     public enum SentinelExecuteNotificationEventType
     {
-        sentinelJOBS = 128,
         sentinelSETTINGS = 129
     }
 
@@ -85,8 +83,6 @@ namespace pellenix.publisher.sentinel.system
     public enum FrequencyTagValue
     {
         Once,
-        Daily,
-        Weekly,
         FirstDayOfMonth
     }
 

@@ -399,7 +399,7 @@ namespace pellenix.publisher.sentinel.system
                 return new List<PublishedResult>();
             return rows.Select(r => new PublishedResult
             {
-                ID = Convert.ToInt64(r[0]),
+                PUBLISHEDRESULT_ID = Convert.ToInt64(r[0]),
                 QUEUE_ID = ToLong(r[1]),
                 SENTINELJOB_ID = ToLong(r[2]),
                 REQUEST_STATUS = (short)ToInt(r[3], 0),

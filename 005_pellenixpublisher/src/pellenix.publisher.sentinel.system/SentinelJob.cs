@@ -146,11 +146,11 @@ namespace pellenix.publisher.sentinel.system
         public SentinelPubJobRequest GetPublishingJob(string source, bool checkElement)
         {
             SentinelDBManager db = new SentinelDBManager();
+            FileInfo fi = new FileInfo(source);
             Elements element = null;
-            if (!db.GetElementBySource(JobId, source, ref element))
+            if (!db.GetElementBySource(JobId, fi.FullName, ref element))
                 return null;
 
-            FileInfo fi = new FileInfo(source);
             if (!fi.Exists)
             {
                 if (checkElement && element != null && element.ELEMENT_STATUS != (int)ElementStatus.Deleted)
@@ -159,7 +159,7 @@ namespace pellenix.publisher.sentinel.system
             }
 
             string root = Path.GetFullPath(Settings.Basic.Source).TrimEnd(Path.DirectorySeparatorChar);
-            string relativeDir = fi.DirectoryName.Length > root.Length ? fi.DirectoryName.Substring(root.Length + 1) : string.Empty;
+            string relativeDir = fi.DirectoryName.StartsWith(root + Path.DirectorySeparatorChar) ? fi.DirectoryName.Substring(root.Length + 1) : string.Empty;
 
             if (checkElement)
             {

@@ -14,9 +14,12 @@ namespace pellenix.publisher.sentinel.system
     ///           fileInclude fileExclude folderInclude folderExclude priority &lt;/basic&gt;
     ///   &lt;advanced&gt; value custom frequency asap date time runOnlyOnce overwrite preserveExtension
     ///              timeLimit memoryLimit &lt;/advanced&gt;
-    ///   &lt;actions&gt; option* image* partlist* assembly* layers* pmi* mesh* mail? extern* &lt;/actions&gt;
+    ///   &lt;actions&gt; option* (name; value) image* (format width height; path) partlist*, assembly*, layers*, pmi*,
+    ///              mesh* (format; path) mail? (from to subject when; message)
+    ///              extern* (when class assembly helpSyntax; option* (name key displayName ...; value)) &lt;/actions&gt;
     /// &lt;/settings&gt;
-    /// Dates are UTC ticks, times TimeSpan ticks, the interval and time limit seconds.
+    /// Dates are UTC ticks, times TimeSpan ticks, the interval and time limit seconds. Basic and Advanced read and
+    /// write the XML; Actions is read into lists and written back by GetSettingsInXml.
     /// </summary>
     public class SettingsMaker
     {

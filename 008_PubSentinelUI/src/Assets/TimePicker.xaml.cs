@@ -276,7 +276,7 @@ namespace PubSentinelUI.Assets
         private void ToggleAmPm()
         {
             //toggle the Ap/Pm
-            txtAmPm.Text = txtAmPm.Text.Equals(Resources.TimePicker_AM) ? Resources.TimePicker_PM : Resources.TimePicker_AM;
+            txtAmPm.Text = txtAmPm.Text.Equals(Properties.Resources.TimePicker_AM) ? Properties.Resources.TimePicker_PM : Properties.Resources.TimePicker_AM;
         }
 
         private void timeField_GotFocus(object sender, RoutedEventArgs e) 

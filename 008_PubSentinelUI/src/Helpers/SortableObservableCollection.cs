@@ -8,6 +8,7 @@ namespace PubSentinelUI.Helpers
 {
     public class SortableObservableCollection<T> : ObservableCollection<T>
     {
+        public SortableObservableCollection() { }
         public SortableObservableCollection(List<T> list)
             : base(list)
         { }

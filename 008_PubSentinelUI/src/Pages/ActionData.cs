@@ -230,9 +230,7 @@ namespace PubSentinelUI.Pages
                     return;
 
                 m_isEnabled = value;
-                // Raises "ActionIsEnabled", not "IsEnabled", so bindings must listen for that
-                // name.
-                this.OnPropertyChanged("ActionIsEnabled", null);
+                this.OnPropertyChanged("IsEnabled", null);
             }
         }
 

@@ -23,7 +23,9 @@ namespace PubSentinelUI.Pages
         /// </summary>
         xml,
         csv,
-        xls
+        xls,
+        // Mesh outputs (JobConvAction stores every mesh as ASCII).
+        ASCII
     }
 
     //----------------------------------------------------------------

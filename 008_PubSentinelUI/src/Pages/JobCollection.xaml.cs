@@ -169,9 +169,9 @@ namespace PubSentinelUI.Pages {
 			// and the resources "Sentinel", "s" and "by", this gives "3 Sentinels by Name". The
 			// suffix depends on the view's item count, not on the collection count.
 			m_sortCriteriaJobs.Text = String.Format("{0} {1}{3} {4} {2}", m_sentinelCollection.Count,
-			                                        Resources.JobCollection_applySort_Sentinel,
+			                                        Properties.Resources.JobCollection_applySort_Sentinel,
 			                                        m_curSortCol.Content,
-			                                        m_jobListView.Items.Count != 1 ? Resources.JobCollection_applySort_s : String.Empty, Resources.JobCollection_applySort_by
+			                                        m_jobListView.Items.Count != 1 ? Properties.Resources.JobCollection_applySort_s : String.Empty, Properties.Resources.JobCollection_applySort_by
 				);
 		}
 		#endregion
@@ -244,11 +244,11 @@ namespace PubSentinelUI.Pages {
 		private void UpdatesBtn_Click(object sender, RoutedEventArgs e) {
 			if(Running) {
 				PauseUpdates();
-				m_updatesBtn.Content = Resources.Start_Updates;
+				m_updatesBtn.Content = Properties.Resources.Start_Updates;
 			}
 			else {
 				StartUpdates();
-				m_updatesBtn.Content = Resources.Pause_Updates;
+				m_updatesBtn.Content = Properties.Resources.Pause_Updates;
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace PubSentinelUI.Pages {
 		private void Delete_Click(object sender, RoutedEventArgs e) {
 			confirmControl.HasCheckBox = false;
 			confirmControl.TitleMsg = "Delete";
-			confirmControl.Message = String.Format("{0} <{1}>?", Resources.JobCollection_delete_Click_Are_you_sure_to_delete_the_Sentinel,
+			confirmControl.Message = String.Format("{0} <{1}>?", Properties.Resources.JobCollection_delete_Click_Are_you_sure_to_delete_the_Sentinel,
 			                                       m_application.CurrentSentinelJob.JobName);
 			bool p = confirmControl.ShowHandlerDialog();
 			if(!p) return;
@@ -289,7 +289,7 @@ namespace PubSentinelUI.Pages {
 			confirmControl.IsChecked = true;
 			confirmControl.TitleMsg = "Restart";
 			confirmControl.CheckBoxLabel = "Queue Processed Files";
-			confirmControl.Message = String.Format("{0} <{1}>?", Resources.JobCollection_Are_you_sure_to_restart_the_Sentinel,
+			confirmControl.Message = String.Format("{0} <{1}>?", Properties.Resources.JobCollection_Are_you_sure_to_restart_the_Sentinel,
 			                                       m_application.CurrentSentinelJob.JobName);
 			bool p = confirmControl.ShowHandlerDialog();
 			if(!p) return;
@@ -301,9 +301,9 @@ namespace PubSentinelUI.Pages {
 			bool result = m_sentServiceManager.RestartSentinelJob(((SentinelJobUI) m_jobListView.SelectedItem).JobId, confirmControl.IsChecked);
 
 			if(!result) {
-				MessageBox.Show(String.Format("{1}{0}{2}:{0}{3}", Environment.NewLine, Resources.JobCollection_Sentinel_restart_failure,
-				                              Resources.Exception_occurs, m_sentServiceManager.LastError),
-				                Resources.JobEdit_Sentinel_Failure_caption, MessageBoxButton.OK, MessageBoxImage.Error);
+				MessageBox.Show(String.Format("{1}{0}{2}:{0}{3}", Environment.NewLine, Properties.Resources.JobCollection_Sentinel_restart_failure,
+				                              Properties.Resources.Exception_occurs, m_sentServiceManager.LastError),
+				                Properties.Resources.JobEdit_Sentinel_Failure_caption, MessageBoxButton.OK, MessageBoxImage.Error);
 			}
 			else {
 				// Both the row and the shared current job are set to Waiting at once, so the
@@ -371,10 +371,10 @@ namespace PubSentinelUI.Pages {
 			m_jobListView.Items.SortDescriptions.Add(new SortDescription(m_curSortCol.Tag.ToString(), newDir));
 
 			if(newDir == ListSortDirection.Ascending) {
-				m_sortingOrderJobs.Content = Resources.JobCollection_applySort_A_Z;
+				m_sortingOrderJobs.Content = Properties.Resources.JobCollection_applySort_A_Z;
 			}
 			else {
-				m_sortingOrderJobs.Content = Resources.JobCollection_applySort_Z_A;
+				m_sortingOrderJobs.Content = Properties.Resources.JobCollection_applySort_Z_A;
 			}
 			UpdateSentinelCounter();
 		}

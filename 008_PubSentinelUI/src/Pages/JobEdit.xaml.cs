@@ -237,10 +237,7 @@ namespace PubSentinelUI.Pages
 
                 if (sentinelChecker.IsRestartRequired)
                 {
-                    // Restart is requested by JobID taken from m_jobSetting, which was assigned
-                    // before the save; for a new job the id set by AddSentinelJob is on
-                    // sentinelJob instead.
-                    m_sentServiceManager.RestartSentinelJob(m_jobSetting.JobID, false);
+                    m_sentServiceManager.RestartSentinelJob(sentinelJob.JobId, false);
 
                     // Force the wait logo to appear
                     sentinelJob.JobStatus = SentinelJobStatus.TransitoryJobState;

@@ -24,11 +24,11 @@ namespace PubSentinelUI.Pages
                 m_application.CurrentSentinelJob = AllSentinelJobs.Values.FirstOrDefault();
             if (m_application.CurrentSentinelJob != null)
             {
-                m_HeaderText.Text = String.Format("'{0}' {1}", CurrentSentinelJob.JobName, Resources.Results);
+                m_HeaderText.Text = String.Format("'{0}' {1}", CurrentSentinelJob.JobName, Properties.Resources.Results);
                 SetSentinelJob(CurrentSentinelJob.JobId);
             }
             else
-                m_HeaderText.Text = Resources.No_Sentinel_Jobs_available;
+                m_HeaderText.Text = Properties.Resources.No_Sentinel_Jobs_available;
             // Details / Xml managment
             m_detailsBt.Style = m_level3SelectedStyle;
             m_xmlBt.Style = m_level3NormalStyle;
@@ -65,14 +65,14 @@ namespace PubSentinelUI.Pages
                 PauseUpdates();
                 if (m_buttonPressedStyle != null)
                     m_pauseStartUpdates.Style = m_buttonPressedStyle;
-                m_pauseStartUpdates.Content = Resources.Start_Updates;
+                m_pauseStartUpdates.Content = Properties.Resources.Start_Updates;
             }
             else
             {
                 StartUpdates();
                 if (m_buttonNormaltyle != null)
                     m_pauseStartUpdates.Style = m_buttonNormaltyle;
-                m_pauseStartUpdates.Content = Resources.Pause_Updates;
+                m_pauseStartUpdates.Content = Properties.Resources.Pause_Updates;
             }
         }
 
@@ -111,8 +111,8 @@ namespace PubSentinelUI.Pages
         {
             // The count is shown only when positive, e.g. "Success (3)"; zero shows the bare
             // label.
-            m_successBt.Content = m_successResultCounter > 0 ? String.Format("{0} ({1})", Resources.AllResults_success, m_successResultCounter) : String.Format("{0}", Resources.AllResults_success);
-            m_failedBt.Content = m_failedResultCounter > 0 ? String.Format("{0} ({1})", Resources.AllResults_failures, m_failedResultCounter) : String.Format("{0}", Resources.AllResults_failures);
+            m_successBt.Content = m_successResultCounter > 0 ? String.Format("{0} ({1})", Properties.Resources.AllResults_success, m_successResultCounter) : String.Format("{0}", Properties.Resources.AllResults_success);
+            m_failedBt.Content = m_failedResultCounter > 0 ? String.Format("{0} ({1})", Properties.Resources.AllResults_failures, m_failedResultCounter) : String.Format("{0}", Properties.Resources.AllResults_failures);
         }
 
         protected override void OnUpdateResultComplete(int counter)
@@ -121,13 +121,13 @@ namespace PubSentinelUI.Pages
             // turned off.
             if (counter == 0)
             {
-                m_headerInfo.Text = String.Format("{0} {1}", counter, Resources.Results);
+                m_headerInfo.Text = String.Format("{0} {1}", counter, Properties.Resources.Results);
                 m_republishItem.IsEnabled = false;
                 m_detailsBt.IsEnabled = false;
                 m_xmlBt.IsEnabled = false;
             }
             else
-                m_headerInfo.Text = String.Format("{0} {1} {2}", Resources.Showing_latest, counter, Resources.Results);
+                m_headerInfo.Text = String.Format("{0} {1} {2}", Properties.Resources.Showing_latest, counter, Properties.Resources.Results);
         }
 
         protected override void OnClearResult()
@@ -224,7 +224,7 @@ namespace PubSentinelUI.Pages
 
         private void clearResults_Click(object sender, RoutedEventArgs e)
         {
-            var result = MessageBox.Show(String.Format("{0}", "The results will no longer appear in the list. Do you wish to proceed?"), Resources.Confirmation_Required_caption, MessageBoxButton.YesNo, MessageBoxImage.Question);
+            var result = MessageBox.Show(String.Format("{0}", "The results will no longer appear in the list. Do you wish to proceed?"), Properties.Resources.Confirmation_Required_caption, MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (result == MessageBoxResult.Yes)
             {
                 // Same pause-and-restore pattern as the filter handlers, so the clear does not run

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Linq;
 using pellenix.publisher.sentinel.system;
+using pellenix.publisher.system;
 using PubSentinelUI.Helpers;
 using PubSentinelUI.Properties;
 
@@ -145,6 +146,10 @@ namespace PubSentinelUI.Pages
 
                 case "csv":
                     OutputFormat = OutputFormatType.csv;
+                    break;
+
+                case "ascii":
+                    OutputFormat = OutputFormatType.ASCII;
                     break;
             }
             OutputPath = outputPath;
@@ -788,8 +793,8 @@ namespace PubSentinelUI.Pages
                         // A step marked for both phases enables the plugin on both the pre and
                         // post pages.
                         if (
-                            (step.When.Equals("PostPublishing") ||
-                             step.When.Equals("PreAndPostPublishing")))
+                            (step.When.Equals(ActionBase.ExecutionTime.at_publish_finish.ToString()) ||
+                             step.When.Equals(ActionBase.ExecutionTime.AllEmails.ToString())))
                         {
                             action.IsEnabled = true;
                             // Enabling any plugin also enables the whole page so ActionDataXML
@@ -847,8 +852,8 @@ namespace PubSentinelUI.Pages
                     if (string.CompareOrdinal(action.ActionName, step.AssemblyClass) == 0)
                     {
                         // Same as the post page but for PrePublishing.
-                        if ((step.When.Equals("PrePublishing") ||
-                             step.When.Equals("PreAndPostPublishing")))
+                        if ((step.When.Equals(ActionBase.ExecutionTime.at_publish_start.ToString()) ||
+                             step.When.Equals(ActionBase.ExecutionTime.AllEmails.ToString())))
                         {
                             action.IsEnabled = true;
                             IsEnabled = true;

@@ -106,7 +106,7 @@ namespace PubSentinelUI.Pages
 
         #region Protected Properties
 
-        protected TaskScheduler m_scheduler;
+        protected TaskScheduler bf;
 
         protected App m_application;
 

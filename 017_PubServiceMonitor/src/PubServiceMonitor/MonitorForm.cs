@@ -109,7 +109,8 @@ namespace PubServiceMonitor
             {
                 ColumnCount = 2,
                 Location = new Point(12, 12),
-                Size = new Size(360, 200),
+                Size = new Size(400, 10),
+                AutoSize = true,
                 Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
             };
             statusTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 170F));
@@ -124,12 +125,12 @@ namespace PubServiceMonitor
             averageTimeValue = AddRow("Average Publishing Time", "averageTimeValue");
             compressionValue = AddRow("Average Compression", "compressionValue");
 
-            btnSettings = new Button { Name = "btnSettings", Text = "Settings...", Location = new Point(196, 222), Size = new Size(85, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            btnSettings = new Button { Name = "btnSettings", Text = "Settings...", Location = new Point(236, 152), Size = new Size(85, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             btnSettings.Click += new EventHandler(btnSettings_Click);
-            btnImporters = new Button { Name = "btnImporters", Text = "Importers...", Location = new Point(287, 222), Size = new Size(85, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            btnImporters = new Button { Name = "btnImporters", Text = "Importers...", Location = new Point(327, 152), Size = new Size(85, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             btnImporters.Click += new EventHandler(btnImporters_Click);
 
-            ClientSize = new Size(384, 260);
+            ClientSize = new Size(424, 190);
             Controls.Add(statusTable);
             Controls.Add(btnSettings);
             Controls.Add(btnImporters);

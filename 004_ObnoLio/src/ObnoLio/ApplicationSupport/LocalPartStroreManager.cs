@@ -20,8 +20,9 @@ namespace ObnoLio.ApplicationSupport
 		{
 	
 		    // Both stored values are parsed with the invariant culture, so they must have been
-		    // written the same way; a missing or malformed value throws.
-		    if (long.Parse(part.PropertySet.GetValue("Length"), CultureInfo.InvariantCulture) == fileInfo.Length 
+		    // written the same way; a missing or malformed value throws. A file deleted meanwhile
+		    // is not up to date.
+		    if (fileInfo.Exists && long.Parse(part.PropertySet.GetValue("Length"), CultureInfo.InvariantCulture) == fileInfo.Length 
 				&& DateTime.Parse(part.PropertySet.GetValue("LastWriteTime"), CultureInfo.InvariantCulture) 
 				== fileInfo.LastWriteTime)
 			{				

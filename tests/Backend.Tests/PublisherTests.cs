@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+using Microsoft.Win32;
+using pellenix.publisher.service;
+using pellenix.publisher.service.system;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>005 queue library, 012 CENTROPublisherService.exe with the PubCore stand-in, 009 plug-in.</summary>
+    public class PublisherTests
+    {
+        static readonly string PubCore = Programs.Exe(Path.Combine("stubs", "PubCore"), "PubCore.exe");
+
+        /// <summary>Reaches the queue settings QueueManager has no setter for, and takes a job as the service does.</summary>
+        class QueueAccess : QueueDBAccess
+        {
+            public QueueAccess(string connectionString) : base(connectionString) { }
+            public void Intervals(short heartbeat, short liveCycle)
+            {
+                SetSessionHeartbeatInterval(heartbeat);
+                SetLiveCycleInterval(liveCycle);
+            }
+            public long Take()
+            {
+                XDocument xml = null; string app = null; long external = -1;
+                return GetJobFromDBQueue(ref xml, ref app, ref external);
+            }
+            public List<WaitingKillItem> KillItems()
+            {
+                List<WaitingKillItem> items;
+                GetWaitingKillItems(out items);
+                return items;
+            }
+        }
+
+        static XDocument Job(string source, string destination)
+        {
+            var request = new PublishingJobRequest();
+            request.SetSource(source);
+            request.SetDestination(destination);
+            return request.XML;
+        }
+
+        /// <summary>Copy of the built service whose config points at the test database.</summary>
+        static string ServiceCopy(string db)
+        {
+            string folder = Programs.TempFolder();
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"))))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            string config = Path.Combine(folder, "CENTROPublisherService.exe.config");
+            XDocument xml = XDocument.Load(config);
+            xml.Descendants("connectionStrings").Elements("add").Single().SetAttributeValue("connectionString", db);
+            xml.Save(config);
+            return Path.Combine(folder, "CENTROPublisherService.exe");
+        }
+
+        [Fact]
+        public void ServicePublishesQueuedJobsAndRunsThePlugin()
+        {
+            string db = Database.CreateFresh();
+            string folder = Programs.TempFolder();
+            var manager = new QueueManager(db);
+            Assert.True(manager.SetPubCoreFilePath(PubCore));
+            new QueueAccess(db).Intervals(2, 1);
+
+            // the plug-in's uploader (registry value) is a script writing down its arguments
+            string uploader = Path.Combine(folder, "uploader.sh");
+            File.WriteAllText(uploader, "#!/bin/sh\necho \"$@\" >> " + folder + "/uploader.txt\n");
+            Process.Start("chmod", "+x " + uploader).WaitForExit();
+            // (Mono's registry is written to disk on Flush; the service reads it from there)
+            RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Pellenix");
+            key.SetValue("ObnoLio.FileUploader.exe", uploader);
+            key.SetValue("ObnoLioConnectionFile", folder + "/conns.xml");
+            key.Flush();
+
+            string source = Path.Combine(folder, "part.stl");
+            File.WriteAllText(source, string.Concat(Enumerable.Repeat("solid part facet normal 0 0 1 ", 200)));
+            var started = new ConcurrentBag<long>();
+            var completed = new ConcurrentDictionary<long, PublishingServiceResult>();
+            Process service = null;
+            using (var supplier = new QueueSupplier(db, "Tests"))
+            {
+                supplier.PublishStart += (queue, jobId) => started.Add(jobId);
+                supplier.PublishComplete += (queue, jobId, externalId, result) => completed[jobId] = result;
+                long good = supplier.AddRequest(Job(source, source + ".3D"), 7);
+                long missing = supplier.AddRequest(Job(Path.Combine(folder, "missing.stl"), Path.Combine(folder, "missing.3D")), 8);
+                try
+                {
+                    service = Process.Start(new ProcessStartInfo("mono", "\"" + ServiceCopy(db) + "\" -startasapp")
+                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+                    service.OutputDataReceived += (s, e) => { };
+                    service.BeginOutputReadLine();
+                    for (int i = 0; i < 600 && completed.Count < 2; i++)
+                        Thread.Sleep(100);
+
+                    Assert.True(completed[good].Result);
+                    Assert.True(File.Exists(source + ".3D"));
+                    Assert.True(completed[good].SourceSize > 0 && completed[good].DestinationSize > 0);
+                    Assert.False(completed[missing].Result);
+                    Assert.StartsWith("Cannot read the source file", completed[missing].ErrorDescription);
+                    Assert.Contains(good, started);
+                    Assert.Contains(missing, started);
+                    Assert.Contains("-f " + source + " -s " + source + ".3D -c " + folder + "/conns.xml",
+                        File.ReadAllLines(Path.Combine(folder, "uploader.txt")));
+
+                    PubServiceStatus status = manager.Status;
+                    Assert.Equal("Alive", status.RunningState);
+                    Assert.Equal("1 (50%)", status.SuccessRate);
+                }
+                finally
+                {
+                    key.DeleteValue("ObnoLio.FileUploader.exe");
+                    key.DeleteValue("ObnoLioConnectionFile");
+                    key.Flush();
+                    if (service != null && !service.HasExited)
+                        service.Kill();
+                }
+            }
+            // each completed job is handed over once: a later supplier of the application gets none
+            int late = 0;
+            using (var later = new QueueSupplier(db, "Tests"))
+            {
+                later.PublishComplete += (queue, jobId, externalId, result) => late++;
+                Thread.Sleep(3000);
+            }
+            Assert.Equal(0, late);
+            Assert.False(manager.PubServiceAlive);
+            Assert.Equal("Not Available", manager.Status.RunningState);
+        }
+
+        [Fact]
+        public void ManagerListsKillsMovesAndClearsTheQueue()
+        {
+            string db = Database.CreateFresh();
+            var manager = new QueueManager(db);
+            long[] jobs = Enumerable.Range(1, 4).Select(i => manager.AddJob(Job("/parts/" + i + ".stl", "/out/" + i + ".3D"), "Tests", 100 + i)).ToArray();
+
+            // the first job taken is in progress: it can only get a kill request
+            Assert.Equal(jobs[0], new QueueAccess(db).Take());
+            Assert.Equal(new[] { jobs[0] }, manager.GetInPublishingRequests().Keys);
+            Assert.Equal("/parts/1.stl", manager.GetInPublishingRequests()[jobs[0]].Source);
+            Assert.True(manager.KillRequest(jobs[0]));
+            Assert.Equal(jobs[0], new QueueAccess(db).KillItems().Single().m_jobId);
+
+            Assert.True(manager.KillRequest(jobs[1]));
+            Assert.False(manager.KillRequest(9999));
+            Assert.True(manager.MoveToTopRequest(jobs[3]));
+            Assert.Equal(new[] { jobs[3], jobs[2] }, manager.GetWaitingRequests().Keys);
+            Assert.Equal(2, manager.WaitingCount);
+
+            IEnumerable<long> deleted;
+            Assert.True(manager.ClearQueue(out deleted, "Tests"));
+            Assert.Equal(new[] { jobs[2], jobs[3] }, deleted.OrderBy(id => id));
+            Assert.Empty(manager.GetWaitingRequests());
+            Assert.False(manager.PubServiceAlive);
+        }
+
+        [Fact]
+        public void ManagerSettingsRoundTrip()
+        {
+            var manager = new QueueManager(Database.CreateFresh());
+            string text;
+            int number;
+            bool flag;
+            Assert.True(manager.SetPubCoreFilePath("/opt/pubcore/PubCore.exe"));
+            Assert.True(manager.GetPubCoreFilePath(out text));
+            Assert.Equal("/opt/pubcore/PubCore.exe", text);
+            Assert.True(manager.SetPubCoreImporters("<importers/>"));
+            Assert.True(manager.GetPubCoreImporters(out text));
+            Assert.Equal("<importers/>", text);
+            Assert.True(manager.SetPubCorePlugins("<plugins/>"));
+            Assert.True(manager.GetPubCorePlugins(out text));
+            Assert.Equal("<plugins/>", text);
+            Assert.True(manager.SetCountConcurrentPublishingProcess(3));
+            Assert.True(manager.GetCountConcurrentPublishingProcess(out number));
+            Assert.Equal(3, number);
+            Assert.True(manager.SetCleanupTime(12));
+            Assert.True(manager.GetCleanupTime(out number));
+            Assert.Equal(12, number);
+            Assert.True(manager.SetAutoDeployImporters(true));
+            Assert.True(manager.GetAutoDeployImporters(out flag));
+            Assert.True(flag);
+        }
+
+        [Fact]
+        public void HelpTextForUnknownSwitch()
+        {
+            string output;
+            Assert.Equal(0, Programs.Run(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), "-help", out output));
+            Assert.Contains("Syntax: CENTROPublisherService [-?|-help] [-startasapp]", output);
+        }
+    }
+}
