@@ -393,7 +393,7 @@ namespace pellenix.publisher.sentinel.system
         List<PublishedResult> ReadResults(string filter, int start, int count, long jobId)
         {
             List<object[]> rows = Query("SELECT " + ResultColumns + " FROM [SentinelResults] r LEFT JOIN [SentinelElements] e ON e.[ID] = r.[ELEMENT_ID] " +
-                                        "WHERE " + filter + " AND (@job = -1 OR r.[SENTINELJOB_ID] = @job) ORDER BY r.[ID] DESC LIMIT @count OFFSET @start",
+                                        "WHERE " + filter + " AND (@job = -1 OR r.[SENTINELJOB_ID] = @job) ORDER BY r.[ID] DESC OFFSET @start ROWS FETCH NEXT @count ROWS ONLY",
                                         "@job", jobId, "@count", count, "@start", start);
             if (rows == null)
                 return new List<PublishedResult>();

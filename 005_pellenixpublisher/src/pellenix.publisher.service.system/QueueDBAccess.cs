@@ -356,7 +356,7 @@ namespace pellenix.publisher.service.system
                         "@appId", applicationId, "@externalId", externalId, "@xml", jobXml.ToString(), "@priority", priority,
                         "@now", DateTime.UtcNow, "@timeStamp", timeStamp))
                         insert.ExecuteNonQuery();
-                    using (SqlCommand identity = Command(connection, "SELECT LAST_INSERT_ID()"))
+                    using (SqlCommand identity = Command(connection, "SELECT SCOPE_IDENTITY()"))
                         jobId = Convert.ToInt64(identity.ExecuteScalar());
                 }
             });
