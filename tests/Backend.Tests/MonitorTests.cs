@@ -50,7 +50,7 @@ namespace Backend.Tests
             new ServiceSession(cs).Start();
             queue.AddJob(new XDocument(new XElement("job")), "Sentinel");
             queue.AddJob(new XDocument(new XElement("job")), "Sentinel");
-            OnUiThread(() =>
+            Programs.OnUiThread(() =>
             {
                 using (var monitor = new MonitorForm(queue))
                 {
@@ -73,7 +73,7 @@ namespace Backend.Tests
             File.WriteAllText(Path.Combine(dir, "Other.exe"), "");
             Assert.True(queue.SetCountConcurrentPublishingProcess(Environment.ProcessorCount + 1));
             string address = "http://127.0.0.1:8790/" + Guid.NewGuid().ToString("N");
-            OnUiThread(() =>
+            Programs.OnUiThread(() =>
             {
                 using (var monitor = new MonitorForm(queue))
                 using (var settings = new SettingsForm(queue, monitor))
@@ -167,7 +167,7 @@ namespace Backend.Tests
         static void InstallCheckedImporter()
         {
             var queue = new QueueManager((string)AppDomain.CurrentDomain.GetData("queue"));
-            OnUiThread(() =>
+            Programs.OnUiThread(() =>
             {
                 using (var dialog = new DownloadInstallForm(queue))
                 {
@@ -234,23 +234,6 @@ namespace Backend.Tests
             Assert.StartsWith("Listening on", process.StandardOutput.ReadLine());
             process.StandardOutput.ReadToEndAsync();
             return process;
-        }
-
-        /// <summary>Runs WinForms code on a thread of its own (with its message queue).</summary>
-        static void OnUiThread(Action body)
-        {
-            Programs.EnsureDisplay();
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try { body(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "UI thread hangs");
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         static void PumpUntil(Func<bool> done, int seconds, Func<string> state = null)

@@ -85,28 +85,17 @@ namespace Backend.Tests
         /// <summary>A host form with the display and search controls; 2 parts per axis, 2 sheets shown, seed 7.</summary>
         static void InBrowser(Action<BrowserController, Panel> body)
         {
-            Programs.EnsureDisplay();
-            Exception error = null;
-            var thread = new Thread(() =>
+            Programs.OnUiThread(() =>
             {
-                try
+                using (var form = new Form())
                 {
-                    using (var form = new Form())
-                    {
-                        var display = new Panel { Dock = DockStyle.Fill, Parent = form };
-                        var search = new Panel { Dock = DockStyle.Right, Parent = form };
-                        form.Show();
-                        using (var browser = new BrowserController(display, search, 2, 2, 7))
-                            body(browser, display);
-                    }
+                    var display = new Panel { Dock = DockStyle.Fill, Parent = form };
+                    var search = new Panel { Dock = DockStyle.Right, Parent = form };
+                    form.Show();
+                    using (var browser = new BrowserController(display, search, 2, 2, 7))
+                        body(browser, display);
                 }
-                catch (Exception e) { error = e; }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "UI thread hangs");
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         [Fact]
