@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using pellenix.publisher.sentinel.system;
 using pellenix.publisher.service;
 using PubSentinelUI.Pages;
@@ -140,6 +141,21 @@ namespace Backend.Tests
             Assert.Equal(0, host.Pending(firstJob));
             Assert.Equal(3L, Convert.ToInt64(Database.Scalar(db, "SELECT [REQUEST_STATUS] FROM [SentinelResults] WHERE [QUEUE_ID] = " + cleared)));
             Assert.Equal(1, host.Waiting(secondJob));
+        }
+
+        [Fact]
+        public void ImporterOptionsAreReadInTheImportersNamespace()
+        {
+            XNamespace ns = "http://www.pellenix.com/namespaces/importers";
+            var xml = new XElement(ns + "importers", new XElement(ns + "importer", new XAttribute("displayName", "STEP"),
+                new XElement(ns + "options", new XElement(ns + "option", new XAttribute("name", "units"), new XAttribute("type", "int"),
+                    new XAttribute("value", "3"), new XElement(ns + "description", "Units of the model")))));
+
+            var options = new ImporterOptions(xml.ToString());
+
+            Assert.Equal("", options.Error);
+            var option = Assert.Single(options.ImporterOptionsList);
+            Assert.Equal(("units", "Units of the model", (object)3), (option.Name, option.Description, option.Value));
         }
     }
 }
