@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
+using pellenix.publisher.service.system;
 using pellenix.publisher.system;
 
 namespace pellenix.publisher.service
@@ -281,12 +282,15 @@ namespace pellenix.publisher.service
             }
         }
 
-        /// <summary>Saves the results of the processes that ended; kills those over their job's time limit.</summary>
+        /// <summary>Saves the results of the processes that ended; kills those over their job's time limit or with a kill request.</summary>
         private void CompleteFinishedJobs()
         {
+            List<QueueDBAccess.WaitingKillItem> killItems;
+            m_queue.GetWaitingKillItems(out killItems);
             foreach (PubCoreProcess process in m_processes.ToList())
             {
                 PublishingJob job = m_jobs[process.JobID];
+                bool killRequested = killItems.Any(item => item.m_jobId == process.JobID);
                 PublishingResult result;
                 if (process.HasExited)
                 {
@@ -301,7 +305,7 @@ namespace pellenix.publisher.service
                         result = FailureResult(job, "The result of the publishing core can't be read", ex.Message);
                     }
                 }
-                else if (job.TimeLimit > TimeSpan.Zero && DateTime.UtcNow - process.m_lastRespondTime > job.TimeLimit)
+                else if (killRequested || (job.TimeLimit > TimeSpan.Zero && DateTime.UtcNow - process.m_lastRespondTime > job.TimeLimit))
                 {
                     try
                     {
@@ -310,7 +314,8 @@ namespace pellenix.publisher.service
                     catch (Exception)
                     {
                     }
-                    result = FailureResult(job, "The publishing time limit was exceeded", job.TimeLimit.ToString());
+                    result = killRequested ? FailureResult(job, "The publishing job was killed", string.Empty)
+                        : FailureResult(job, "The publishing time limit was exceeded", job.TimeLimit.ToString());
                 }
                 else
                 {

@@ -1,8 +1,8 @@
 // Stand-in for Microsoft SQL Server (its TDS endpoint): one client connection of
 // System.Data.SqlClient, whose SQL is handed to MariaDB through MySqlConnector.
 //
-// Understood: PRELOGIN (answered ENCRYPT_NOT_SUP: no TLS), LOGIN7 (user and password are not checked;
-// the MariaDB login comes from App.config, the database is the client's Initial Catalog), SQL
+// Understood: PRELOGIN (answered ENCRYPT_NOT_SUP: no TLS), LOGIN7 (the client's user and password log
+// in to MariaDB, whose server and port come from App.config; the database is the client's Initial Catalog), SQL
 // batches, RPC requests (sp_executesql with its parameters bound as MySqlConnector parameters, and
 // stored procedures by name), transaction manager requests (begin, commit, rollback) and ATTENTION.
 // Sent back: COLMETADATA/ROW (int, bigint, smallint, bit, float, real, decimal, nvarchar, varbinary,
@@ -150,10 +150,20 @@ namespace SqlServer
         {
             int requestedPacketSize = BitConverter.ToInt32(login, 8);
             string database = LoginString(login, 68);
+            // LOGIN7 sends the password with each byte's nibbles swapped and XORed with 0xA5
+            byte[] password = new byte[BitConverter.ToUInt16(login, 46) * 2];
+            Array.Copy(login, BitConverter.ToUInt16(login, 44), password, 0, password.Length);
+            for (int i = 0; i < password.Length; i++)
+            {
+                int b = password[i] ^ 0xA5;
+                password[i] = (byte)((b << 4 | b >> 4) & 0xFF);
+            }
             try
             {
                 var builder = new MySqlConnectionStringBuilder(m_mariaDb)
                 {
+                    UserID = LoginString(login, 40),
+                    Password = Encoding.Unicode.GetString(password),
                     AllowUserVariables = true,
                     GuidFormat = MySqlGuidFormat.None,
                     ConvertZeroDateTime = true,

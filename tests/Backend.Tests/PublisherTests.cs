@@ -163,6 +163,43 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void KillOfAJobInProgressEndsItsPublishingCoreAsFailed()
+        {
+            string db = Database.CreateFresh();
+            var manager = new QueueManager(db);
+            new QueueAccess(db).Intervals(2, 1);
+            Assert.True(manager.SetPubCoreFilePath(PubCore));
+            // the publishing core waits on its source, a named pipe nobody writes to
+            string source = Path.Combine(Programs.TempFolder(), "slow.stl");
+            Process.Start("mkfifo", source).WaitForExit();
+            long job = manager.AddJob(Job(source, source + ".3D"), "Tests", 1);
+
+            Process service = Process.Start(new ProcessStartInfo("mono", "\"" + ServiceCopy(db) + "\" -startasapp")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+            service.OutputDataReceived += (s, e) => { };
+            service.BeginOutputReadLine();
+            try
+            {
+                for (int i = 0; i < 300 && !manager.GetInPublishingRequests().ContainsKey(job); i++)
+                    Thread.Sleep(100);
+                Assert.True(manager.KillRequest(job));
+                for (int i = 0; i < 300 && manager.GetPublishedItems("Tests", 0, 0).Count == 0; i++)
+                    Thread.Sleep(100);
+
+                QueueDBAccess.PublishedItemFromTable item = manager.GetPublishedItems("Tests", 0, 0).Single();
+                Assert.Equal(job, item.m_jobId);
+                Assert.False(item.m_result);
+                Assert.Equal("The publishing job was killed", new PublishingServiceResult(job, item.m_jobResultXml).ErrorDescription);
+                Assert.True(item.m_publishCompleteTime - item.m_publishStartTime < TimeSpan.FromSeconds(30));
+                Assert.Empty(manager.GetWaitingKillItems());
+            }
+            finally
+            {
+                service.Kill();
+            }
+        }
+
+        [Fact]
         public void ManagerSettingsRoundTrip()
         {
             var manager = new QueueManager(Database.CreateFresh());

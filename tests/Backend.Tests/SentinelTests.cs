@@ -127,8 +127,10 @@ namespace Backend.Tests
             var sentinel = new Db(db);
             Assert.True(new QueueManager(db).SetPubCoreFilePath(Programs.Exe(Path.Combine("stubs", "PubCore"), "PubCore.exe")));
 
-            // live job: existing files too, subfolders, filter *.stl without skip*, high priority
-            string live = Folder("pre.stl", "readme.txt", "skip.stl"), liveOut = Programs.TempFolder();
+            // live job: existing files too, subfolders, filter *.stl without skip*, high priority;
+            // bad.stl fails to publish (a folder stands where its destination file goes)
+            string live = Folder("pre.stl", "readme.txt", "skip.stl", "bad.stl"), liveOut = Programs.TempFolder();
+            Directory.CreateDirectory(Path.Combine(liveOut, "bad.stl.3D"));
             long liveJob = AddJob(sentinel, live, liveOut, 0, true, true, PriorityValue.High);
             // polling job: only files written after it was made, no subfolders
             string polled = Folder("old.stl"), polledOut = Programs.TempFolder();
@@ -144,12 +146,16 @@ namespace Backend.Tests
                 Write(Path.Combine(live, "sub", "deep.stl"));
                 Write(Path.Combine(polled, "sub", "new.stl"));
                 Write(Path.Combine(polled, "old.stl"), "solid changed endsolid");
-                WaitFor(() => sentinel.GetSuccesfullPublishedCount(liveJob) >= 3 && sentinel.GetSuccesfullPublishedCount(polledJob) >= 1);
+                WaitFor(() => sentinel.GetSuccesfullPublishedCount(liveJob) >= 3 && sentinel.GetFailedPublishedCount(liveJob) >= 1
+                    && sentinel.GetSuccesfullPublishedCount(polledJob) >= 1);
                 Thread.Sleep(3000);
 
-                Assert.Equal(new[] { "deep.stl", "new.stl", "pre.stl" },
+                Assert.Equal(new[] { "bad.stl", "deep.stl", "new.stl", "pre.stl" },
                     sentinel.GetPublishedResults(0, 10, liveJob).Select(r => Path.GetFileName(r.Elements.SOURCE_FILE_NAME)).OrderBy(n => n));
-                Assert.All(sentinel.GetPublishedResults(0, 10, -1), r => Assert.Contains("success=\"true\"", r.RESULT_XML));
+                Assert.All(sentinel.GetSuccesfullPublishedResults(0, 10, -1), r => Assert.Contains("success=\"true\"", r.RESULT_XML));
+                PublishedResult failed = sentinel.GetFailedPublishedResults(0, 10, -1).Single();
+                Assert.Equal("bad.stl", Path.GetFileName(failed.Elements.SOURCE_FILE_NAME));
+                Assert.Contains("success=\"false\"", failed.RESULT_XML);
                 Assert.True(File.Exists(Path.Combine(liveOut, "sub", "deep.stl.3D")));
                 Assert.Equal(new[] { "new.stl.3D", "pre.stl.3D" }, Directory.GetFiles(liveOut).Select(Path.GetFileName).OrderBy(n => n));
                 Assert.Equal(new[] { "old.stl.3D" }, Directory.GetFileSystemEntries(polledOut).Select(Path.GetFileName));
@@ -157,10 +163,10 @@ namespace Backend.Tests
                 Assert.Equal(10000, Convert.ToInt32(Database.Scalar(db, "SELECT MIN([PRIORITY]) FROM [PubQueue] WHERE [APPLICATION_ID] = 'Sentinel' AND [EXTERNAL_ID] = " + liveJob)));
 
                 SentinelJob job = sentinel.GetSentinelJobById(liveJob);
-                Assert.Equal((3L, 0L, 3L), (job.SuccessCount, job.PendingPublishingCount, job.NthCurrentPubJob));
+                Assert.Equal((3L, 1L, 0L, 4L), (job.SuccessCount, job.FailCount, job.PendingPublishingCount, job.NthCurrentPubJob));
                 SentinelServiceStatus status = sentinel.Status;
                 Assert.True(status.IsAlive);
-                Assert.Equal((4L, 4L, 2L), (status.PublishedCount, status.PublishedSuccessCount, status.SentinelCount));
+                Assert.Equal((5L, 4L, 2L), (status.PublishedCount, status.PublishedSuccessCount, status.SentinelCount));
             }
             finally
             {

@@ -345,21 +345,11 @@ namespace pellenix.publisher.service.system
         protected long AddJobToDBQueue(XDocument jobXml, string applicationId, long externalId, DateTime? timeStamp = null, int priority = 1)
         {
             long jobId = -1;
-            Try(() =>
-            {
-                using (SqlConnection connection = new SqlConnection(m_connectionString))
-                {
-                    connection.Open();
-                    using (SqlCommand insert = Command(connection,
-                        "INSERT INTO [PubQueue] ([APPLICATION_ID], [EXTERNAL_ID], [JOB_XML], [PRIORITY], [STATUS], [SUBMIT_TIME], [JOB_TIMESTAMP], [NOTIFIED]) " +
-                        "VALUES (@appId, @externalId, @xml, @priority, 0, @now, @timeStamp, 0)",
-                        "@appId", applicationId, "@externalId", externalId, "@xml", jobXml.ToString(), "@priority", priority,
-                        "@now", DateTime.UtcNow, "@timeStamp", timeStamp))
-                        insert.ExecuteNonQuery();
-                    using (SqlCommand identity = Command(connection, "SELECT SCOPE_IDENTITY()"))
-                        jobId = Convert.ToInt64(identity.ExecuteScalar());
-                }
-            });
+            Try(() => jobId = Convert.ToInt64(Scalar(
+                "INSERT INTO [PubQueue] ([APPLICATION_ID], [EXTERNAL_ID], [JOB_XML], [PRIORITY], [STATUS], [SUBMIT_TIME], [JOB_TIMESTAMP], [NOTIFIED]) " +
+                "VALUES (@appId, @externalId, @xml, @priority, 0, @now, @timeStamp, 0); SELECT SCOPE_IDENTITY()",
+                "@appId", applicationId, "@externalId", externalId, "@xml", jobXml.ToString(), "@priority", priority,
+                "@now", DateTime.UtcNow, "@timeStamp", timeStamp)));
             return jobId;
         }
 
@@ -575,7 +565,7 @@ namespace pellenix.publisher.service.system
         }
 
         /// <summary>Kill requests (KillJob) for jobs that were in progress.</summary>
-        protected bool GetWaitingKillItems(out List<WaitingKillItem> items)
+        public bool GetWaitingKillItems(out List<WaitingKillItem> items)
         {
             List<WaitingKillItem> list = new List<WaitingKillItem>();
             items = list;
