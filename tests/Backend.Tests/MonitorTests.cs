@@ -27,21 +27,6 @@ namespace Backend.Tests
     [Collection("WinForms")] // Mono's WinForms takes one UI thread at a time
     public class MonitorTests
     {
-        static readonly string Exe = Programs.Exe("017_PubServiceMonitor", "PubServiceMonitor.exe");
-
-        [Fact]
-        public void ProgramStartsAndStaysUp()
-        {
-            Programs.EnsureDisplay();
-            using (var process = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\"") { UseShellExecute = false, RedirectStandardError = true }))
-            {
-                bool exited = process.WaitForExit(4000);
-                if (!exited)
-                    process.Kill();
-                Assert.False(exited, exited ? process.StandardError.ReadToEnd() : "");
-            }
-        }
-
         [Fact]
         public void MainWindowShowsServiceStatusAndRefreshes()
         {

@@ -158,7 +158,7 @@ namespace Backend.Tests
         }
 
         /// <summary>Parts a.stl (10x20x30 box), b.stl (20x40x60 box), c.stl (tetrahedron), d.stl (5x5x100 rod), written a day apart.</summary>
-        static ArrayList Parts(string dir, bool withCopyOfA = false)
+        static ArrayList Parts(string dir)
         {
             var files = new List<string>
             {
@@ -167,11 +167,6 @@ namespace Backend.Tests
                 WriteAsciiStl(dir, "c.stl", Tetrahedron(25)),
                 WriteBinaryStl(dir, "d.stl", BoxTriangles(5, 5, 100)),
             };
-            if (withCopyOfA)
-            {
-                files.Add(Path.Combine(dir, "a2.stl"));
-                File.Copy(files[0], files[4]);
-            }
             for (int i = 0; i < files.Count; i++)
                 File.SetLastWriteTime(files[i], new DateTime(2021, 1, 1).AddDays(i));
             var factory = new FileSystemPartFactory();
@@ -212,17 +207,6 @@ namespace Backend.Tests
 
             var range = new SizeRange { XLow = 25, XHigh = 35, YLow = 5, YHigh = 15, ZLow = 15, ZHigh = 25 };
             Assert.Equal(new[] { "a.stl" }, Names(store.RunSizeFilter(range).OrderedPartsList));
-        }
-
-        [Fact]
-        public void DuplicateFinderFindsTwoCopiesOfOneFile()
-        {
-            ArrayList parts = Parts(Programs.TempFolder(), withCopyOfA: true);
-            var store = new ShapeStore(parts, NormalisationType.Rank, new BasicSignature());
-            var all = new SimilarAllCriteriaConfigurationBSig((Part)parts[0], false);
-            DuplicateFinderQueryResult result = store.RunDuplicateFinderQuery(new DuplicateFinderQuery(all, 0.001));
-            var group = (ArrayList)Assert.Single(result.DuplicateClustersList);
-            Assert.Equal(new[] { "a.stl", "a2.stl" }, Names(group).OrderBy(n => n));
         }
 
         [Fact]

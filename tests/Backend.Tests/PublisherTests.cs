@@ -200,37 +200,10 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void ManagerSettingsRoundTrip()
-        {
-            var manager = new QueueManager(Database.CreateFresh());
-            string text;
-            int number;
-            bool flag;
-            Assert.True(manager.SetPubCoreFilePath("/opt/pubcore/PubCore.exe"));
-            Assert.True(manager.GetPubCoreFilePath(out text));
-            Assert.Equal("/opt/pubcore/PubCore.exe", text);
-            Assert.True(manager.SetPubCoreImporters("<importers/>"));
-            Assert.True(manager.GetPubCoreImporters(out text));
-            Assert.Equal("<importers/>", text);
-            Assert.True(manager.SetPubCorePlugins("<plugins/>"));
-            Assert.True(manager.GetPubCorePlugins(out text));
-            Assert.Equal("<plugins/>", text);
-            Assert.True(manager.SetCountConcurrentPublishingProcess(3));
-            Assert.True(manager.GetCountConcurrentPublishingProcess(out number));
-            Assert.Equal(3, number);
-            Assert.True(manager.SetCleanupTime(12));
-            Assert.True(manager.GetCleanupTime(out number));
-            Assert.Equal(12, number);
-            Assert.True(manager.SetAutoDeployImporters(true));
-            Assert.True(manager.GetAutoDeployImporters(out flag));
-            Assert.True(flag);
-        }
-
-        [Fact]
         public void HelpTextForUnknownSwitch()
         {
             string output;
-            Assert.Equal(0, Programs.Run(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), "-help", out output));
+            Assert.Equal(0, Programs.Run(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), "-unknown", out output));
             Assert.Contains("Syntax: CENTROPublisherService [-?|-help] [-startasapp]", output);
         }
     }

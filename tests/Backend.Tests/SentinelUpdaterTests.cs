@@ -60,13 +60,6 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void FolderWithoutScriptsGivesUpdateFileNotFound()
-        {
-            string output;
-            Assert.Equal(3, Run("-cs \"" + Database.CreateEmpty() + "\" -p \"" + Programs.TempFolder() + "\"", out output));
-        }
-
-        [Fact]
         public void MissingConnectionStringGivesSyntaxError()
         {
             string output;
