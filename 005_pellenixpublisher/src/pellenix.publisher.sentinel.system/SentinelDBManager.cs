@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using pellenix.publisher.service;
@@ -349,16 +348,13 @@ namespace pellenix.publisher.sentinel.system
             DateTime? started = ToDate(Scalar("SELECT [PUBLISH_START_TIME] FROM [SentinelResults] WHERE [QUEUE_ID] = @q", "@q", queueId));
             bool success = result.Result;
             string xml = result.XML == null ? null : result.XML.ToString();
-            // a result without a compression (every failed one) stores none
-            double compression;
-            bool hasCompression = double.TryParse(result.ComressionValue, NumberStyles.Float, CultureInfo.InvariantCulture, out compression);
             return Execute("UPDATE [SentinelResults] SET [REQUEST_STATUS] = @status, [PUBLISH_START_TIME] = @start, [PUBLISH_END_TIME] = @now, " +
                            "[PUBLISH_TIME_MS] = @ms, [RESULT_XML] = @xml, [COMPRESSION] = @compression WHERE [QUEUE_ID] = @q; " +
                            "UPDATE [SentinelElements] SET [ELEMENT_STATUS] = @elementStatus WHERE [ID] = (SELECT [ELEMENT_ID] FROM [SentinelResults] WHERE [QUEUE_ID] = @q); " +
                            (success ? "UPDATE [SentinelJobs] SET [SUCCESS_COUNT] = [SUCCESS_COUNT] + 1 WHERE [ID] = @job"
                                     : "UPDATE [SentinelJobs] SET [FAIL_COUNT] = [FAIL_COUNT] + 1 WHERE [ID] = @job"),
                            "@status", (short)(success ? RequestStatus.Succeeded : RequestStatus.Failed), "@start", started ?? now, "@now", now,
-                           "@ms", (long)(now - (started ?? now)).TotalMilliseconds, "@xml", xml, "@compression", hasCompression ? (object)compression : null,
+                           "@ms", (long)(now - (started ?? now)).TotalMilliseconds, "@xml", xml, "@compression", result.Compression,
                            "@q", queueId, "@elementStatus", (int)(success ? ElementStatus.Published : ElementStatus.Failed), "@job", (long)sentinelId) >= 0;
         }
 

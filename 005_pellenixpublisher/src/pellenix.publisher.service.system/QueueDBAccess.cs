@@ -485,9 +485,6 @@ namespace pellenix.publisher.service.system
         protected bool MarkJobAsCompleteInDB(long jobId, XDocument resultXml, bool result)
         {
             PublishingResult parsed = new PublishingResult(resultXml);
-            double compression;
-            if (!double.TryParse(parsed.ComressionValue, NumberStyles.Float, CultureInfo.InvariantCulture, out compression))
-                compression = 0;
             int updated = 0;
             bool ok = Try(() =>
             {
@@ -497,7 +494,7 @@ namespace pellenix.publisher.service.system
                 updated = Execute("UPDATE [PubQueue] SET [STATUS] = 2, [RESULT] = @result, [RESULT_XML] = @xml, [PUBLISH_COMPLETE_TIME] = @now, " +
                     "[DURATION] = @duration, [SOURCE_SIZE] = @sourceSize, [DEST_SIZE] = @destSize, [COMPRESSION] = @compression, [NOTIFIED] = 0 WHERE [JOB_ID] = @id",
                     "@result", result, "@xml", resultXml.ToString(), "@now", now, "@duration", duration,
-                    "@sourceSize", parsed.SourceSize * 1024, "@destSize", parsed.DestinationSize * 1024, "@compression", compression, "@id", jobId);
+                    "@sourceSize", parsed.SourceSize * 1024, "@destSize", parsed.DestinationSize * 1024, "@compression", parsed.Compression ?? 0, "@id", jobId);
                 Execute("DELETE FROM [PubKillRequest] WHERE [JOB_ID] = @id", "@id", jobId);
             });
             return ok && updated > 0;

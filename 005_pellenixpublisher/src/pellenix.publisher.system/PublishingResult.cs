@@ -63,6 +63,16 @@ namespace pellenix.publisher.system
             get { return Value("compression"); }
         }
 
+        /// <summary>The compression in %, null when the result has none (a failed one).</summary>
+        public double? Compression
+        {
+            get
+            {
+                double compression;
+                return double.TryParse(ComressionValue, NumberStyles.Float, CultureInfo.InvariantCulture, out compression) ? compression : (double?)null;
+            }
+        }
+
         public string ErrorDescription
         {
             get
