@@ -285,6 +285,9 @@ namespace pellenix.publisher.service
         /// <summary>Saves the results of the processes that ended; kills those over their job's time limit or with a kill request.</summary>
         private void CompleteFinishedJobs()
         {
+            // the kill requests are read only while a publishing process runs
+            if (m_processes.Count == 0)
+                return;
             List<QueueDBAccess.WaitingKillItem> killItems;
             m_queue.GetWaitingKillItems(out killItems);
             foreach (PubCoreProcess process in m_processes.ToList())
