@@ -17,6 +17,7 @@ namespace Backend.Tests
     public class PublisherTests
     {
         static readonly string PubCore = Programs.Exe(Path.Combine("stubs", "PubCore"), "PubCore.exe");
+        static readonly string ServiceExe = Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe");
 
         /// <summary>Reaches the queue settings QueueManager has no setter for, and takes a job as the service does.</summary>
         class QueueAccess : QueueDBAccess
@@ -46,19 +47,6 @@ namespace Backend.Tests
             request.SetSource(source);
             request.SetDestination(destination);
             return request.XML;
-        }
-
-        /// <summary>Copy of the built service whose config points at the test database.</summary>
-        static string ServiceCopy(string db)
-        {
-            string folder = Programs.TempFolder();
-            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"))))
-                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-            string config = Path.Combine(folder, "CENTROPublisherService.exe.config");
-            XDocument xml = XDocument.Load(config);
-            xml.Descendants("connectionStrings").Elements("add").Single().SetAttributeValue("connectionString", db);
-            xml.Save(config);
-            return Path.Combine(folder, "CENTROPublisherService.exe");
         }
 
         [Fact]
@@ -93,10 +81,7 @@ namespace Backend.Tests
                 long missing = supplier.AddRequest(Job(Path.Combine(folder, "missing.stl"), Path.Combine(folder, "missing.3D")), 8);
                 try
                 {
-                    service = Process.Start(new ProcessStartInfo("mono", "\"" + ServiceCopy(db) + "\" -startasapp")
-                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
-                    service.OutputDataReceived += (s, e) => { };
-                    service.BeginOutputReadLine();
+                    service = Programs.StartAsApp(Programs.CopyWithDatabase(ServiceExe, db));
                     for (int i = 0; i < 600 && completed.Count < 2; i++)
                         Thread.Sleep(100);
 
@@ -174,10 +159,7 @@ namespace Backend.Tests
             Process.Start("mkfifo", source).WaitForExit();
             long job = manager.AddJob(Job(source, source + ".3D"), "Tests", 1);
 
-            Process service = Process.Start(new ProcessStartInfo("mono", "\"" + ServiceCopy(db) + "\" -startasapp")
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
-            service.OutputDataReceived += (s, e) => { };
-            service.BeginOutputReadLine();
+            Process service = Programs.StartAsApp(Programs.CopyWithDatabase(ServiceExe, db));
             try
             {
                 for (int i = 0; i < 300 && !manager.GetInPublishingRequests().ContainsKey(job); i++)
@@ -203,7 +185,7 @@ namespace Backend.Tests
         public void HelpTextForUnknownSwitch()
         {
             string output;
-            Assert.Equal(0, Programs.Run(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), "-unknown", out output));
+            Assert.Equal(0, Programs.Run(ServiceExe, "-unknown", out output));
             Assert.Contains("Syntax: CENTROPublisherService [-?|-help] [-startasapp]", output);
         }
     }

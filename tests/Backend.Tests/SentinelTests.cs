@@ -52,28 +52,6 @@ namespace Backend.Tests
             }
         }
 
-        /// <summary>Copy of a built program whose config points at the test database.</summary>
-        static string Copy(string exe, string db)
-        {
-            string folder = Programs.TempFolder();
-            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(exe)))
-                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-            string config = Path.Combine(folder, Path.GetFileName(exe) + ".config");
-            XDocument xml = XDocument.Load(config);
-            xml.Descendants("connectionStrings").Elements("add").Single().SetAttributeValue("connectionString", db);
-            xml.Save(config);
-            return Path.Combine(folder, Path.GetFileName(exe));
-        }
-
-        static Process Start(string exe)
-        {
-            var process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -startasapp")
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
-            process.OutputDataReceived += (s, e) => { };
-            process.BeginOutputReadLine();
-            return process;
-        }
-
         static string Folder(params string[] files)
         {
             string folder = Programs.TempFolder();
@@ -137,8 +115,8 @@ namespace Backend.Tests
             Thread.Sleep(100);
             long polledJob = AddJob(sentinel, polled, polledOut, 2, false, false);
 
-            Process publisher = Start(Copy(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), db));
-            Process service = Start(Copy(SentinelExe, db));
+            Process publisher = Programs.StartAsApp(Programs.CopyWithDatabase(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), db));
+            Process service = Programs.StartAsApp(Programs.CopyWithDatabase(SentinelExe, db));
             try
             {
                 WaitFor(() => sentinel.GetSuccesfullPublishedCount(liveJob) >= 1);
@@ -183,7 +161,7 @@ namespace Backend.Tests
             string folderA = Folder("a.stl"), folderB = Folder("b.stl");
             long jobA = AddJob(sentinel, folderA, Programs.TempFolder(), 0, true, false);
 
-            string exe = Copy(SentinelExe, db);
+            string exe = Programs.CopyWithDatabase(SentinelExe, db);
             AppDomain domain = AppDomain.CreateDomain("sentinel", null, new AppDomainSetup
             { ApplicationBase = Path.GetDirectoryName(exe), ConfigurationFile = exe + ".config" });
             File.Copy(typeof(SentinelTests).Assembly.Location, Path.Combine(Path.GetDirectoryName(exe), "Backend.Tests.dll"));
