@@ -24,7 +24,6 @@ namespace Backend.Tests
     /// Service monitor (017) through its forms, on a display: DISPLAY as set (.ci/run starts Xvfb :99),
     /// else an Xvfb started here.
     /// </summary>
-    [Collection("WinForms")] // Mono's WinForms takes one UI thread at a time
     public class MonitorTests
     {
         [Fact]

@@ -56,7 +56,6 @@ namespace Backend.Tests
     }
 
     /// <summary>The 3D part browser (002 BrowserController) in a host window, as examples/PartBrowser joins it.</summary>
-    [Collection("WinForms")]
     public class PartBrowserTests : IClassFixture<IndexedBrowserParts>
     {
         readonly IndexedBrowserParts indexed;
