@@ -371,7 +371,7 @@ namespace ObnoLio
         {
             lock (ObnoLioUtilityClass.hoopsRunningLock)
             {
-                // Pending mesh handlers from the previous layout are detached and the lists
+                // Pending mesh and bitmap handlers from the previous layout are detached and the lists
                 // emptied. This stops parts from the old layout from reaching Render after the
                 // switch.
                 if (unreadyMeshPartsList != null)
@@ -383,6 +383,11 @@ namespace ObnoLio
                             part.MeshReady -= new MeshReadyEventHandler(AddReadyMeshPart);
                         }
                         unreadyMeshPartsList.Clear();
+                        foreach (Part part in unreadyBitmapPartsList)
+                        {
+                            part.BitmapLoaded -= new BitmapLoadedEventHandler(AddReadyBitmapPart);
+                        }
+                        unreadyBitmapPartsList.Clear();
                     }
                 }
                 if (readyMeshPartsList != null)
@@ -390,6 +395,7 @@ namespace ObnoLio
                     lock (runningLock)
                     {
                         readyMeshPartsList.Clear();
+                        readyBitmapPartsList.Clear();
                     }
                 }
                 // The layout is swapped only after the lists are cleared, and under both locks, so
@@ -735,12 +741,20 @@ namespace ObnoLio
                 int y = 0;
                 int z = 0;
                 layout.GetPartXYZ(part, ref x, ref y, ref z);
+                if (!loadedSheets[z])
+                {
+                    return;
+                }
                 OpenPartSegmentXYZ(x, y, z);
                 if (meshOrBitmap == MeshOrBitmap.Mesh) {
                     // The mesh is scaled so its largest dimension is 0.4 of a cell, and centred on
                     // its extents. With cellSize 0.2 that is 0.08, which is also the ruler length
-                    // drawn by ShowRuler.
-                    Mesh partMesh = part.Mesh.CloneToMaxDimensionAndCentreByExtents(this.partSizePropOfCell * cellSize);
+                    // drawn by ShowRuler. Once a fixed scale is set, a part scaledCellSize long
+                    // gets that size and every other part keeps its size relative to it.
+                    float maxSize = this.partSizePropOfCell * cellSize;
+                    if (haveFixedScaleForParts)
+                        maxSize *= part.Mesh.Extents.MaxLength / scaledCellSize;
+                    Mesh partMesh = part.Mesh.CloneToMaxDimensionAndCentreByExtents(maxSize);
                     // The mesh goes into a child "shell" segment. Rotation and highlight colours
                     // target that segment by name, and leave the part segment's cell translation
                     // alone.
@@ -1171,7 +1185,8 @@ namespace ObnoLio
                 float rulerYPos = cellSize * 0.325f;
                 // The ruler spans partSizePropOfCell of a cell, matching the size meshes are
                 // scaled to in LoadPart. The label therefore gives the real length of the part's
-                // longest side. With cellSize 0.2 it runs from −0.04 to 0.04.
+                // longest side, or the fixed scale's length once one is set. With cellSize 0.2 it
+                // runs from −0.04 to 0.04.
                 float xTailStart = -0.5f * cellSize * partSizePropOfCell;
                 float xTailEnd = 0.5f * cellSize * partSizePropOfCell;
                 HC_Point rulerP1, rulerP2, rulerP3, rulerP4, rulerP5, rulerP6, rulerP7, rulerP8, rulerP9, rulerP10;
@@ -1244,7 +1259,7 @@ namespace ObnoLio
                 HCS.Insert_Polygon(centreVertices.Length/3, centreVertices);
                 Part selectedPart = browserController.HighlightedPart;
                 // The label uses the unscaled mesh extents, which are shown in millimetres.
-                float partSizeMM = selectedPart.Mesh.Extents.MaxLength;
+                float partSizeMM = haveFixedScaleForParts ? scaledCellSize : selectedPart.Mesh.Extents.MaxLength;
                 string extension = selectedPart.PropertySet.GetValue(PartPropertySet.ExtensionKey);
                 string partSizeString = partSizeMM.ToString(CultureInfo.InvariantCulture) + " mm";
                 float textIndentationFactor = 0.015f*cellSize;
@@ -1518,12 +1533,12 @@ namespace ObnoLio
                 // Each step calls RotateMeshes so the parts keep turning while the camera moves.
                 for (int i = 0; i < numSteps; i++)
                 {
-                    float newXCamPos = camPos.x + dx / numSteps;
-                    float newYCamPos = camPos.y + dy / numSteps;
-                    float newZCamPos = camPos.z + dz / numSteps;
-                    float newXCamTarget = camTarget.x + dx / numSteps;
-                    float newYCamTarget = camTarget.y + dy / numSteps;
-                    float newZCamTarget = camTarget.z + dz / numSteps;
+                    float newXCamPos = camPos.x + dx * (i + 1) / numSteps;
+                    float newYCamPos = camPos.y + dy * (i + 1) / numSteps;
+                    float newZCamPos = camPos.z + dz * (i + 1) / numSteps;
+                    float newXCamTarget = camTarget.x + dx * (i + 1) / numSteps;
+                    float newYCamTarget = camTarget.y + dy * (i + 1) / numSteps;
+                    float newZCamTarget = camTarget.z + dz * (i + 1) / numSteps;
                     HPoint newCamPos = new HPoint(newXCamPos, newYCamPos, newZCamPos);
                     HPoint newCamTarget = new HPoint(newXCamTarget, newYCamTarget, newZCamTarget);
                     camera.position = newCamPos;
@@ -1550,12 +1565,12 @@ namespace ObnoLio
                 float dz = z - camPos.z;
                 for (int i = 0; i < numSteps; i++)
                 {
-                    float newXCamPos = camPos.x + dx / numSteps;
-                    float newYCamPos = camPos.y + dy / numSteps;
-                    float newZCamPos = camPos.z + dz / numSteps;
-                    float newXCamTarget = camTarget.x + dx / numSteps;
-                    float newYCamTarget = camTarget.y + dy / numSteps;
-                    float newZCamTarget = camTarget.z + dz / numSteps;
+                    float newXCamPos = camPos.x + dx * (i + 1) / numSteps;
+                    float newYCamPos = camPos.y + dy * (i + 1) / numSteps;
+                    float newZCamPos = camPos.z + dz * (i + 1) / numSteps;
+                    float newXCamTarget = camTarget.x + dx * (i + 1) / numSteps;
+                    float newYCamTarget = camTarget.y + dy * (i + 1) / numSteps;
+                    float newZCamTarget = camTarget.z + dz * (i + 1) / numSteps;
                     HPoint newCamPos = new HPoint(newXCamPos, newYCamPos, newZCamPos);
                     HPoint newCamTarget = new HPoint(newXCamTarget, newYCamTarget, newZCamTarget);
                     camera.position = newCamPos;

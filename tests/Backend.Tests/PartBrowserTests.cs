@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
@@ -162,6 +163,32 @@ namespace Backend.Tests
                 browser.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, display.Width / 2, display.Height / 2, 0), display, 0);
                 Assert.Equal("d.stl", Name(browser.HighlightedPart));
                 Assert.Equal(new[] { "a.stl", "d.stl" }, Names(browser.SelectedPartsList));
+            });
+        }
+
+        /// <summary>The display's camera position, read from the controller's display manager.</summary>
+        static HPoint CameraPosition(BrowserController browser)
+        {
+            object manager = typeof(BrowserController).GetField("displayManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+            var view = (HBaseView)manager.GetType().GetField("mainDisplayBaseView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            var camera = new HCamera();
+            view.GetCamera(camera);
+            return camera.position;
+        }
+
+        [Fact]
+        public void PagingMovesTheCameraAWholeSheet()
+        {
+            InBrowser((browser, display) =>
+            {
+                browser.RunSortingQuery(parts, new AscendingAlphabeticNameConfiguration(false), "sorted");
+                browser.Render();
+                float z = CameraPosition(browser).z;
+                // sheets lie 3.5 cells of 0.5 apart
+                browser.SheetForward();
+                Assert.Equal(z - 1.75f, CameraPosition(browser).z, 3);
+                browser.SheetBackward();
+                Assert.Equal(z, CameraPosition(browser).z, 3);
             });
         }
 
