@@ -10,19 +10,19 @@ namespace ObnoLio
     [DataContract]
     public struct Extents
     {
-        public float MinX;
-        public float MaxX;
-        public float XLength;
+        [DataMember] public float MinX;
+        [DataMember] public float MaxX;
+        [DataMember] public float XLength;
 
-        public float MinY;
-        public float MaxY;
-        public float YLength;
+        [DataMember] public float MinY;
+        [DataMember] public float MaxY;
+        [DataMember] public float YLength;
 
-        public float MinZ;
-        public float MaxZ;
-        public float ZLength;
+        [DataMember] public float MinZ;
+        [DataMember] public float MaxZ;
+        [DataMember] public float ZLength;
 
-        public float MaxLength;
+        [DataMember] public float MaxLength;
 
         /// <summary>
         /// Constructor for Extents.
