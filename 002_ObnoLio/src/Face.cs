@@ -16,21 +16,25 @@ namespace ObnoLio
         /// <summary>
         /// Vertex index of the first corner
         /// </summary>
+        [DataMember]
         public UInt32 V0;
         
         /// <summary>
         /// Vertex index of the second corner
         /// </summary>
+        [DataMember]
         public UInt32 V1;
         
         /// <summary>
         /// Vertex index of the third corner
         /// </summary>
+        [DataMember]
         public UInt32 V2;
         
         /// <summary>
         /// Surface normal index (Redundancy by design to support Intel P6)
         /// </summary>
+        [DataMember]
         public UInt32 Normal;
 
         /// <summary>

@@ -15,9 +15,9 @@ namespace ObnoLio
         // Cartesian coordinate system. So, as well as being a unit vector
         // the sum of the squares of the x, y and z components should also be one.
 
-        public float Dx;
-        public float Dy;
-        public float Dz;
+        [DataMember] public float Dx;
+        [DataMember] public float Dy;
+        [DataMember] public float Dz;
 
         public UnitFaceNormal(float dx, float dy, float dz)
         {

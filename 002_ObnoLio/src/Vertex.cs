@@ -47,16 +47,19 @@ namespace ObnoLio
         /// <summary>
         /// Stores X ordinate value.
         /// </summary>
+        [DataMember]
         public float X;
 
         /// <summary>
         /// Stores Y ordinate value.
         /// </summary>
+        [DataMember]
         public float Y;
 
         /// <summary>
         /// Stores Z ordinate value.
         /// </summary>
+        [DataMember]
         public float Z;
     }    
 }
