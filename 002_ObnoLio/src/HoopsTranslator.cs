@@ -157,6 +157,7 @@ namespace ObnoLio
                 xNumPoints += xTempNumPoints;
                 xNumFaces += xTempNumFaces;
             }
+            HCS.End_Contents_Search();
             float[] xHoopsPoints = new float[3 * xNumPoints];
             int[] xHoopsFaces = new int[xNumFaces];
             int xTempOffSetPoints = 0;
@@ -198,7 +199,7 @@ namespace ObnoLio
         /// <param name="fileInfo">The source mesh file.</param>
         /// <param name="decimateThresholdBytes">
         /// The target Hoops Stream File size to strive for (this may not be met).
-        /// The 'lod' parameter is calculated from this value: lodParm = 100 - decimateThresholdBytes/sourceFileLength.
+        /// The 'lod' parameter is calculated from this value: lodParm = 100 * decimateThresholdBytes/sourceFileLength.
         /// This is only used if fileInfo.Length > decimateThresholdBytes.
         /// </param>
         /// <param name="destinationFileFullName">The full filename to use when the resulting mesh should be written to file (as a .HSF).</param>
@@ -211,10 +212,10 @@ namespace ObnoLio
                 // At or below the threshold, the shell keeps full detail (lod=100%).
                 if (fileInfo.Length > decimateThresholdBytes)
                 {
-                    // Example: a threshold of 2,000,000 bytes on a 4,000,000-byte file gives 100 -
-                    // 0.5 = 99.5, so the option is "lod=99.5%". The ratio is below 1 here, so the
-                    // value lies between 99 and 100.
-                    float lodParm = 100.0f - ((float)decimateThresholdBytes / (float)fileInfo.Length);
+                    // Example: a threshold of 2,000,000 bytes on a 4,000,000-byte file gives 100 *
+                    // 0.5 = 50, so the option is "lod=50.0%". The ratio is below 1 here, so the
+                    // value lies between 0 and 100.
+                    float lodParm = 100.0f * ((float)decimateThresholdBytes / (float)fileInfo.Length);
                     xOptimizeOptions += lodParm.ToString("#00.0") + "%";
                 }
                 else
@@ -254,8 +255,8 @@ namespace ObnoLio
 
                     try
                     {
-                        // Each reduced shell goes into a child segment and is then deleted in
-                        // finally, so no reduced geometry remains after the loop.
+                        // Each reduced shell goes into a child segment, which is written to the
+                        // stream file and then deleted.
                         HCS.Open_Segment("reduced_shell");
                         HCS.KInsert_Shell(xOutPointCount, xOutPoints, xOutFaceListSize, xOutFaceList);
                     }
@@ -264,15 +265,22 @@ namespace ObnoLio
                     }
                     finally
                     {
-                        // This close is paired with Open_Segment("reduced_shell"). The segment
-                        // must be closed before Delete_Segment removes it.
+                        // This close is paired with Open_Segment("reduced_shell").
                         HCS.Close_Segment();
-                        HCS.Delete_Segment("reduced_shell");
                     }
                 }
 
+                HCS.End_Contents_Search();
+                // The file holds the reduced shells only; a model without shells is written as it is.
+                if (xNumTempShells > 0)
+                    HCS.Open_Segment("reduced_shell");
                 // This statement writes out the HSF in the tempImports directory
                 HCSSTREAM.HTK_Write_Stream_File(destinationFileFullName);
+                if (xNumTempShells > 0)
+                {
+                    HCS.Close_Segment();
+                    HCS.Delete_Segment("reduced_shell");
+                }
             }
             catch
             {
@@ -344,8 +352,8 @@ namespace ObnoLio
             Mesh xRetVal = null;
             try
             {
-                // Two decimals at most, so 12.345 becomes "lod=12.35%".
-                string xholControlString = "lod=" + percentageToDecimate.ToString("##.##") + "%";
+                // Two decimals at most; the level of detail kept is 100 minus the percentage to decimate.
+                string xholControlString = "lod=" + (100.0f - percentageToDecimate).ToString("##.##") + "%";
                 HCS.Open_Segment_By_Key(sourceSegmentKey);
                 HCS.Begin_Contents_Search("...", "shell"); //make sure this isn't a parasolid (.x_t) model
                 StringBuilder xTempHoopsString = new StringBuilder();
@@ -391,6 +399,7 @@ namespace ObnoLio
                         HCS.Close_Segment();
                     }
                 }
+                HCS.End_Contents_Search();
             }
             catch
             {

@@ -204,6 +204,16 @@ internal static partial class HCSPINVOKE {
     }
   }
 
+  /// <summary>Ends the latest search, so Find_Contents goes on with the one begun before it.</summary>
+  public static void End_Contents_Search() {
+    lock (Lock) {
+      if (searches.Count == 0)
+        return;
+      searches.RemoveAt(searches.Count - 1);
+      searchPositions.RemoveAt(searchPositions.Count - 1);
+    }
+  }
+
   private static bool Wanted(List<string> types, string type) {
     return types.Contains(type) || types.Contains("everything")
         || (type == "segment" ? types.Contains("segments") : types.Contains("geometry"));
