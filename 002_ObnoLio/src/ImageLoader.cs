@@ -121,7 +121,10 @@ namespace ObnoLio
                 try
                 {
                     // The Bitmap copy comes from the image that Image.FromFile returned.
-                    resultBitmap = new Bitmap(Image.FromFile(inFileInfo.FullName));
+                    using (Image xImage = Image.FromFile(inFileInfo.FullName))
+                    {
+                        resultBitmap = new Bitmap(xImage);
+                    }
                 }
                 catch
                 {
