@@ -548,6 +548,8 @@ namespace ObnoLio
                     switch (reader.TokenType)
                     {
                         case Newtonsoft.Json.JsonToken.PropertyName:
+                            vertices = faces = scale2 = false;
+                            iVertex = iFace = 0;
                             if (reader.ValueType == typeof(string))
                             {
                                 if ((string)reader.Value == "vertices")
@@ -667,6 +669,7 @@ namespace ObnoLio
                     extension.ToLower() == ".cgr" ||
                     extension.ToLower() == ".cgm" ||
                     extension.ToLower() == ".catdrawing" ||
+                    extension.ToLower() == ".tcw" ||
                     extension.ToLower() == ".prt" ||
                     extension.ToLower() == ".prt" ||
                     extension.ToLower() == ".vda")
@@ -678,8 +681,8 @@ namespace ObnoLio
         }
 
         /// <summary>
-        /// Same stripping rule as AcceptsExtension. The set is narrower: ".tiff", ".dft", drawing
-        /// files and ".dxf" are not counted as shape-search candidates.
+        /// Same stripping rule as AcceptsExtension. The set is narrower: ".tiff", ".dft", ".tcw",
+        /// drawing files and ".dxf" are not counted as shape-search candidates.
         /// </summary>
         public static bool AcceptsExtensionForShapeSearch(string fullName, out string extension)
         {

@@ -84,6 +84,9 @@ namespace Backend.Tests
                 string.Join(",", corners.Select(c => c.ToString("0.0", CultureInfo.InvariantCulture))) +
                 "],\"faces\":[" + string.Join(",", faces) + "]}");
             AssertBox(MeshLoader.LoadFromCADFile(new FileInfo(js)));
+            // counts in the metadata are not coordinates
+            File.WriteAllText(js, File.ReadAllText(js).Replace("\"formatVersion\":3", "\"formatVersion\":3,\"vertices\":8,\"faces\":12"));
+            AssertBox(MeshLoader.LoadFromCADFile(new FileInfo(js)));
 
             string unknown = Path.Combine(dir, "box.xyz");
             File.Copy(Path.Combine(dir, "binary.stl"), unknown);
