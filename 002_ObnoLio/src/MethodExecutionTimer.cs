@@ -15,12 +15,14 @@ namespace ObnoLio
 
             AsyncCallback callback = ar => { handle.Set(); };
 
-            action.BeginInvoke(callback, null);
+            IAsyncResult result = action.BeginInvoke(callback, null);
 
             if (!handle.WaitOne(timeout))
             {
                 throw new Exception("Failed to complete in the timeout specified.");
             }
+
+            action.EndInvoke(result);
         }
     }
 }
