@@ -45,8 +45,8 @@ namespace ObnoLio
             //Global Init as it needs to be called before a CD can be processed
             if (hdb == null)
             {
-                // If initialisation throws, the exception is swallowed and the HDB stays assigned,
-                // so a later Init call will not retry.
+                // If initialisation throws, the exception is swallowed and the HDB is reset,
+                // so a later Init call will retry.
                 try
                 {
                     //Makes sure the HDB is initialized once for each instance.
@@ -63,6 +63,7 @@ namespace ObnoLio
                 }
                 catch
                 {
+                    hdb = null;
                 }
             }
         }
