@@ -17,6 +17,8 @@ namespace ObnoLio
 
         private BinaryFormatter formatter_;
 
+        private IOException openError_;
+
         public object runningLock = new Object();
 
         private static string theKey = "<key-placeholder>";
@@ -73,7 +75,7 @@ namespace ObnoLio
 
         private void OpenSaverStream()
         {
-            // Open failures are swallowed, so callers find the stream still null.
+            // Open failures are recorded in openError_, and callers find the stream still null.
             try
             {
                 // OpenOrCreate keeps existing content, so offsets returned earlier stay valid.
@@ -81,11 +83,12 @@ namespace ObnoLio
 
                 formatter_ = new BinaryFormatter();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 string errorString = "The data file, \"" +
                                         saverPath_ +
 "\" could not be opened.\r\nEither the file does not exist or you may not have permission to access this directory.\r\nPlease ensure file exist/have permission to access this directory and that the quoted file path is correct.\r\n\r\nPress \"Retry\" to try again.\r\nPress \"Cancel\" to stop this action and continue working with \"Part Browser\".\r\n\r\nWARNING: Cancelling the action may affect Part Browsing\r\n";
+                openError_ = new IOException(errorString, ex);
             }
         }
 
@@ -113,6 +116,8 @@ namespace ObnoLio
             {
                 if (saverStream_ == null)
                     OpenSaverStream();
+                if (saverStream_ == null)
+                    throw openError_;
 
                 // Seek to the end of the stream.
                 saverStream_.Seek(0, SeekOrigin.End);
@@ -143,6 +148,8 @@ namespace ObnoLio
             {
                 if (saverStream_ == null)
                     OpenSaverStream();
+                if (saverStream_ == null)
+                    throw openError_;
 
                 // Set the stream to the location.
                 saverStream_.Position = location;
