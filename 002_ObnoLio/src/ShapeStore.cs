@@ -33,6 +33,7 @@ using System.Collections;
             if (IsPartOKToShapeSearch(inPart)) partsList.Add(inPart);
             // Numbering must come before normalising: rank normalisation writes results by
             // PartIndex.
+            areBoundsCalculated = false;
             NumberParts();
             Normalise(currentNormalisationType);
         }
@@ -47,6 +48,7 @@ using System.Collections;
                     if (IsPartOKToShapeSearch(part)) partsList.Add(part);
                 }
             }
+            areBoundsCalculated = false;
             NumberParts();
             Normalise(currentNormalisationType);
         }
@@ -91,9 +93,8 @@ using System.Collections;
 
         private void CalculateBounds()
         {
-            // Bounds are cached and never reset here, so parts added after the first linear or log
-            // pass do not widen them; values below the cached lower bound normalise to 0 and
-            // values above the upper bound normalise above 1.
+            // Bounds are cached here; adding parts clears the cache so the bounds are recomputed
+            // over the whole list on the next linear or log pass.
             if (areBoundsCalculated) return;
             CalculateBounds(partsList, out criteriaLowerBounds, out criteriaUpperBounds);
             areBoundsCalculated = true;
@@ -215,8 +216,7 @@ using System.Collections;
         private void NormaliseRank()
         {
             if (partsList.Count == 0) return;
-            // PartIndex doubles as the row in tempArray, so numbering must match the current list
-            // order.
+            // PartIndex doubles as the row in tempArray, so every part must be numbered.
             if (!arePartsNumbered) NumberParts();
 
             Part firstPart = (Part)partsList[0];
@@ -260,7 +260,7 @@ using System.Collections;
                 double[] normalisedCriteriaValues = new double[numCriteria];
                 for (int crit = 0; crit < numCriteria; crit++)
                 {
-                    normalisedCriteriaValues[crit] = tempArray[i, crit];
+                    normalisedCriteriaValues[crit] = tempArray[part.PartIndex, crit];
                 }
 
                 part.Signature.criteriaValuesNormalised = normalisedCriteriaValues;
@@ -396,6 +396,7 @@ using System.Collections;
 
         public ClusteredQueryResult RunStreamedQuery(StreamedQuery query)
         {
+            NormaliseSignature(query.QuerySimilarityConfiguration.compareSignature);
             ArrayList trimmedList = SortAndTrim(partsList, query.QuerySimilarityConfiguration, query.NumPartsToStreamFrom);
             ArrayList streamsList = CalculateStreams(trimmedList, query.QuerySimilarityConfiguration, query.NumStreams, query.Seed);
             // SortAndTrim has already sorted partsList, so the parts after the trimmed prefix are

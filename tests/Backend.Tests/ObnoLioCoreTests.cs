@@ -208,6 +208,16 @@ namespace Backend.Tests
             var again = new ShapeStore(Parts(Programs.TempFolder()), NormalisationType.Rank, new BasicSignature());
             Assert.Equal(shuffled, Names(again.RunRandomQuery(new RandomQuery(11)).OrderedPartsList));
 
+            // A store that starts empty takes parts one at a time, and a streamed query
+            // normalises its own compare signature.
+            var linear = new ShapeStore(new ArrayList(), NormalisationType.Linear, new BasicSignature());
+            foreach (Part p in Parts(Programs.TempFolder()))
+                linear.AddPart(p);
+            Assert.Equal(4, linear.NumParts);
+            var fresh = new SimilarShapeConfigurationBSig(new BasicSignature((double[])a.Signature.criteriaValues.Clone(), null), true);
+            var streamed = linear.RunStreamedQuery(new StreamedQuery(fresh, 4, 2, 1));
+            Assert.Equal(new[] { "a.stl", "b.stl", "c.stl", "d.stl" }, Names(streamed.Clusters.Cast<ArrayList>().SelectMany(c => c.Cast<Part>())).OrderBy(n => n));
+
             var range = new SizeRange { XLow = 25, XHigh = 35, YLow = 5, YHigh = 15, ZLow = 15, ZHigh = 25 };
             Assert.Equal(new[] { "a.stl" }, Names(store.RunSizeFilter(range).OrderedPartsList));
         }
