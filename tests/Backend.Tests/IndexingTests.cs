@@ -53,7 +53,8 @@ namespace Backend.Tests
             Directory.CreateDirectory(library);
             string a = Stl(library, "Alpha.stl"), b = Stl(library, "Beta.stl");
             var store = new PartsStore(new DirectoryInfo(Path.Combine(root, "store")));
-            var manager = new LibraryDirectoryManager { SelectAllDirectories = new ArrayList { library } };
+            // a selected folder that is gone is passed over
+            var manager = new LibraryDirectoryManager { SelectAllDirectories = new ArrayList { library }, SelectedDirectories = new ArrayList { Path.Combine(root, "gone") } };
             var controller = new IndexingController(new LocalPartStroreManager(store), manager);
             controller.Start();
             controller.AddNewPath(library);

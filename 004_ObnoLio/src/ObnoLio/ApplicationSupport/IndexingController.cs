@@ -56,13 +56,23 @@ namespace ObnoLio.ApplicationSupport
                     indexedPathList.Add(fileInfo.FullName);
                 }
             }
-            // Selected directories contribute only their top-level files, and "~$" files are not
-            // filtered out here.
+            // Selected directories contribute only their top-level files, and "~$" files are
+            // skipped here too.
             ArrayList selectedDirList = (libraryDirectoryManager.SelectedDirectories.Clone() as ArrayList);
             foreach (string dir in selectedDirList)
             {
-                string[] files = System.IO.Directory.GetFiles(dir);
-                indexedPathList.AddRange(files);
+                try
+                {
+                    string[] files = System.IO.Directory.GetFiles(dir);
+                    foreach (string file in files)
+                    {
+                        if (!Path.GetFileName(file).StartsWith("~$"))
+                            indexedPathList.Add(file);
+                    }
+                }
+                catch
+                {
+                }
             }
             // A file found in both kinds of directory is queued twice.
             foreach (string file in indexedPathList)
