@@ -621,6 +621,7 @@ namespace ObnoLio.ApplicationSupport
                 // Open file for writing and get stream
                 FileStream stream = new FileStream
                     (libraryFileSavePath, FileMode.OpenOrCreate, FileSystemRights.WriteData, FileShare.ReadWrite, 8, FileOptions.None);
+                stream.SetLength(0);
 
                 // Serialize the object and store in file.
                 // Serialization writes a text version of the object to the stream.

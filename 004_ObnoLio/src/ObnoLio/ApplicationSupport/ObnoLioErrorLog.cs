@@ -39,6 +39,7 @@ namespace ObnoLio.ApplicationSupport
 			try
 			{
 				FileStream soapFileStream = new FileStream(errorLogSavePath_,System.IO.FileMode.OpenOrCreate);
+				soapFileStream.SetLength(0);
 				SoapFormatter soapFormatter = new SoapFormatter();
 				soapFormatter.Serialize(soapFileStream, this);
 				soapFileStream.Close();
