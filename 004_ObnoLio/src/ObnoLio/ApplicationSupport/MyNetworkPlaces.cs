@@ -28,7 +28,7 @@ namespace ObnoLio.ApplicationSupport
 				StringBuilder path = new StringBuilder(256);
 				
 				// Get the path to MyNetworkPlaces using an API call.
-				ShellApi.SHGetFolderPath(System.IntPtr.Zero, (int)ShellApi.CSIDL.CSIDL_NETWORK, System.IntPtr.Zero, 0, path);
+				ShellApi.SHGetFolderPath(System.IntPtr.Zero, (int)ShellApi.CSIDL.CSIDL_NETHOOD, System.IntPtr.Zero, 0, path);
 				string str = path.ToString();
 				
 				// Create a DirectoryInfo instance for this path.
