@@ -27,7 +27,7 @@ namespace ObnoLio.ApplicationSupport
 		{
 			get
 			{
-				return fileSystemWatcher.Path;
+				return fileSystemWatcher == null ? null : fileSystemWatcher.Path;
 			}
 		}
 
