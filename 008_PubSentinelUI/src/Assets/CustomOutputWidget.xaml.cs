@@ -41,7 +41,7 @@ namespace PubSentinelUI.Assets
             typeof(bool), typeof(CustomOutputWidget), new UIPropertyMetadata());
 
         private static readonly RoutedEvent DeleteOptionClickedEvent = EventManager.RegisterRoutedEvent("DeleteCustomOptionClicked", 
-            RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(LayerOutputWidget));
+            RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(CustomOutputWidget));
 
         public bool IsItemSelected
         {

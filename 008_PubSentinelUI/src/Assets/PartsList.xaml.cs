@@ -71,7 +71,7 @@ namespace PubSentinelUI.Assets {
 
 		static readonly RoutedEvent DeleteOptionClickedEvent =
 			EventManager.RegisterRoutedEvent("DeletePartsListOptionClicked", RoutingStrategy.Bubble,
-			typeof(RoutedEventHandler), typeof(OutputImageWidget));
+			typeof(RoutedEventHandler), typeof(PartsListOutputWidget));
 		#endregion
 	}
 }
