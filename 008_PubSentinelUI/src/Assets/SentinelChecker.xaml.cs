@@ -200,15 +200,16 @@ namespace PubSentinelUI.Assets
                     // order of completion does not matter.
                     m_currentCount++;
                     UpdateProgress(Convert.ToInt32((m_currentCount / (decimal)m_taskList.Count) * 100));
-                    // Reading t.Result on a faulted task rethrows, so the default branch below is
-                    // reached only when Result can be read.
-                    item.ResultList = t.Result.ResultMsgList;
+                    // Reading t.Result on a faulted task rethrows, so Result is read only when the
+                    // task ran to completion.
                     switch (t.Status)
                     {
                         case TaskStatus.RanToCompletion:
+                            item.ResultList = t.Result.ResultMsgList;
                             item.TaskStatus = t.Result.Result;
                             break;
                         default://faulted
+                            item.ResultList = new ObservableCollection<ResultInfo>() { new ResultInfo() { Message = Properties.Resources.Exception_occurs, Details = t.Exception != null ? t.Exception.GetBaseException().Message : null } };
                             item.TaskStatus = CheckStatus.Failure;
                             break;
                     }
