@@ -203,26 +203,26 @@ namespace PubSentinelUI.Assets
             //update hours - 1-12
             int hours;
 
-            // Hours wrap 12→1 going up and 1→12 going down, each time toggling AM/PM; an empty
-            // field counts as 0, so Up gives 1.
+            // Hours wrap 12→1 going up and 1→12 going down, and AM/PM toggles when passing
+            // between 11 and 12; an empty field counts as 0, so Up gives 1.
             if (!Int32.TryParse(txtHours.Text, out hours)) hours = 0;
 
             if (isUp)
             {
                 hours++;
+                if (hours == m_maxHour) ToggleAmPm();
                 if (hours == 13)
                 {
                     hours = 1;
-                    ToggleAmPm();
                 }
             }
             else
             {
                 hours--;
+                if (hours == m_maxHour - 1) ToggleAmPm();
                 if (hours == 0)
                 {
                     hours = m_maxHour;
-                    ToggleAmPm();
                 }
             }
 
