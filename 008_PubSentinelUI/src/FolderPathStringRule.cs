@@ -23,6 +23,7 @@ namespace PubSentinelUI
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
             int length = 0;
+            m_isExist = true;
 
             if (IsEnabled == true)
             {
