@@ -189,8 +189,8 @@ namespace PubSentinelUI.Helpers {
             set {
                 // A null value is ignored. An assignment whose text equals the current value's
                 // text is neither stored nor raised, so replacing int 3 with string "3" keeps the
-                // int. The current value must be non-null.
-                if (value == null || m_optValue.ToString().CompareTo(value.ToString()) == 0) {
+                // int. A null current value is always replaced.
+                if (value == null || (m_optValue != null && m_optValue.ToString().CompareTo(value.ToString()) == 0)) {
                     return;
                 }
 
