@@ -17,7 +17,7 @@ namespace PubSentinelUI.Helpers {
             var assemblyName = new AssemblyName("PropertiesEnums");
             // Each call defines another dynamic assembly, so repeated calls accumulate assemblies
             // in the application domain.
-            AssemblyBuilder tempAssemblyBuilder = domain.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.ReflectionOnly);
+            AssemblyBuilder tempAssemblyBuilder = domain.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.RunAndSave);
 
             //按照程序集名称查找和创建程序模块
             ModuleBuilder tempModuleBuilder = tempAssemblyBuilder.DefineDynamicModule(assemblyName.Name, assemblyName.Name + ".dll");
