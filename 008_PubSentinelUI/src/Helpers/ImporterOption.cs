@@ -219,7 +219,7 @@ namespace PubSentinelUI.Helpers
             set
             {
                 if ((value == null) || 
-                    (m_optValue.ToString().CompareTo(value.ToString()).Equals(0)))
+                    (m_optValue != null && m_optValue.ToString().CompareTo(value.ToString()).Equals(0)))
                     return;
 
                 m_optValue = value;
