@@ -299,6 +299,7 @@ namespace PubSentinelUI.Helpers
         public SentinelJobUI(long jobId, string settings)
             : base(jobId, settings)
         {
+            JobId = jobId;
             SettingsString = settings;
             m_initSettings = false;
         }
