@@ -70,14 +70,18 @@ namespace PubSentinelUI
             navigationService.Navigate(targetElement);
 
             // Animate after target page is loaded. (So that we can render it using VisualBrush.)
-            targetElement.Loaded += (d, s) =>
+            FrameworkElement loadingElement = targetElement;
+            RoutedEventHandler onLoaded = null;
+            onLoaded = (d, s) =>
             {
+                loadingElement.Loaded -= onLoaded;
                 if (transition.IsRunning)
                     transition.StopTransition();
 
                 Grid panel = (sender as FrameworkElement).Parent as Grid;
                 transition.Begin(mockItem1, panel,  targetElement, animationDirection == MainPageAnimationDirection.Left);
             };
+            targetElement.Loaded += onLoaded;
         }
     }
 }
