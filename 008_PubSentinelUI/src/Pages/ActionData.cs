@@ -22,8 +22,7 @@ namespace PubSentinelUI.Pages
 
         /// <summary>
         /// Stays true until a constructor finishes, so setter calls made while loading raise no
-        /// PropertyChanged. The ExternTagWrapper constructor never clears it, so objects built from
-        /// it never raise change notifications.
+        /// PropertyChanged.
         /// </summary>
         bool m_initSettings = true; 
         String m_assemblyName = String.Empty;
@@ -100,11 +99,12 @@ namespace PubSentinelUI.Pages
 
         /// <summary>
         /// Needs both "assembly" and "class" attributes; otherwise all fields keep their defaults
-        /// and the option list stays null, so HasOptions would throw. Any exception during parsing
+        /// and the option list stays empty. Any exception during parsing
         /// is swallowed and leaves the object partly filled.
         /// </summary>
         public ActionData(XElement pluginNode)
         {
+            m_actionOptionsList = new SortableObservableCollection<ActionOption>(new List<ActionOption>());
             try
             {
                 if (pluginNode.Attribute(XName.Get("assembly")) != null && pluginNode.Attribute(XName.Get("class")) != null)
@@ -163,6 +163,8 @@ namespace PubSentinelUI.Pages
             {
                 actionOption.PropertyChanged += OnPropertyChanged;
             }
+
+            m_initSettings = false;
         }
         #endregion //Constructors
 
