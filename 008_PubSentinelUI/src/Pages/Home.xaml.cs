@@ -126,16 +126,25 @@ namespace PubSentinelUI.Pages
                     }
                 }
 
-                // Chained from inside the task body: the continuation waits for the task to
-                // finish, then runs on the UI scheduler captured in the constructor.
-                m_updateTask.ContinueWith((Task t) => 
-                {
-                    // Update Queue.
-                    m_queueChanged = true;
-                    UpdateGraphs();
-
-                }, CancellationToken.None, TaskContinuationOptions.None, bf);
             });
+            // Chained before the task starts: the continuation waits for the task to
+            // finish, then runs on the UI scheduler captured in the constructor.
+            m_updateTask.ContinueWith((Task t) => 
+            {
+                if (t.IsFaulted)
+                {
+                    Console.WriteLine("{0}:{1}{2}",
+                        Properties.Resources.Exception_occurs,
+                        Environment.NewLine,
+                        t.Exception.GetBaseException().Message);
+                    m_pubServiceStatus = null;
+                    m_sentServiceStatus = null;
+                }
+                // Update Queue.
+                m_queueChanged = true;
+                UpdateGraphs();
+
+            }, CancellationToken.None, TaskContinuationOptions.None, bf);
             m_updateTask.Start();
         }
 
