@@ -181,6 +181,10 @@ namespace PubSentinelUI.Pages {
 			// m_curSortCol and m_curAdorner must be set before ApplySort, which reads
 			// m_curAdorner.Direction. Starting from Descending makes the first sort Ascending
 			// (A-Z).
+			if(m_curAdorner != null) {
+				AdornerLayer oldLayer = AdornerLayer.GetAdornerLayer(m_curAdorner.AdornedElement);
+				if(oldLayer != null) oldLayer.Remove(m_curAdorner);
+			}
 			m_curSortCol = nameColumn;
 			m_curAdorner = new SortAdorner(m_curSortCol, ListSortDirection.Descending);
 			ApplySort(m_curSortCol);
@@ -348,7 +352,6 @@ namespace PubSentinelUI.Pages {
 		/// </summary>
 		private void ApplySort(GridViewColumnHeader columnHeader) {
 			//Must always call this method to ensure that adorner buttons always appear, even for initial configuration
-			m_curAdorner = new SortAdorner(m_curSortCol, m_curAdorner.Direction);
 
 			if(m_curSortCol != null) {
 				AdornerLayer.GetAdornerLayer(m_curSortCol).Remove(m_curAdorner);
@@ -357,7 +360,7 @@ namespace PubSentinelUI.Pages {
 			}
 
 			ListSortDirection newDir = ListSortDirection.Ascending;
-			// Direction is compared against the adorner rebuilt above, which carries the previous
+			// Direction is compared against the current adorner, which carries the previous
 			// direction.
 			if(m_curSortCol == columnHeader && m_curAdorner.Direction == newDir)
 				newDir = ListSortDirection.Descending;
