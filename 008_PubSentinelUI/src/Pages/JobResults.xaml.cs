@@ -235,9 +235,10 @@ namespace PubSentinelUI.Pages
                     PauseUpdates();
                     prevState = true;
                 }
-                // Assumes a current job exists; the button stays active even when the header
-                // reports that no jobs are available.
-                ClearResults(m_application.CurrentSentinelJob.JobId);
+                // Clears only when a current job exists; the button stays active even when the
+                // header reports that no jobs are available.
+                if (m_application.CurrentSentinelJob != null)
+                    ClearResults(m_application.CurrentSentinelJob.JobId);
                 if (prevState)
                     StartUpdates();
             }
