@@ -74,7 +74,7 @@ namespace PubSentinelUI.Pages
             }
             set
             {
-                if (value == null || m_imgPath.CompareTo(value) == 0)
+                if (value == null || String.Compare(m_imgPath, value) == 0)
                     return;
 
                 m_imgPath = value;
