@@ -234,6 +234,8 @@ namespace PubSentinelUI.Pages
         protected void SetSentinelJob(long jobId)
         {
             m_sentinelJobId = jobId;
+            m_inProgressPubJobs = null;
+            m_waitingPubJobs = null;
             if (m_inProgressTarget != null)
             {
                 m_inProgressTarget.Children.Clear();
