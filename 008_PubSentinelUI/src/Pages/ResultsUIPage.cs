@@ -355,6 +355,16 @@ namespace PubSentinelUI.Pages
 
             }).ContinueWith((t) =>
                {
+                  if (t.IsFaulted)
+                  {
+                     MessageBox.Show(string.Format("{0} {2}{1}{3}",
+                        Properties.Resources.ResultsUIPage_Error_while_changing_Last_Access,
+                        Environment.NewLine, source, t.Exception.GetBaseException().Message),
+                        Properties.Resources.ResultsUIPage_Could_not_complete_this_operation,
+                        MessageBoxButton.OK,
+                        MessageBoxImage.Hand);
+                  }
+
                   //  Update the ui. Make sure the screen displays at least one result.
                   m_forceDataRefresh = true;
 
