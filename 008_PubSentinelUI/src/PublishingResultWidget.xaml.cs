@@ -505,7 +505,8 @@ namespace PubSentinelUI
                 m_resultText.Blocks.Add(errorInfoParagraph);
             }
 
-            m_resultText.Blocks.Add(resultInfoParagraph);
+            if (resultInfoParagraph.Parent == null)
+                m_resultText.Blocks.Add(resultInfoParagraph);
         }
 
         /// <summary>
