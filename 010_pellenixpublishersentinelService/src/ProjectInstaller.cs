@@ -107,9 +107,9 @@ namespace pellenix.publisher.sentinelService
 
                     	// Starting the service
                     	sc.Start();
-                    	// Waits with no timeout, so a service that never reaches Running blocks
-                    	// the install here.
-                    	sc.WaitForStatus(ServiceControllerStatus.Running);
+                    	// Waits a bounded time, so a service that never reaches Running is
+                    	// logged as a start failure instead of blocking the install.
+                    	sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 
                     	AddEventLog(string.Format("CENTRO Sentinel Service has been Started successfully, status is now {0}", sc.Status.ToString()), EventLogEntryType.Information);
                 	}
