@@ -39,6 +39,7 @@ namespace pellenix.publisher.sentinelService.source
         public bool IsValid {get; set;}
 
         bool m_paused = true;
+        readonly object m_pausedLock = new object();
 
         /// <summary>
         /// Static, so publishing and queue callbacks from every analyzer instance run one at a time
@@ -76,9 +77,8 @@ namespace pellenix.publisher.sentinelService.source
 			object pausedLock = null;
             try
             {
-				// Locks on a boxed copy of m_paused, so each call gets a different lock object and
-				// calls do not exclude one another.
-				Monitor.Enter(pausedLock = m_paused, ref acquired);
+				// Locks on a shared object, so Pause and Continue calls exclude one another.
+				Monitor.Enter(pausedLock = m_pausedLock, ref acquired);
                 if (m_paused)
                 {
 					m_paused = true;
@@ -104,7 +104,7 @@ namespace pellenix.publisher.sentinelService.source
 			object pausedLock = null;
 			try
 			{
-				Monitor.Enter(pausedLock = m_paused, ref acquired);
+				Monitor.Enter(pausedLock = m_pausedLock, ref acquired);
 				if (!m_paused) 
 				{
 					return;
@@ -150,8 +150,11 @@ namespace pellenix.publisher.sentinelService.source
                     Continue();
                     m_canAnalyze.Dispose();
                 }
-                // Throws if no event ever arrived, since the supplier is created lazily.
-                m_queueSupplier.Dispose();
+                // The supplier is created lazily, so it is null if no event ever arrived.
+                if (m_queueSupplier != null)
+                {
+                    m_queueSupplier.Dispose();
+                }
                 if (m_analyzerThreadHandle.IsAlive)
                 {
                     Console.WriteLine("ChangeAnalyzer thread wasn't disposed and should be aborted.");
@@ -333,8 +336,9 @@ namespace pellenix.publisher.sentinelService.source
             // The position is reset when queues were removed and the old index is past the end.
             int startPos = m_lastQueuePos < numQueues ? m_lastQueuePos : 0;
             isEmpty = numQueues <= 0;
-            // Loops while any queue seems non-empty; if all are empty it keeps going round, so
-            // this loop spins until some queue gets an event.
+            // Loops while any queue seems non-empty; a full round with every queue empty ends
+            // the search.
+            int emptyCount = 0;
             while (!isEmpty)
             {                
                 if (queues[startPos].IsEmpty)
@@ -347,6 +351,7 @@ namespace pellenix.publisher.sentinelService.source
                     {
                         startPos = 0;
                     }
+                    if (++emptyCount >= numQueues) break;
                     continue;
                 }
                 else
@@ -361,8 +366,8 @@ namespace pellenix.publisher.sentinelService.source
                 }
             }
 
-            // The next call starts at the same queue again, not the one after it.
-            m_lastQueuePos = startPos;
+            // The next call starts at the queue after this one.
+            m_lastQueuePos = startPos + 1;
             return nextEvent;
         }
 
