@@ -60,7 +60,8 @@ namespace pellenix.publisher.sentinelService.source
             
             InnerSet = m_event.WaitOne();
 
-            Interlocked.Decrement(ref m_count);
+            if (Interlocked.Decrement(ref m_count) > 0)
+                m_event.Set();
 
             return InnerSet;
         }
@@ -80,8 +81,8 @@ namespace pellenix.publisher.sentinelService.source
             // pending Set.
             bool b = m_event.WaitOne(millisecondsTimeout);
 
-            if (b)
-                Interlocked.Decrement(ref m_count); // event has been set, so unwind one decrement
+            if (b && Interlocked.Decrement(ref m_count) > 0) // event has been set, so unwind one decrement
+                m_event.Set();
             return b;
             
         }
