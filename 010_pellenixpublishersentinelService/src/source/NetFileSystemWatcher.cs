@@ -266,7 +266,7 @@ namespace pellenix.publisher.sentinelService.source
 
             try
             { 
-                fis = di.GetFiles().ToList();
+                fis = di.GetFiles().Where(f => string.IsNullOrEmpty(Filter) || pellenix.publisher.sentinel.utils.FileMask.Matches(f.Name, Filter)).ToList();
             }
             catch(Exception eFileInfo)
             {

@@ -37,8 +37,7 @@ namespace pellenix.publisher.sentinelService.source
             // stored creation times.
             m_watcher.NotifyFilter =  NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.CreationTime;
 
-            // Filter is set, but the shown scan reads every file in the folder without applying
-            // it.
+            // The scan reads only the files that match Filter's masks.
             m_watcher.Filter = m_sentinelJob.Settings.Basic.FileInclude;
                 
 
