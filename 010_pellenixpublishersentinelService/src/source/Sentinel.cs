@@ -54,9 +54,8 @@ namespace pellenix.publisher.sentinelService.source
         public void FSEvent(object sfEvent, FSEventType sfType)
         {
             FileSystemChange change = new FileSystemChange(sfEvent, sfType, m_sentinelJob.JobId);
-            // Queued asynchronously, so watcher threads return without waiting for the changes
-            // queue.
-            this.m_registerDelegateQueue.BeginInvoke(change, null, null);
+            // Queued on the caller's thread, so changes reach the queue in the order they are raised.
+            this.m_registerDelegateQueue(change);
         }
 
         /// <summary>

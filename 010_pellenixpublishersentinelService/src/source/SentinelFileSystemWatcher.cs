@@ -50,24 +50,24 @@ namespace pellenix.publisher.sentinelService.source
 
         public void CreateFSEvent(object source, FileSystemEventArgs e)
         {
-            // BeginInvoke returns at once, so the watcher's event thread is never held up by
-            // queueing work.
-            m_sentinelDelegate.BeginInvoke(e, FSEventType.Create, null, null);
+            // The delegate is invoked on the watcher's event thread, so events are queued in
+            // the order they are raised.
+            m_sentinelDelegate(e, FSEventType.Create);
         }
 
         public void ChangeFSEvent(object source, FileSystemEventArgs e)
         {
-            m_sentinelDelegate.BeginInvoke(e, FSEventType.Change, null, null);
+            m_sentinelDelegate(e, FSEventType.Change);
         }
 
         public void RenameFSEvent(object source, RenamedEventArgs e)
         {
-            m_sentinelDelegate.BeginInvoke(e, FSEventType.Rename, null, null);
+            m_sentinelDelegate(e, FSEventType.Rename);
         }
 
         public void DeleteFSEvent(object source, FileSystemEventArgs e)
         {
-            m_sentinelDelegate.BeginInvoke(e, FSEventType.Delete, null, null);
+            m_sentinelDelegate(e, FSEventType.Delete);
         }
 
         /// <summary>
