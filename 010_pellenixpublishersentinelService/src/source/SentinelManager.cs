@@ -14,6 +14,7 @@ namespace pellenix.publisher.sentinelService.source
         private object                                          m_sentinelJobsLocker;
         private Dictionary<long, SentinelJob>                   m_sentinelJobs;
         private bool                                            m_sentJobsUpdated = true;
+        private readonly object                                 m_sentJobsUpdatedLocker = new object();
         
         private ChangeAnalyzer                                  m_changeAnalyzer;
 
@@ -21,8 +22,7 @@ namespace pellenix.publisher.sentinelService.source
         private static MultiAutoResetEvent                      m_changeQueue;
 
         /// <summary>
-        /// Locks on a boxed copy of the flag, so each access gets a fresh object and the getter and
-        /// setter never exclude one another.
+        /// Locks on a dedicated object, so the getter and setter exclude one another.
         /// </summary>
         public bool SentinelJobsUpdated
         {
@@ -34,7 +34,7 @@ namespace pellenix.publisher.sentinelService.source
 
                 try
                 {
-                    lockObject = m_sentJobsUpdated;
+                    lockObject = m_sentJobsUpdatedLocker;
                     System.Threading.Monitor.Enter(lockObject, ref lockTaken);
 
                     flagCopy = m_sentJobsUpdated;
@@ -57,7 +57,7 @@ namespace pellenix.publisher.sentinelService.source
 
                 try
                 {
-                    lockObject = m_sentJobsUpdated;
+                    lockObject = m_sentJobsUpdatedLocker;
                     System.Threading.Monitor.Enter(lockObject, ref lockTaken);
 
                     m_sentJobsUpdated = value;
@@ -100,7 +100,11 @@ namespace pellenix.publisher.sentinelService.source
             // The database is read again only after something clears the flag; a successful load
             // that found at least one job sets it again.
             if (!SentinelJobsUpdated)
-                SentinelJobsUpdated = UpdateSentinelJobs();
+            {
+                SentinelJobsUpdated = true;
+                if (!UpdateSentinelJobs())
+                    SentinelJobsUpdated = false;
+            }
         }
 
         /// <summary>
@@ -278,9 +282,10 @@ namespace pellenix.publisher.sentinelService.source
                 }
 
             }
-            catch
+            catch (Exception e)
             {
-
+                m_sentinelJobs.Remove(jobId);
+                SentinelServiceCore.AddEventLog(string.Format("Sentinel job {0} could not be started: {1}", jobId, e.Message), System.Diagnostics.EventLogEntryType.Error);
             }
         }
 
