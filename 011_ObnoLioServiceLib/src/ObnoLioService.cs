@@ -189,7 +189,14 @@ namespace ObnoLioServiceLib
                     for (int j = 0; j < currentList.Count; j++)
                     {
                         Part part = currentList[j] as Part;
-                        part.MakeGloballyCached(Path.Combine(partsStorePath_, "Cache"), obnoLioFullAddress_);
+                        try
+                        {
+                            part.MakeGloballyCached(Path.Combine(partsStorePath_, "Cache"), obnoLioFullAddress_);
+                        }
+                        catch (Exception e)
+                        {
+                            // nothing to do, just don't turn it into globally-cached meshes
+                        }
                     }
 
 					finalDuplicatesList.AddRange(currentList);
@@ -200,7 +207,8 @@ namespace ObnoLioServiceLib
 			}
 			catch (Exception e)
 			{
-				// nothing to do, just dont turn it into globally-cached meshes
+				// the search itself failed, so report it to the caller
+				throw;
 			}
 
 			return result;
