@@ -96,9 +96,9 @@ namespace pellenix.publisher.service
                 {
                     AddEventLog(string.Format("Starting {0} on {1} {2}...", serviceInstaller.ServiceName, DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString()), EventLogEntryType.Information);
                     service.Start();
-                    // No timeout is given, so this waits for as long as the service takes to reach
-                    // Running.
-                    service.WaitForStatus(ServiceControllerStatus.Running);
+                    // Waits a bounded time, so a service that never reaches Running is logged as a
+                    // start failure instead of blocking the install.
+                    service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     AddEventLog(string.Format("CENTRO Publisher Service has been Installed and Started successfully, status is now {0}", service.Status.ToString()), EventLogEntryType.Information);
                 }
                 else if (service == null) 
