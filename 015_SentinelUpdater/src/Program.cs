@@ -171,8 +171,15 @@ namespace SentinelUpdater
                     // find scripts to update
                     scripts = FindUpdateScripts(path, curVersion);
                     // An empty list covers both "nothing newer than the DB" and "bad version or
-                    // folder". Both return UpdateFileNotFound, and in the first case LastError may
-                    // be null.
+                    // folder". Only a failure sets LastError, so an empty list without it means
+                    // the DB is already up to date.
+                    if (scripts.Count == 0 && LastError == null)
+                    {
+                        Console.WriteLine("DB is already up to date");
+
+                        return (int)ret;
+                    }
+
                     if (scripts.Count == 0)
                     {
                         Console.WriteLine(

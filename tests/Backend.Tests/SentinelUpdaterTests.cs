@@ -27,7 +27,8 @@ namespace Backend.Tests
             object versions = Database.Scalar(db, "SELECT COUNT(*) FROM [DB_InfoSet]");
 
             // the version is read back: no newer script, nothing runs
-            Assert.Equal(3, Run("-cs \"" + db + "\"", out output));
+            Assert.Equal(0, Run("-cs \"" + db + "\"", out output));
+            Assert.Contains("DB is already up to date", output);
             Assert.Equal(versions, Database.Scalar(db, "SELECT COUNT(*) FROM [DB_InfoSet]"));
         }
 
