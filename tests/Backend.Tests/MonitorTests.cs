@@ -56,6 +56,7 @@ namespace Backend.Tests
             File.WriteAllText(pubCore, "");
             File.WriteAllText(Path.Combine(dir, "Other.exe"), "");
             Assert.True(queue.SetCountConcurrentPublishingProcess(Environment.ProcessorCount + 1));
+            Assert.True(queue.SetCleanupTime(365));
             string address = "http://127.0.0.1:8790/" + Guid.NewGuid().ToString("N");
             Programs.OnUiThread(() =>
             {
@@ -65,6 +66,8 @@ namespace Backend.Tests
                     var concurrent = Field<NumericUpDown>(settings, "numConcurrent");
                     // a stored count above the CPU count shows as 1
                     Assert.Equal(new decimal[] { 1, Environment.ProcessorCount, 1 }, new[] { concurrent.Minimum, concurrent.Maximum, concurrent.Value });
+                    // a stored cleanup period above the control's 100 days shows as it is
+                    Assert.Equal(365m, Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value);
 
                     var messages = DismissMessageBoxes();
                     var path = Field<TextBox>(settings, "sourceFolderTextBox");

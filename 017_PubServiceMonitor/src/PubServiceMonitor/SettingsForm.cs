@@ -118,8 +118,9 @@ namespace PubServiceMonitor
             {
                 m_cleanupCompleteDays = 0;
             }
-            // cleanupDaysPeriod keeps the NumericUpDown default range of 0..100, so a stored value
-            // outside that range makes this assignment throw.
+            // cleanupDaysPeriod starts with the NumericUpDown default range of 0..100; its upper
+            // bound is raised to fit a larger stored value.
+            cleanupDaysPeriod.Maximum = Math.Max(cleanupDaysPeriod.Maximum, m_cleanupCompleteDays);
             cleanupDaysPeriod.Value = m_cleanupCompleteDays;
             // A missing UpdaterAddress key shows the built-in address. UpdateAppSettings uses the
             // same default, so leaving the text unchanged writes nothing.
@@ -242,6 +243,7 @@ namespace PubServiceMonitor
                 }
                 catch (Exception ex)
                 {
+                    mainWnd.m_importerPropProcess = null;
                     string warningText = String.Format("Could not start Importer Properties application{0}{2}{0}{0}Exception occurs: {1}",
                         Environment.NewLine, ex.Message, appImporterPropertiesPath);
                     MessageBox.Show(warningText, Resources.CENTRO_Service_Monitor, MessageBoxButtons.OK, MessageBoxIcon.Error);
