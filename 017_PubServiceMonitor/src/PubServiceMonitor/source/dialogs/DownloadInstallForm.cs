@@ -457,7 +457,8 @@ namespace PubServiceMonitor.source.dialogs
             {
                 if ((bool)row.Cells[0].Value == true)
                 {
-                    btnDownload.Enabled = true;
+                    // A download in progress keeps the button off until the list is read again.
+                    btnDownload.Enabled = m_downloadThreadHandle == null || !m_downloadThreadHandle.IsAlive;
                     break;
                 }
             }
@@ -535,7 +536,7 @@ namespace PubServiceMonitor.source.dialogs
             finally
             {
                 Cursor.Current = currentCursor;
-                UpdateButtonState(dataGridView.RowCount > 0);
+                UpdateButtonState(dataGridView.RowCount > 0 && m_importersForInstall.Count == 0);
             }
         }
 
