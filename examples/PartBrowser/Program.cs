@@ -1,6 +1,6 @@
-// Host window for the 3D part browser (002 BrowserController), which the repo holds without one. It does the
+// Host window for the 3D part browser (ObnoLio's BrowserController), which the repo holds without one. It does the
 // host's part only: a form with the display and search controls the controller draws into, an IndexingController
-// (004) indexing the folder given on the command line into a PartsStore, the indexed parts shown through
+// (ObnoLio.Indexing) indexing the folder given on the command line into a PartsStore, the indexed parts shown through
 // BrowserController.RunOrderedQuery, Render driven by a timer, and the form's keys and the display's mouse handed
 // to the controller. The renderer behind the controller is the HOOPS stand-in (stubs/Hoops), so the view is blank.
 using System;

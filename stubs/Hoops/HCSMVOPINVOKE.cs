@@ -1,5 +1,5 @@
 // Stands in for the native HOOPS 3D toolkit (not available here): the entry points behind the
-// selection set of 013 (HSelectionSet). Nothing is rendered, so nothing is selected; each does nothing and returns defaults.
+// selection set (HSelectionSet). Nothing is rendered, so nothing is selected; each does nothing and returns defaults.
 using System;
 using System.Runtime.InteropServices;
 

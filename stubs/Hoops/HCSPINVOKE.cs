@@ -1,7 +1,7 @@
 // Stands in for the native HOOPS 3D toolkit (not available here): the entry points behind the HCS
 // methods of the .NET wrapper. Entries the stand-in does not model (rendering, attributes, options)
 // do nothing and leave out-values at their defaults.
-// The entries 002 works through (segments, shells, contents search) are in HCSPINVOKE.Database.cs.
+// The entries ObnoLio works through (segments, shells, contents search) are in HCSPINVOKE.Database.cs.
 using System;
 
 internal static partial class HCSPINVOKE {

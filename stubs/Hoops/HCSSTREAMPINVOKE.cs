@@ -1,5 +1,5 @@
 // Stands in for the native HOOPS 3D toolkit (not available here): the entry points behind the stream
-// opcode handlers of 003 (TK_*, HTK_*). Nothing is streamed through them; each does nothing and returns defaults.
+// opcode handlers (TK_*, HTK_*). Nothing is streamed through them; each does nothing and returns defaults.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
 // Stands in for the native HOOPS 3D toolkit (not available here): the MVO classes (model, view, camera,
-// point, colour, selection items) that 002 and the selection set of 013 use. A view renders nothing; it
+// point, colour, selection items) that ObnoLio and the selection set use. A view renders nothing; it
 // keeps its segments (driver window, scene, lights) in the stand-in's segment tree and remembers its camera.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stands in for the native HOOPS 3D toolkit (not available here): the stream toolkit types the opcode
-// handlers of 003 derive from or pass around. They only hold what the wrapper hands over;
+// handlers derive from or pass around. They only hold what the wrapper hands over;
 // the handler calls themselves go to HCSSTREAMPINVOKE.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stand-in for the importer update server of the publishing software's maker, which the service
-// monitor (017) asks for the importers it can download. A small HTTP server on 127.0.0.1 that serves
+// monitor (PubServiceMonitor) asks for the importers it can download. A small HTTP server on 127.0.0.1 that serves
 // from one folder:
 //   GET /<any path>?role=<role>&result=xml  the list <folder>/<role>.importers; each <Importer file="x">
 //                                           gets url (this server's /files/x) and size (x's length)

@@ -1,7 +1,7 @@
 // Stand-in for ShellLib.ShellApi, the wrapper of the Windows shell's SHGetFolderPath (shell32),
 // which does not exist here. The shell's special folders are mapped to this machine's
 // equivalents through Environment.GetFolderPath (the home directory and the folders under it).
-// Only the members the project calls are present (MyNetworkPlaces, MyObnoLio in 004).
+// Only the members the project calls are present (MyNetworkPlaces, MyObnoLio in ObnoLio.Indexing).
 using System;
 using System.IO;
 using System.Text;

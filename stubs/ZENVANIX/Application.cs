@@ -2,7 +2,7 @@
 // library (ZENVANIX), which is not installed here. The program's COM server is absent, so opening
 // a drawing fails as it does on a machine without the program: with a COMException carrying
 // REGDB_E_CLASSNOTREG (0x80040154, "Class not registered").
-// Only the members the project calls are present (TurboCADManager in 002).
+// Only the members the project calls are present (TurboCADManager in ObnoLio).
 using System.Runtime.InteropServices;
 
 namespace ZENVANIX

@@ -1,5 +1,5 @@
 // Stand-in for the remaining interfaces and coclass interfaces of the CAD program's COM type
-// library (ZENVANIX), which is not installed here. The interop declarations in 006 name these
+// library (ZENVANIX), which is not installed here. The interop declarations in ZENVANIX name these
 // types in their signatures only and nothing calls a member of them, so they declare none.
 namespace ZENVANIX
 {

@@ -7,7 +7,7 @@ namespace Backend.Tests
 {
     public class ConnectionFileCreatorTests
     {
-        static readonly string Exe = Programs.Exe("007_ObnoLioConnectionFileCreator", "ObnoLio.ConnectionFileCreator.exe");
+        static readonly string Exe = Programs.Exe("ObnoLio.ConnectionFileCreator", "ObnoLio.ConnectionFileCreator.exe");
 
         [Fact]
         public void WritesConnectionsFileThatReadsBack()

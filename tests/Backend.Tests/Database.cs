@@ -34,7 +34,7 @@ namespace Backend.Tests
             return ConnectionString(name);
         }
 
-        /// <summary>A new database with the updater's scripts (015: 1.0.sql, ...) applied; gives its connection string.</summary>
+        /// <summary>A new database with the updater's scripts (SentinelUpdater: 1.0.sql, ...) applied; gives its connection string.</summary>
         public static string CreateFresh()
         {
             string connectionString = CreateEmpty();
@@ -52,7 +52,7 @@ namespace Backend.Tests
         /// <summary>Where the built updater and its scripts are.</summary>
         public static string ScriptFolder
         {
-            get { return Path.GetDirectoryName(Programs.Exe("015_SentinelUpdater", "SentinelUpdater.exe")); }
+            get { return Path.GetDirectoryName(Programs.Exe("SentinelUpdater", "SentinelUpdater.exe")); }
         }
 
         public static object Scalar(string connectionString, string sql)

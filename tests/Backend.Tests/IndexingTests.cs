@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>Indexing and text search (004): the indexer over a watched folder, the Lucene store, the library.</summary>
+    /// <summary>Indexing and text search (ObnoLio.Indexing): the indexer over a watched folder, the Lucene store, the library.</summary>
     public class IndexingTests
     {
         static string Stl(string dir, string name)

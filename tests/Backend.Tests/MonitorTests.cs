@@ -21,7 +21,7 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// Service monitor (017) through its forms, on a display: DISPLAY as set (.ci/run starts Xvfb :99),
+    /// Service monitor (PubServiceMonitor) through its forms, on a display: DISPLAY as set (.ci/run starts Xvfb :99),
     /// else an Xvfb started here.
     /// </summary>
     public class MonitorTests

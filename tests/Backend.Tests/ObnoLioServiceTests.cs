@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>One ObnoLio service host (examples/ObnoLioServiceHost) on a free port, and a connections file for it written by 007.</summary>
+    /// <summary>One ObnoLio service host (examples/ObnoLioServiceHost) on a free port, and a connections file for it written by ObnoLio.ConnectionFileCreator.</summary>
     public class ObnoLioServiceHostFixture : IDisposable
     {
         public readonly string Dir = Programs.TempFolder();
@@ -48,7 +48,7 @@ namespace Backend.Tests
             while ((line = host.StandardOutput.ReadLine()) != null && !line.StartsWith("Press Enter")) { }
 
             Connections = Path.Combine(Dir, "conns.xml");
-            Programs.Run(Programs.Exe("007_ObnoLioConnectionFileCreator", "ObnoLio.ConnectionFileCreator.exe"), $"/o \"{Connections}\" /p {port}", out _);
+            Programs.Run(Programs.Exe("ObnoLio.ConnectionFileCreator", "ObnoLio.ConnectionFileCreator.exe"), $"/o \"{Connections}\" /p {port}", out _);
             using (var reader = new StreamReader(Connections))
                 Details = ((ObnoLioConnections)new XmlSerializer(typeof(ObnoLioConnections)).Deserialize(reader)).ObnolioDetailsList[0];
         }
@@ -63,7 +63,7 @@ namespace Backend.Tests
 
     public class ObnoLioServiceTests : IClassFixture<ObnoLioServiceHostFixture>
     {
-        static readonly string Uploader = Programs.Exe("014_ObnoLioFileUploader", "ObnoLio.FileUploader.exe");
+        static readonly string Uploader = Programs.Exe("ObnoLio.FileUploader", "ObnoLio.FileUploader.exe");
         readonly ObnoLioServiceHostFixture host;
         readonly ObnoLioServiceClientWithRetry client;
 

@@ -56,7 +56,7 @@ namespace Backend.Tests
         }
     }
 
-    /// <summary>The 3D part browser (002 BrowserController) in a host window, as examples/PartBrowser joins it.</summary>
+    /// <summary>The 3D part browser (ObnoLio's BrowserController) in a host window, as examples/PartBrowser joins it.</summary>
     public class PartBrowserTests : IClassFixture<IndexedBrowserParts>
     {
         readonly IndexedBrowserParts indexed;

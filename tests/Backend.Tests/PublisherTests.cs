@@ -13,11 +13,11 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>005 queue library, 012 CENTROPublisherService.exe with the PubCore stand-in, 009 plug-in.</summary>
+    /// <summary>pellenix.publisher queue library, pellenix.publisher.service CENTROPublisherService.exe with the PubCore stand-in, pellenix.publisher.plugins plug-in.</summary>
     public class PublisherTests
     {
         static readonly string PubCore = Programs.Exe(Path.Combine("stubs", "PubCore"), "PubCore.exe");
-        static readonly string ServiceExe = Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe");
+        static readonly string ServiceExe = Programs.Exe("pellenix.publisher.service", "CENTROPublisherService.exe");
 
         /// <summary>Reaches the queue settings QueueManager has no setter for, and takes a job as the service does.</summary>
         class QueueAccess : QueueDBAccess

@@ -31,10 +31,10 @@ namespace Backend.Tests
         public void Stop() { Call("OnStop"); }
     }
 
-    /// <summary>010 CENTROSentinelService.exe with the sentinel tables of 005's SentinelDBManager; 012 publishes.</summary>
+    /// <summary>pellenix.publisher.sentinelService CENTROSentinelService.exe with the sentinel tables of pellenix.publisher's SentinelDBManager; pellenix.publisher.service publishes.</summary>
     public class SentinelTests
     {
-        static readonly string SentinelExe = Programs.Exe("010_pellenixpublishersentinelService", "CENTROSentinelService.exe");
+        static readonly string SentinelExe = Programs.Exe("pellenix.publisher.sentinelService", "CENTROSentinelService.exe");
 
         /// <summary>The sentinel tables of the test database (the services read theirs from their configs).</summary>
         class Db : SentinelDBManager
@@ -115,7 +115,7 @@ namespace Backend.Tests
             Thread.Sleep(100);
             long polledJob = AddJob(sentinel, polled, polledOut, 2, false, false);
 
-            Process publisher = Programs.StartAsApp(Programs.CopyWithDatabase(Programs.Exe("012_pellenixpublisherservice", "CENTROPublisherService.exe"), db));
+            Process publisher = Programs.StartAsApp(Programs.CopyWithDatabase(Programs.Exe("pellenix.publisher.service", "CENTROPublisherService.exe"), db));
             Process service = Programs.StartAsApp(Programs.CopyWithDatabase(SentinelExe, db));
             try
             {

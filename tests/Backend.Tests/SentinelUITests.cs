@@ -12,7 +12,7 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// The back-end path of 008's handlers, in an app domain whose config holds publisher_queue as
+    /// The back-end path of PubSentinelUI's handlers, in an app domain whose config holds publisher_queue as
     /// PubSentinelUI.exe.config does (the pages and SentinelJob build their own SentinelDBManager from it).
     /// The pages themselves are WPF and can't be built under Mono, so each method makes the handler's calls.
     /// </summary>

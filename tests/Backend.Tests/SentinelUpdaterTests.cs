@@ -3,10 +3,10 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>015 SentinelUpdater.exe -cs "..." [-p folder] on databases of the SQL Server stand-in.</summary>
+    /// <summary>SentinelUpdater.exe -cs "..." [-p folder] on databases of the SQL Server stand-in.</summary>
     public class SentinelUpdaterTests
     {
-        static readonly string Exe = Programs.Exe("015_SentinelUpdater", "SentinelUpdater.exe");
+        static readonly string Exe = Programs.Exe("SentinelUpdater", "SentinelUpdater.exe");
 
         static int Run(string arguments, out string output)
         {

@@ -2,7 +2,7 @@
 // object, which does not exist here. It reads the target path out of a shortcut (.lnk) file
 // itself, following the published Shell Link binary file format: the LinkInfo structure's local
 // base path, or the network share name, followed by the common path suffix.
-// Only the members the project calls are present (LibraryDirectoryManager in 004).
+// Only the members the project calls are present (LibraryDirectoryManager in ObnoLio.Indexing).
 using System;
 using System.IO;
 using System.Text;
