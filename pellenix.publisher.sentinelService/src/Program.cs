@@ -104,7 +104,7 @@ namespace pellenix.publisher.sentinelService
                     }
 
                     // service executable name
-                    string serviceExe = System.Diagnostics.Process.GetCurrentProcess().MainModule.ModuleName;
+                    string serviceExe = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     // When no account is given, userName and password stay empty strings and are
                     // still passed in the array.
                     string[] cmdline = { "/LogFile=PubSentinelServiceInstall.log", userName, password };
@@ -183,7 +183,7 @@ namespace pellenix.publisher.sentinelService
                     }
 
                     // service executable name
-                    string serviceExe = System.Diagnostics.Process.GetCurrentProcess().MainModule.ModuleName;
+                    string serviceExe = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     // Same argument form as install, but the log goes to a separate uninstall
                     // file.
                     string[] cmdline = { "/LogFile=PubSentinelServiceUninstall.log", userName, password };

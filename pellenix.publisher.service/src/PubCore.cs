@@ -361,7 +361,7 @@ namespace pellenix.publisher.service
 			        	// if we are here, the service has not been installed yet and will be installed now
 			        }
 	
-					string assemblyName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+					string assemblyName = System.Reflection.Assembly.GetExecutingAssembly().Location;
 					AssemblyInstaller installer = new AssemblyInstaller(assemblyName, commandLineOptions);
 					// A fresh InstallContext is built from commandLineOptions, and
 					// ProjectInstaller reads Username and Password from it.
@@ -424,7 +424,7 @@ namespace pellenix.publisher.service
 				        , Password
 				    };
 				    
-				    string assemblyName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+				    string assemblyName = System.Reflection.Assembly.GetExecutingAssembly().Location;
 	
 	                AssemblyInstaller installer = new AssemblyInstaller(assemblyName, commandLineOptions);
 	                installer.UseNewContext = true;
