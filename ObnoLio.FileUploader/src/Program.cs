@@ -146,12 +146,12 @@ namespace ObnoLio.FileUploader
 
                 //Create 3js mesh that corresponds to this cad file
                 //Compute 3.js file from spinfire path
-                string pathToMeshMesh = System.IO.Path.ChangeExtension(spinfireFilePath, ".3js");
+                string meshFilePath = System.IO.Path.ChangeExtension(spinfireFilePath, ".3js");
                 if (log.IsDebugEnabled)
                 {
-                    log.Debug(string.Format("3JS file path {0}", pathToMeshMesh));
+                    log.Debug(string.Format("3JS file path {0}", meshFilePath));
                 }
-                FileInfo meshFile = new FileInfo(pathToMeshMesh);
+                FileInfo meshFile = new FileInfo(meshFilePath);
                 if (!meshFile.Exists)
                 {
                     if (log.IsDebugEnabled)
@@ -159,7 +159,7 @@ namespace ObnoLio.FileUploader
                         // Logged at error level but guarded by the debug check, so with debug
                         // logging off a missing mesh file leaves no trace; the part is still built
                         // and posted without mesh or signature.
-                        log.Error(string.Format("3JS file {0} does not exist", pathToMeshMesh));
+                        log.Error(string.Format("3JS file {0} does not exist", meshFilePath));
                     }
                 }
 

@@ -1311,13 +1311,13 @@ namespace ObnoLio
                 --currentPartIndex;
             if (currentPartIndex < 0)
                 currentPartIndex = 0;
-            var foundRayHit = (Part)orderedPartsList[currentPartIndex];
-            if (foundRayHit != null)
+            var partToHighlight = (Part)orderedPartsList[currentPartIndex];
+            if (partToHighlight != null)
             {
                 // Unlike ClearSelectedParts, this clears the list without recolouring the parts.
                 if (!isControlDown) selectedPartsList.Clear();
-                AddSelectedPart(foundRayHit);
-                HighlightedPart = foundRayHit;
+                AddSelectedPart(partToHighlight);
+                HighlightedPart = partToHighlight;
                 MoveToHighlightedPartSheet();
             }
         }
@@ -1333,12 +1333,12 @@ namespace ObnoLio
             var currentPartIndex = orderedPartsList.IndexOf(highlightedPart);
             if (currentPartIndex < orderedPartsList.Count - 1)
                 ++currentPartIndex;
-            var foundRayHit = (Part)orderedPartsList[currentPartIndex];
-            if (foundRayHit != null)
+            var partToHighlight = (Part)orderedPartsList[currentPartIndex];
+            if (partToHighlight != null)
             {
                 if (!isControlDown) selectedPartsList.Clear();
-                AddSelectedPart(foundRayHit);
-                HighlightedPart = foundRayHit;
+                AddSelectedPart(partToHighlight);
+                HighlightedPart = partToHighlight;
                 MoveToHighlightedPartSheet();
             }
         }

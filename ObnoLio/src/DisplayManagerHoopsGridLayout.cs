@@ -354,14 +354,14 @@ namespace ObnoLio
                     new HPoint(xCameraOffsetCloseup, yCameraOffsetCloseup, zCameraOffsetCloseup);
                 HPoint targetPosition = new HPoint(targetX, targetY, targetZ);
                 HPoint cameraUpVector = new HPoint(0, 1, 0);
-                HCamera mainDisplayCamera = new HCamera();
-                mainDisplayCamera.position = cameraPosition;
-                mainDisplayCamera.target = targetPosition;
-                mainDisplayCamera.up_vector = cameraUpVector;
-                mainDisplayCamera.projection = "perspective";
-                mainDisplayCamera.field_height = 1.1f * worldSize;
-                mainDisplayCamera.field_width = 1.1f * worldSize;
-                searchDisplayBaseView.SetCamera(mainDisplayCamera);
+                HCamera searchDisplayCamera = new HCamera();
+                searchDisplayCamera.position = cameraPosition;
+                searchDisplayCamera.target = targetPosition;
+                searchDisplayCamera.up_vector = cameraUpVector;
+                searchDisplayCamera.projection = "perspective";
+                searchDisplayCamera.field_height = 1.1f * worldSize;
+                searchDisplayCamera.field_width = 1.1f * worldSize;
+                searchDisplayBaseView.SetCamera(searchDisplayCamera);
             }
         }
         #endregion
@@ -1165,14 +1165,11 @@ namespace ObnoLio
                 // part segment sits.
                 float yPos = CalculateYPosFromIndex(layout.CurrentHighlightedY);
                 float zPos = CalculateZPosFromIndex(layout.CurrentHighlightedZ);
-                float dx = xPos;
-                float dy = yPos;
-                float dz = zPos;
                 HCS.Open_Segment_By_Key(gridBaseModel.GetModelKey());
                 HCS.Open_Segment("all");
                 string rulerSegmentName = "ruler";
                 HCS.Open_Segment(rulerSegmentName);
-                HCS.Translate_Object(dx, dy, dz);
+                HCS.Translate_Object(xPos, yPos, zPos);
                 HCS.Set_Color("geometry = black");
                 float originalHeight = 0.005f;
                 float originalWidth = 0.04f;
@@ -1622,12 +1619,9 @@ namespace ObnoLio
                 float xPos = CalculateXPosFromIndex(layout.CurrentHighlightedX);
                 float yPos = CalculateYPosFromIndex(layout.CurrentHighlightedY);
                 float zPos = CalculateZPosFromIndex(layout.CurrentHighlightedZ);
-                float dx = xPos;
-                float dy = yPos;
-                float dz = zPos;
-                float targetX = dx + this.xCameraOffsetZoomed;
-                float targetY = dy + this.yCameraOffsetZoomed;
-                float targetZ = dz + this.zCameraOffsetZoomed;
+                float camPosX = xPos + this.xCameraOffsetZoomed;
+                float camPosY = yPos + this.yCameraOffsetZoomed;
+                float camPosZ = zPos + this.zCameraOffsetZoomed;
                 // Jumping to a sheet outside the loaded window rebuilds the window so that it
                 // starts at the highlighted sheet.
                 if (layout.CurrentHighlightedZ > currentRearSheet ||
@@ -1646,7 +1640,7 @@ namespace ObnoLio
                 {
                     ShowRuler();
                 }
-                DollyCameraTo(targetX, targetY, targetZ, 20);
+                DollyCameraTo(camPosX, camPosY, camPosZ, 20);
             }
         }
 

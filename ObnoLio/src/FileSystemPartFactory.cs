@@ -33,8 +33,8 @@ namespace ObnoLio
             if (generateImage == true) bitmap = ImageLoader.LoadBitmapFromCADFile(fileInfo);
 
             PropertySet propertySet = null;
-            FileSystemPropertySetFactory fenceToFactory = new FileSystemPropertySetFactory();
-            propertySet = fenceToFactory.CreatePropertySet(fileInfo, generateDetailedProperties);
+            FileSystemPropertySetFactory propertySetFactory = new FileSystemPropertySetFactory();
+            propertySet = propertySetFactory.CreatePropertySet(fileInfo, generateDetailedProperties);
 
 
             // The part's URI is built from the full path, so two FileInfo objects for the same

@@ -60,8 +60,8 @@ namespace ObnoLio
                     // STL files are skipped here, so their result stays null.
                     if (inFileInfo.Extension.ToLower() != ".stl")
                     {
-                        ThumbnailCreator xThumbnailThread = new ThumbnailCreator();
-                        resultBitmap = xThumbnailThread.GetThumbNail(inFileInfo.FullName);
+                        ThumbnailCreator xThumbnailCreator = new ThumbnailCreator();
+                        resultBitmap = xThumbnailCreator.GetThumbNail(inFileInfo.FullName);
                     }
                 }
             }

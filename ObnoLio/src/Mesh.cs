@@ -181,34 +181,34 @@ namespace ObnoLio
 		/// </summary>
 		public Mesh CloneToMaxDimension(float maxSize)
 		{
-			float newMaxLength;
+			float scale;
 
 			// quick fix for empty parts
 			if(extents.MaxLength != 0)
-				newMaxLength = maxSize/extents.MaxLength;
+				scale = maxSize/extents.MaxLength;
 			else
-				newMaxLength = 1;
+				scale = 1;
 
-			return CloneToScale(newMaxLength);
+			return CloneToScale(scale);
 		}
 
 		public Mesh CloneToMaxDimensionAndCentreByExtents(float maxSize)
 		{
-			float newMaxLength;
+			float scale;
 
 			// quick fix for empty parts
 			if(extents.MaxLength != 0)
-				newMaxLength = maxSize/extents.MaxLength;
+				scale = maxSize/extents.MaxLength;
 			else
-				newMaxLength = 1;
+				scale = 1;
 
 			// The offset is computed in the scaled frame, so the midpoint of the extents lands at
 			// the origin after scaling.
-			float deltaX = -1*(this.Extents.MaxX + this.Extents.MinX)/2*newMaxLength;
-			float deltaY = -1*(this.Extents.MaxY + this.Extents.MinY)/2*newMaxLength;
-			float deltaZ = -1*(this.Extents.MaxZ + this.Extents.MinZ)/2*newMaxLength;
+			float deltaX = -1*(this.Extents.MaxX + this.Extents.MinX)/2*scale;
+			float deltaY = -1*(this.Extents.MaxY + this.Extents.MinY)/2*scale;
+			float deltaZ = -1*(this.Extents.MaxZ + this.Extents.MinZ)/2*scale;
 			
-			Mesh newMesh = CloneToScale(newMaxLength);
+			Mesh newMesh = CloneToScale(scale);
 			newMesh.Translate(deltaX,deltaY,deltaZ);
 
 			return newMesh;
@@ -411,14 +411,14 @@ namespace ObnoLio
 
 				// Face term for the centroid integral; the sums are divided by 24 times the volume
 				// below.
-				float volume = dx * (x0*x0+x1*x1+x2*x2+x0*x1+x0*x2+x1*x2);
-				xCentroidPartSum += volume;
+				float faceTerm = dx * (x0*x0+x1*x1+x2*x2+x0*x1+x0*x2+x1*x2);
+				xCentroidPartSum += faceTerm;
 
-				volume = dy * (y0*y0+y1*y1+y2*y2+y0*y1+y0*y2+y1*y2);
-				yCentroidPartSum += volume;
+				faceTerm = dy * (y0*y0+y1*y1+y2*y2+y0*y1+y0*y2+y1*y2);
+				yCentroidPartSum += faceTerm;
 
-				volume = dz * (z0*z0+z1*z1+z2*z2+z0*z1+z0*z2+z1*z2);
-				zCentroidPartSum += volume;
+				faceTerm = dz * (z0*z0+z1*z1+z2*z2+z0*z1+z0*z2+z1*z2);
+				zCentroidPartSum += faceTerm;
 			}
 
 			Vertex[] newVertices = new Vertex[1];

@@ -132,9 +132,9 @@ namespace ObnoLio
                                 string tempPath = Path.GetTempPath() + fileName;
                                 if (File.Exists(tempPath))
                                     File.Delete(tempPath);
-                                FileInfo copiedFileInfoTrue = fileInfo.CopyTo(tempPath);
+                                FileInfo copiedFileInfo = fileInfo.CopyTo(tempPath);
                                 objIPIp.FileInputByKey(tempPath, sKey, inOptions);
-                                copiedFileInfoTrue.Delete();
+                                copiedFileInfo.Delete();
                             }
                             else
                             {
@@ -298,7 +298,7 @@ namespace ObnoLio
         /// </summary>
         public static byte[] GenerateHSFMeshData(Mesh inMesh)
         {
-            byte[] loadedMesh = null;
+            byte[] meshData = null;
             try
             {
                 if (inMesh == null)
@@ -308,15 +308,15 @@ namespace ObnoLio
                 HoopsTranslator.SaveMeshIntoHSFFile(inMesh, tempPath);
 
                 FileInfo fileInfo = new FileInfo(tempPath);
-                loadedMesh = new byte[fileInfo.Length];
+                meshData = new byte[fileInfo.Length];
 
-                loadedMesh = File.ReadAllBytes(tempPath);
+                meshData = File.ReadAllBytes(tempPath);
                 File.Delete(tempPath);
             }
             catch
             {
             }
-            return loadedMesh;
+            return meshData;
         }
 
         /// <summary>

@@ -22,11 +22,11 @@ namespace ObnoLio
 			if (app != null)
 			{
 				// We create a drawing object, with no extra params for TurboCAD
-				object o1 = new object();
-				object o2 = new object();
+				object extra1 = new object();
+				object extra2 = new object();
 				// The two placeholder objects are passed by reference because the COM signature
 				// requires ref arguments.
-				IDrawing drawing = app.Drawings.Open(filePathTurboCAD, ref o1, ref o2);
+				IDrawing drawing = app.Drawings.Open(filePathTurboCAD, ref extra1, ref extra2);
 
 				// If a stl file with the same name exists, stop TCAD from storing
 				// multiple copies in a list by deleting the exported file
@@ -36,22 +36,22 @@ namespace ObnoLio
 				}
 
 				// We create a read-only param for TurboCAD
-				object o3 = new object();
+				object outputType = new object();
 				try
 				{
 					// The extension of filePathStl decides the output type; a failed export is
 					// swallowed, so callers must check that the file exists.
-					drawing.SaveCopyAs(filePathStl, ref o3);
+					drawing.SaveCopyAs(filePathStl, ref outputType);
 				}
 				catch (Exception e)
 				{
 				}
 
 				// We close the drawing with no params
-				object o4 = false;
+				object saveChanges = false;
 				// Passing false as the first argument closes the drawing without saving changes to
 				// the source file.
-				drawing.Close(ref o4, ref o1, ref o2);
+				drawing.Close(ref saveChanges, ref extra1, ref extra2);
 
 				// Finally, we release TurboCAD
 				Marshal.ReleaseComObject(app);

@@ -246,10 +246,10 @@ namespace ObnoLio.ApplicationSupport
                         {
                             FileInfo fileInfoToUpdate = new FileInfo(pathTranslated);
 
-                            string fileName = ""; // this is actually for ref arg - "fileType"
+                            string extension = "";
 
                             // create lucene document if the file is a mash file.
-                            if (MeshLoader.AcceptsExtension(fileInfoToUpdate.FullName, out fileName))
+                            if (MeshLoader.AcceptsExtension(fileInfoToUpdate.FullName, out extension))
                             {
                                 try
                                 {
@@ -393,12 +393,12 @@ namespace ObnoLio.ApplicationSupport
             {
                 return;
             }
-            string fileName = null; // this is actually for ref arg - "fileType"
+            string extension = null;
 
             foreach (FileInfo fileInfo in fileInfos)
             {
                 // Names starting with "~$" are skipped along with unsupported extensions.
-                if (MeshLoader.AcceptsExtension(fileInfo.FullName, out fileName) && (!fileInfo.Name.StartsWith("~$")))
+                if (MeshLoader.AcceptsExtension(fileInfo.FullName, out extension) && (!fileInfo.Name.StartsWith("~$")))
                 {
                     AddFilePath(fileInfo.FullName);
                 }

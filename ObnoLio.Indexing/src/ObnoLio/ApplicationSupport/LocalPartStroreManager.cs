@@ -56,8 +56,8 @@ namespace ObnoLio.ApplicationSupport
 				FileInfo fileInfo = (FileInfo) inFileInfos[fileInfoRunner];
 			
 				// Only supported file formats are added.
-				string fileName = ""; // this is actually for ref arg - "fileType"
-				if (MeshLoader.AcceptsExtension(fileInfo.FullName, out fileName))
+				string extension = "";
+				if (MeshLoader.AcceptsExtension(fileInfo.FullName, out extension))
 				{
 					Part foundPart = LoadPartIfIndexed(fileInfo);
 					if (foundPart != null)
@@ -90,10 +90,10 @@ namespace ObnoLio.ApplicationSupport
 		
 		public Part LoadUnindexedPart(System.IO.FileInfo inFileInfo)
 		{			
-				string fileName = ""; // this is actually for ref arg - "fileType"
+				string extension = "";
 				
 				// Any load failure returns null, and so does an unsupported extension.
-				if (MeshLoader.AcceptsExtension(inFileInfo.FullName, out fileName))
+				if (MeshLoader.AcceptsExtension(inFileInfo.FullName, out extension))
 				{					
 					try
 					{

@@ -19,10 +19,10 @@ namespace ObnoLio.ApplicationSupport
 		{
 			parent = inParent;
 
-			string myDocsPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+			string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 			// The setting is appended to the application data path with no separator added, so the
 			// value must begin with one.
-			myObnoLioPath_ = myDocsPath + ConfigurationSettings.AppSettings["PartsStoreDirectory"];
+			myObnoLioPath_ = appDataPath + ConfigurationSettings.AppSettings["PartsStoreDirectory"];
 
 		}
 		
@@ -48,8 +48,8 @@ namespace ObnoLio.ApplicationSupport
 					Directory.CreateDirectory(myObnoLioPath_);
 				}
 
-				DirectoryInfo myDocsDir = new DirectoryInfo(myObnoLioPath_);
-				return myDocsDir;
+				DirectoryInfo myObnoLioDir = new DirectoryInfo(myObnoLioPath_);
+				return myObnoLioDir;
 			}
 		}
 
@@ -58,10 +58,10 @@ namespace ObnoLio.ApplicationSupport
 		{
 			get 
 			{
-				DirectoryInfo myCompDir = DirInfo;
-				myCompDir.GetDirectories();
+				DirectoryInfo myObnoLioDir = DirInfo;
+				myObnoLioDir.GetDirectories();
 
-				return myCompDir.GetDirectories();
+				return myObnoLioDir.GetDirectories();
 			}
 		}
 		
