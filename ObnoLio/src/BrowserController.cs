@@ -371,9 +371,9 @@ namespace ObnoLio
                 selectedPartsList.Add(highlightedPart);
             }
 
-            // PageLayout goes through object before the cast to GridLayout. A page whose layout is
-            // not a GridLayout throws here, after currentShapeStore has already changed.
-            currentLayout = (GridLayout)(object)currentPage.PageLayout;
+            // A page whose layout is not a GridLayout throws here, after currentShapeStore has
+            // already changed.
+            currentLayout = (GridLayout)currentPage.PageLayout;
             orderedPartsList = currentLayout.OrderedPartsList;
 
             displayManager.SetLayout(currentLayout, numSheetsToDisplay);
@@ -845,8 +845,7 @@ namespace ObnoLio
                             numPartsInGrid,
                             seed);
 
-                        var result = new SimilarityAndClusteredQueryResult();
-                        result = currentShapeStore.RunSimilarityAndClusteredQuery(inQuery);
+                        var result = currentShapeStore.RunSimilarityAndClusteredQuery(inQuery);
                         currentLayout = layoutManager.CreateGridLayout(result, numPartsPerAxis);
                         orderedPartsList = currentLayout.OrderedPartsList;
 
@@ -892,8 +891,7 @@ namespace ObnoLio
                         numPartsInGrid,
                         seed);
 
-                    var result = new SimilarityAndClusteredQueryResult();
-                    result = service.RunSimilarityAndClusterQuery(inQuery);
+                    var result = service.RunSimilarityAndClusterQuery(inQuery);
                     currentLayout = layoutManager.CreateGridLayout(result, numPartsPerAxis);
                     orderedPartsList = currentLayout.OrderedPartsList;
 

@@ -70,7 +70,7 @@ namespace ObnoLio
             int i;
             for (i = 0; i < numPoints; i++)
             {
-                xVertexArray[i] = new Vertex((float)hoopsPoints[i * 3], (float)hoopsPoints[i * 3 + 1], (float)hoopsPoints[i * 3 + 2]);
+                xVertexArray[i] = new Vertex(hoopsPoints[i * 3], hoopsPoints[i * 3 + 1], hoopsPoints[i * 3 + 2]);
             }
             for (xCurrentFace = 0; xCurrentFace < (uint)numFaces; xCurrentFace++)
             {

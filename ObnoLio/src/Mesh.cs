@@ -219,9 +219,9 @@ namespace ObnoLio
 		{
 			for (int vertexIndex=0; vertexIndex<vertices.Length; vertexIndex++)
 			{
-				vertices[vertexIndex].X += (float)dx;
-				vertices[vertexIndex].Y += (float)dy;
-				vertices[vertexIndex].Z += (float)dz;
+				vertices[vertexIndex].X += dx;
+				vertices[vertexIndex].Y += dy;
+				vertices[vertexIndex].Z += dz;
 			}
 
 			CalculateExtents();
@@ -276,7 +276,7 @@ namespace ObnoLio
 				extents.YLength = extents.MaxY - extents.MinY;
 				extents.ZLength = extents.MaxZ - extents.MinZ;
 
-				extents.MaxLength = (float)Math.Max(Math.Max(extents.XLength, extents.YLength), extents.ZLength);
+				extents.MaxLength = Math.Max(Math.Max(extents.XLength, extents.YLength), extents.ZLength);
 			}
 		}
 
@@ -530,9 +530,9 @@ namespace ObnoLio
 			//Build temporary storage - note sorted by x
 			for(i=0; i<vertexCount; i++)
 			{
-				double x = (double)newVertices[3*i];
-				double y = (double)newVertices[3*i+1];
-				double z = (double)newVertices[3*i+2];
+				double x = newVertices[3*i];
+				double y = newVertices[3*i+1];
+				double z = newVertices[3*i+2];
 				SortingVertex vertex = new SortingVertex(x,y,z,i);
 				
 				tempVertices.Add(vertex);

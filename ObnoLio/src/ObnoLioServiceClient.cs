@@ -49,37 +49,23 @@ public class ObnoLioServiceClient : System.ServiceModel.ClientBase<IObnoLioServi
     }
     
     public ObnoLio.PartsInObnoLioResult LoadAllPartsInObnoLioBox() {
-      ObnoLio.PartsInObnoLioResult retPartsResult = new ObnoLio.PartsInObnoLioResult();
-
-      retPartsResult = base.Channel.LoadAllPartsInObnoLioBox();
-
-      return retPartsResult;
+      return base.Channel.LoadAllPartsInObnoLioBox();
     }
     
     public ObnoLio.SimilarityAndClusteredQueryResult RunSimilarityAndClusterQuery(ObnoLio.SimilarityAndClusteredQuery query) {
-        ObnoLio.SimilarityAndClusteredQueryResult retResult = base.Channel.RunSimilarityAndClusterQuery(query);
-        return retResult;
+        return base.Channel.RunSimilarityAndClusterQuery(query);
     }
     
     public ObnoLio.ClusteredQueryResult RunKMeansClusterQuery(ObnoLio.KMeansClusterQuery query) {
-        ObnoLio.ClusteredQueryResult retResult = base.Channel.RunKMeansClusterQuery(query);
-        return retResult;
+        return base.Channel.RunKMeansClusterQuery(query);
     }
     
     public ObnoLio.DuplicateFinderQueryResult RunDuplicateFinderQuery(ObnoLio.DuplicateFinderQuery query) {
-      ObnoLio.DuplicateFinderQueryResult retResult = new ObnoLio.DuplicateFinderQueryResult(new System.Collections.ArrayList(), new System.Collections.ArrayList());
-
-      retResult = base.Channel.RunDuplicateFinderQuery(query);
-
-      return retResult;
+      return base.Channel.RunDuplicateFinderQuery(query);
     }
     
     public ObnoLio.DuplicateFinderQueryResult RunPartialDuplicateFinderQuery(ObnoLio.PartialDuplicateFinderQuery query) {
-      ObnoLio.DuplicateFinderQueryResult retResult = new ObnoLio.DuplicateFinderQueryResult(new System.Collections.ArrayList(), new System.Collections.ArrayList());
-
-      retResult = base.Channel.RunPartialDuplicateFinderQuery(query);
-
-      return retResult;
+      return base.Channel.RunPartialDuplicateFinderQuery(query);
     }
     
     public void PostPart(ObnoLio.Part part) {
@@ -95,35 +81,19 @@ public class ObnoLioServiceClient : System.ServiceModel.ClientBase<IObnoLioServi
     }
     
     public int GetNumParts() {
-      int numParts = 0;
-
-      numParts = base.Channel.GetNumParts();
-
-      return numParts;
+      return base.Channel.GetNumParts();
     }
     
     public ObnoLio.Part GetPart(int index) {
-      ObnoLio.Part retPart = null;
-
-      retPart = base.Channel.GetPart(index);
-
-      return retPart;
+      return base.Channel.GetPart(index);
     }
     
     public ObnoLio.Part RetrievePartFromUri(string uriString) {
-      ObnoLio.Part retPart = null;
-
-      retPart = base.Channel.RetrievePartFromUri(uriString);
-
-      return retPart;
+      return base.Channel.RetrievePartFromUri(uriString);
     }
     
     public ObnoLio.PartsInObnoLioResult GetPartsAlphabeticallyAfter(ObnoLio.Part inPart, int numPartsToRetrieve) {
-      ObnoLio.PartsInObnoLioResult retResult = null;
-
-      retResult = base.Channel.GetPartsAlphabeticallyAfter(inPart, numPartsToRetrieve);
-
-      return retResult;
+      return base.Channel.GetPartsAlphabeticallyAfter(inPart, numPartsToRetrieve);
     }
     
     public void RemovePart(ObnoLio.Part part) {
@@ -131,18 +101,10 @@ public class ObnoLioServiceClient : System.ServiceModel.ClientBase<IObnoLioServi
     }
     
     public ObnoLio.TextQueryResult RunTextQuery(string textQuery) {
-      ObnoLio.TextQueryResult retResult = new ObnoLio.TextQueryResult();
-
-      retResult = base.Channel.RunTextQuery(textQuery);
-
-      return retResult;
+      return base.Channel.RunTextQuery(textQuery);
     }
     
     public ObnoLio.TextQueryResult RunTextQueryWithMaxNumResults(string textQuery, int maxNumResults) {
-      ObnoLio.TextQueryResult retResult = new ObnoLio.TextQueryResult();
-
-      retResult = base.Channel.RunTextQueryWithMaxNumResults(textQuery, maxNumResults);
-
-      return retResult;
+      return base.Channel.RunTextQueryWithMaxNumResults(textQuery, maxNumResults);
     }
 }

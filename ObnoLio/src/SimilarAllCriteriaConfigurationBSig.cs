@@ -8,7 +8,7 @@ namespace ObnoLio
 	public class SimilarAllCriteriaConfigurationBSig : SimilarityConfigurationBSig
 	{
 		public SimilarAllCriteriaConfigurationBSig(Part comparePart, bool inUseNormalised) :
-			this((Signature)comparePart.Signature, inUseNormalised)
+			this(comparePart.Signature, inUseNormalised)
         {
         }
 		/// <summary>

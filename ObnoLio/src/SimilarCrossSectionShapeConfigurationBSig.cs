@@ -8,7 +8,7 @@ namespace ObnoLio
 	public class SimilarCrossSectionShapeConfigurationBSig : SimilarityConfigurationBSig
 	{
 		public SimilarCrossSectionShapeConfigurationBSig(Part comparePart, bool inUseNormalised) :
-			this((Signature)comparePart.Signature, inUseNormalised)
+			this(comparePart.Signature, inUseNormalised)
 		{
 		}
 

@@ -8,7 +8,7 @@ namespace ObnoLio
 	public class SimilarCrossSectionShapeSizeConfigurationBSig : SimilarityConfigurationBSig
 	{
 		public SimilarCrossSectionShapeSizeConfigurationBSig(Part comparePart, bool inUseNormalised) :
-			this((Signature)comparePart.Signature, inUseNormalised)
+			this(comparePart.Signature, inUseNormalised)
         {
         }
 		public SimilarCrossSectionShapeSizeConfigurationBSig(Signature inCompareSignature, bool inUseNormalised)

@@ -18,7 +18,7 @@ namespace ObnoLio
         /// <param name="comparePart">the part for which a configration should be generated</param>
         /// <param name="inUseNormalised">A flag that determines wheather the configuration should use the normalised version of the criteria or not.</param>
         public SimilarExternalShapeSizeConfigurationBSig(Part comparePart, Boolean inUseNormalised)
-            : this((Signature)comparePart.Signature, inUseNormalised)
+            : this(comparePart.Signature, inUseNormalised)
         {
         }
 

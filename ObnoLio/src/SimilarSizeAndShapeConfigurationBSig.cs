@@ -11,10 +11,10 @@ namespace ObnoLio
 	public class SimilarSizeAndShapeConfigurationBSig : SimilarityConfigurationBSig
 	{
 		/// <summary>
-		/// The part's BasicSignature is cast to Signature, so that cast must succeed.
+		/// comparePart must not be null; its signature is read before the other constructor runs.
 		/// </summary>
 		public SimilarSizeAndShapeConfigurationBSig(Part comparePart, bool inUseNormalised)
-			: this((Signature)comparePart.Signature, inUseNormalised)
+			: this(comparePart.Signature, inUseNormalised)
 		{
 		}
 

@@ -12,11 +12,10 @@ namespace ObnoLio
     public class SimilarSizeConfigurationBSig : SimilarityConfigurationBSig
     {
         /// <summary>
-        /// comparePart must not be null; its signature is cast to Signature before the other
-        /// constructor runs.
+        /// comparePart must not be null; its signature is read before the other constructor runs.
         /// </summary>
         public SimilarSizeConfigurationBSig(Part comparePart, bool inUseNormalised)
-            :this((Signature)comparePart.Signature, inUseNormalised)
+            :this(comparePart.Signature, inUseNormalised)
         {            
         }
 

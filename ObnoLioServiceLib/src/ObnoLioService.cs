@@ -76,7 +76,7 @@ namespace ObnoLioServiceLib
 
 		private void init()
 		{
-			partsStorePath_ = Path.GetFullPath((string) ConfigurationSettings.AppSettings["PartsStoreDirectory"]);
+			partsStorePath_ = Path.GetFullPath(ConfigurationSettings.AppSettings["PartsStoreDirectory"]);
 			serverBaseAddress_ = ConfigurationSettings.AppSettings["BaseAddress"];
 			obnoLioFullAddress_ = serverBaseAddress_ + OBNOLIO_BOX_STR;
 				
@@ -318,7 +318,7 @@ namespace ObnoLioServiceLib
 
 		public Part GetPart(int index)
 		{
-			Part part = (Part) remotePartsStoreManager.GetPart(index);
+			Part part = remotePartsStoreManager.GetPart(index);
 			part.MakeGloballyCached(Path.Combine(partsStorePath_, "Cache"), obnoLioFullAddress_);
 			return part;
 		}

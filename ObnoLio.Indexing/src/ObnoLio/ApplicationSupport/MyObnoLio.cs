@@ -39,7 +39,7 @@ namespace ObnoLio.ApplicationSupport
 			get 
 			{
 				StringBuilder sb = new StringBuilder(256);
-				ShellLib.ShellApi.SHGetFolderPath(IntPtr.Zero, 19, IntPtr.Zero, 0, sb);
+				ShellLib.ShellApi.SHGetFolderPath(IntPtr.Zero, (int)ShellLib.ShellApi.CSIDL.CSIDL_NETHOOD, IntPtr.Zero, 0, sb);
                 
 				// The store directory is created on first access, so callers receive a folder that
 				// exists.
