@@ -101,9 +101,9 @@ namespace ObnoLio.ApplicationSupport
 						Part indexingPart =
 							csFileSystemLoader.CreatePart(
 							inFileInfo,
-							true, // makeFullyLoaded
-							true, // handleLibPathPrefix
-							true);// useDefaultPartHeaderSize
+							true, // generateMesh
+							true, // generateImage
+							true);// generateProperties
 				
 						partsStore_.AddPart(indexingPart);
 						return indexingPart;
@@ -129,9 +129,9 @@ namespace ObnoLio.ApplicationSupport
 					Part indexingPart =
 						csFileSystemLoader.CreatePart(
 						fileInfo, 
-						true, // makeFullyLoaded
-						true, // handleLibPathPrefix
-						true);// useDefaultPartHeaderSize
+						true, // generateMesh
+						true, // generateImage
+						true);// generateProperties
 					
 					// Each part is added here, one at a time.
 					partsStore_.AddPart(indexingPart);
@@ -187,9 +187,9 @@ namespace ObnoLio.ApplicationSupport
 						Part testPart = 
 							csFileSystemLoader.CreatePart(
 							fileInfoToUpdate,
-							true, // makeFullyLoaded
-							true, // handleLibPathPrefix
-							true);// useDefaultPartHeaderSize
+							true, // generateMesh
+							true, // generateImage
+							true);// generateProperties
 					
 						partsStore_.AddPart(testPart);
 						return true;
@@ -212,9 +212,9 @@ namespace ObnoLio.ApplicationSupport
 							Part testPart = 
 								csFileSystemLoader.CreatePart(
 								fileInfoToUpdate,
-								true, // makeFullyLoaded
-								true, // handleLibPathPrefix
-								true);// useDefaultPartHeaderSize
+								true, // generateMesh
+								true, // generateImage
+								true);// generateProperties
 
 							partsStore_.AddPart(testPart);
 							return true;
