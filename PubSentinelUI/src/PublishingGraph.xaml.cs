@@ -86,10 +86,8 @@ namespace PubSentinelUI
            double previousMax = m_maxValue;
 
            m_maxValue = 0;
-           foreach (double entry in m_values)
+           foreach (double e in m_values)
            {
-              double e = (double)entry;
-
               if (e > m_maxValue)
               {
                  m_maxValue = e;
@@ -131,21 +129,18 @@ namespace PubSentinelUI
            double xRatio = (width / m_size);
 
            int sampleIdx = 0;
-           double saveX = 0;
-           double saveY = 0;
+           double previousY = 0;
+           double previousX = 0;
            double currentX = 0;
            double currentY = 0;
-           foreach (double entry in m_values)
+           foreach (double point in m_values)
            {
-              double point = (double)entry;
-
               // The first sample only sets the starting point; each later sample draws a segment
-              // from the previous one. saveY holds the x pixel and saveX the y pixel despite their
-              // names.
+              // from the previous one.
               if (sampleIdx == 0)
               {
-                 saveY= 0;
-                 saveX = m_graphCanvas.ActualHeight - (point * yRatio);
+                 previousX= 0;
+                 previousY = m_graphCanvas.ActualHeight - (point * yRatio);
                  sampleIdx++;
               }  
               else
@@ -153,8 +148,8 @@ namespace PubSentinelUI
                  currentX = sampleIdx * xRatio;
                  currentY = (m_graphCanvas.ActualHeight - (point * yRatio));
                  Line line = new Line();
-                 line.X1 = saveY;
-                 line.Y1 = saveX;
+                 line.X1 = previousX;
+                 line.Y1 = previousY;
                  line.X2 = currentX;
                  line.Y2 = currentY;
                  line.StrokeThickness = 1.5;
@@ -163,8 +158,8 @@ namespace PubSentinelUI
 
                  m_graphCanvas.Children.Add(line);
 
-                 saveY = currentX;
-                 saveX = currentY;
+                 previousX = currentX;
+                 previousY = currentY;
                  
                  sampleIdx++;
 

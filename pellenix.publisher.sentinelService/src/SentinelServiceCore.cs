@@ -158,8 +158,8 @@ namespace pellenix.publisher.sentinelService
             m_publisherLiveCycleFrequency = 1;
 
             // Throws if Start never created the timers, e.g. when initialization failed.
-            FreezedLiveCycle(true);
-            FreezedHeartbeat(true);
+            EnableLiveCycle(true);
+            EnableHeartbeat(true);
             m_sentinelManager.Continue();
 
             AddEventLog("Live cycle of CENTROSentinelServiceCore has being resumed", EventLogEntryType.Information);
@@ -169,8 +169,8 @@ namespace pellenix.publisher.sentinelService
         public void Pause()
         {
             Console.Out.WriteLine("Live cycle of CENTROSentinelServiceCore is pausing");
-            FreezedLiveCycle(false);
-            FreezedHeartbeat(false);
+            EnableLiveCycle(false);
+            EnableHeartbeat(false);
             m_sentinelManager.Pause();
            
             AddEventLog("Live cycle of CENTROSentinelServiceCore has being paused", EventLogEntryType.Information);
@@ -188,9 +188,8 @@ namespace pellenix.publisher.sentinelService
                     AddEventLog(dStr, EventLogEntryType.Information);                    
                     m_sentinelManager.NeedUpdateSetinelJobs();
                     break;
-                // Command 129 asks the database manager to check all paths; it has no CustomCMD
-                // member.
-                case 129:
+                // Asks the database manager to check all paths.
+                case (int)SentinelExecuteNotificationEventType.sentinelSETTINGS:
                     dStr = "The CENTRO Sentinel service received a 129 command";
                     AddEventLog(dStr, EventLogEntryType.Information);
                     SentinelDBManager sentinelManager = new SentinelDBManager();
@@ -246,7 +245,7 @@ namespace pellenix.publisher.sentinelService
             m_publisherLiveCycleTimer.Start();
         }
 
-        private void FreezedLiveCycle(bool isEnabled)
+        private void EnableLiveCycle(bool isEnabled)
         {
             m_publisherLiveCycleTimer.Enabled = isEnabled;
         }
@@ -314,10 +313,10 @@ namespace pellenix.publisher.sentinelService
                 if ((liveCycleFrequency >=0 ) && (liveCycleFrequency != m_publisherLiveCycleFrequency))
                 {
                     // interval has changed
-                    FreezedLiveCycle(false);
+                    EnableLiveCycle(false);
                     m_publisherLiveCycleFrequency = liveCycleFrequency;
                     m_publisherLiveCycleTimer.Interval = m_publisherLiveCycleFrequency * 1000;
-                    FreezedLiveCycle(true);
+                    EnableLiveCycle(true);
                 }
             }
             catch (Exception ex)
@@ -353,7 +352,7 @@ namespace pellenix.publisher.sentinelService
             m_publisherHeartbeatTimer.Start();
         }
 
-        private void FreezedHeartbeat(bool isEnabled)
+        private void EnableHeartbeat(bool isEnabled)
         {
             m_publisherHeartbeatTimer.Enabled = isEnabled;
         }
@@ -409,7 +408,7 @@ namespace pellenix.publisher.sentinelService
             // becomes a 30000 ms interval.
             if ((heartbeatInterval >= 0) && (heartbeatInterval != m_publisherHeartbeatFrequency))
             {
-                FreezedHeartbeat(false);
+                EnableHeartbeat(false);
 
                 m_publisherHeartbeatFrequency = heartbeatInterval;               
                 m_publisherHeartbeatTimer.Interval = m_publisherHeartbeatFrequency * 1000;
@@ -417,7 +416,7 @@ namespace pellenix.publisher.sentinelService
                 string dStr = string.Format(Thread.CurrentThread.CurrentCulture, "{0} - Initialize Heartbeat thread with {1} sec. interval", DateTime.Now.ToLongTimeString(), m_publisherHeartbeatFrequency);
                 Console.Out.WriteLine(dStr);
 
-                FreezedHeartbeat(true);
+                EnableHeartbeat(true);
             }
 
             HeartBeatNow();

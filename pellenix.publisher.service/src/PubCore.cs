@@ -99,19 +99,19 @@ namespace pellenix.publisher.service
         protected long m_jobID;
         protected string m_inputJobDescriptionFile;
         protected string m_outputJobResultFile;
-        protected PublishingResult m_exceptionResultXML;
+        protected PublishingResult m_exceptionResult;
 
         public long JobID { get { return m_jobID; } }
         public string ResultFilePath { get { return m_outputJobResultFile; } }
         public string JobDescriptionFilePath { get { return m_inputJobDescriptionFile; } }
-        public PublishingResult ExceptionResult { get { return m_exceptionResultXML; } }
+        public PublishingResult ExceptionResult { get { return m_exceptionResult; } }
 
-        public void SetInfo(long jobID, string inputJobDescriptionFile, string outputJobResultFile, PublishingResult exceptionResultXM)
+        public void SetInfo(long jobID, string inputJobDescriptionFile, string outputJobResultFile, PublishingResult exceptionResult)
         {
             m_jobID = jobID;
             m_inputJobDescriptionFile = inputJobDescriptionFile;
             m_outputJobResultFile = outputJobResultFile;
-            m_exceptionResultXML = exceptionResultXM;
+            m_exceptionResult = exceptionResult;
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace pellenix.publisher.service
     
 	            try
 	            {
-				    string loginArg = "/LogFile=PubServiceInstall.log";
+				    string logFileArg = "/LogFile=PubServiceInstall.log";
 					string usernameArg = string.Empty;
             		if (args.Length > 1) 
             		{
@@ -310,7 +310,7 @@ namespace pellenix.publisher.service
 					// Username can be "domain\user" or ".\user"
 				    string[] commandLineOptions = 
 				    {
-				        loginArg
+				        logFileArg
 				        , usernameArg
 				        , Password
 				    };
@@ -406,7 +406,7 @@ namespace pellenix.publisher.service
 	            
 	            try
 	            {
-				    string loginArg = "/LogFile=PubServiceUnInstall.log";
+				    string logFileArg = "/LogFile=PubServiceUnInstall.log";
 					string usernameArg = string.Empty;
             		if (args.Length > 1) 
             		{
@@ -419,7 +419,7 @@ namespace pellenix.publisher.service
 					}
 				    string[] commandLineOptions = 
 				    {
-				        loginArg
+				        logFileArg
 				        , usernameArg
 				        , Password
 				    };
@@ -455,7 +455,7 @@ namespace pellenix.publisher.service
 
 				try
 				{
-					ServiceController service = new ServiceController("CENTROPublisherService");
+					ServiceController service = new ServiceController(ProjectInstaller.ServiceName);
 
 				    status = service.Status;
 					found = true;

@@ -24,7 +24,7 @@ namespace PubSentinelUI.Pages
         protected static List<double> s_pubSizeValues = new List<double>(); 
         protected QueueManager m_queue;
         protected double m_queueCount;
-        protected double m_publihsingCount; 
+        protected double m_publishingSizeMB; 
         protected long m_updateCounter;
         protected Task m_updateTask;
         protected PubServiceStatus m_pubServiceStatus;
@@ -42,7 +42,7 @@ namespace PubSentinelUI.Pages
 
             // Captures the UI thread's scheduler, so it must run in the constructor on the UI
             // thread; the continuation in readQueueData uses it to touch WPF controls.
-            bf = TaskScheduler.FromCurrentSynchronizationContext();
+            m_uiTaskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
             m_queue = new QueueManager(QueueConnectionString);
 
@@ -104,7 +104,7 @@ namespace PubSentinelUI.Pages
                     m_queueCount += inPublishing.Count;
                     // Size is summed from zero each read; if the call returns null, the previous
                     // total is graphed again.
-                    m_publihsingCount = 0;
+                    m_publishingSizeMB = 0;
                     foreach (var kvp in inPublishing)
                     {
                         try
@@ -112,7 +112,7 @@ namespace PubSentinelUI.Pages
                             FileInfo fi = new FileInfo(kvp.Value.Source);
                             // File length is converted to MB as a double. Example: 3,145,728 bytes
                             // gives 3.0.
-                            m_publihsingCount += (fi.Length/(1024*1024.0));
+                            m_publishingSizeMB += (fi.Length/(1024*1024.0));
                         }
                         catch (Exception ex)
                         { 
@@ -144,7 +144,7 @@ namespace PubSentinelUI.Pages
                 m_queueChanged = true;
                 UpdateGraphs();
 
-            }, CancellationToken.None, TaskContinuationOptions.None, bf);
+            }, CancellationToken.None, TaskContinuationOptions.None, m_uiTaskScheduler);
             m_updateTask.Start();
         }
 
@@ -278,7 +278,7 @@ namespace PubSentinelUI.Pages
             }
 
             // Runs in every case, so the graphs keep moving even when status is unavailable.
-            m_pubsizeGraph.AddValue(m_publihsingCount);
+            m_pubsizeGraph.AddValue(m_publishingSizeMB);
             m_queueGraph.AddValue(m_queueCount);
 
             m_queueChanged = false;

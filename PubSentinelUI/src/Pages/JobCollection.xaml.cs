@@ -45,7 +45,7 @@ namespace PubSentinelUI.Pages {
 
 			m_detailsXMLTextBox.Effect = null;
 
-			bf = TaskScheduler.FromCurrentSynchronizationContext();
+			m_uiTaskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 			OrderIdx = 10;
 
 		}
@@ -105,7 +105,7 @@ namespace PubSentinelUI.Pages {
 				}
 
 				UpdateSentinelCounter();
-			}, CancellationToken.None, TaskContinuationOptions.None, bf);
+			}, CancellationToken.None, TaskContinuationOptions.None, m_uiTaskScheduler);
 		}
 
 		/// <summary>

@@ -47,7 +47,7 @@ namespace PubSentinelUI.Pages
          m_level3NormalStyle = FindResource("Level3Navigation") as Style;
 
          // Must be captured here on the UI thread so continuations built later marshal back to it.
-         bf = TaskScheduler.FromCurrentSynchronizationContext();
+         m_uiTaskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
          m_queue = new QueueManager(QueueConnectionString);
 
@@ -100,12 +100,12 @@ namespace PubSentinelUI.Pages
                }).ContinueWith((t) =>
                    {
                        
-                       // Runs on the UI scheduler captured in bf, because updateResultsPanel
+                       // Runs on the UI scheduler captured in m_uiTaskScheduler, because updateResultsPanel
                        // touches WPF children; t.Result rethrows here if ReadResults failed, and
                        // the exception is not caught by the try around StartNew.
                        updateResultsPanel(t.Result.Results);
 
-                   }, bf);
+                   }, m_uiTaskScheduler);
            }
            catch (System.Exception)
            {
@@ -210,7 +210,6 @@ namespace PubSentinelUI.Pages
                 // now animate the first entry in we have content
                 if( counter > 0)
                 {
-                   PublishingResultWidget.AnimationComplete complete = null;
                    // The first child is the newest result; it is selected either immediately or
                    // after its entrance animation finishes.
                    PublishingResultWidget firstItem = m_resultTarget.Children[0] as PublishingResultWidget;
@@ -218,7 +217,7 @@ namespace PubSentinelUI.Pages
                     {
                         if (firstItem != null)
                         {
-                            firstItem.AnimateEntrance(complete = () =>
+                            firstItem.AnimateEntrance(() =>
                             {    
                                 SelectItem(firstItem);
                             });
@@ -277,7 +276,7 @@ namespace PubSentinelUI.Pages
                     // make sure the data is refreshed
                     m_forceDataRefresh = true;
 
-                }, bf);
+                }, m_uiTaskScheduler);
         }
 
       /// <summary>
@@ -322,7 +321,7 @@ namespace PubSentinelUI.Pages
              // repopulates the list.
              if (m_previousSelectedItem != null && m_resultTarget.Children.Contains(m_previousSelectedItem))
              {
-                 m_resultTarget.Children.Remove(m_previousSelectedItem as UIElement);
+                 m_resultTarget.Children.Remove(m_previousSelectedItem);
              }
 
          // This catch only sees exceptions thrown while starting the task; failures inside it
@@ -347,10 +346,10 @@ namespace PubSentinelUI.Pages
                   m_sentServiceManager.IncrementLastPubCountInDb(jobId);
                   m_sentServiceManager.IncrementPendingPubCountInDb(jobId);
                   m_sentServiceManager.IncrementNthCurrentPubJobInDb(jobId);
-                  // Status 2 is recorded when AddJob returned an id, 5 when it returned -1.
+                  // Submitted is recorded when AddJob returned an id, Failed when it returned -1.
                   m_sentServiceManager.ReflectPublishJobInDb(queueId, jobId,
                       publishingJob.PublishingElementId,
-                      (short)(queueId != -1 ? 2 : 5));
+                      (short)(queueId != -1 ? RequestStatus.Submitted : RequestStatus.Failed));
                }
 
             }).ContinueWith((t) =>
@@ -369,7 +368,7 @@ namespace PubSentinelUI.Pages
                   m_forceDataRefresh = true;
 
                   readMostRecentResults();
-               }, bf);
+               }, m_uiTaskScheduler);
 
          }
          catch (Exception ex)

@@ -106,7 +106,7 @@ namespace PubSentinelUI.Pages
 
         #region Protected Properties
 
-        protected TaskScheduler bf;
+        protected TaskScheduler m_uiTaskScheduler;
 
         protected App m_application;
 
@@ -437,14 +437,12 @@ namespace PubSentinelUI.Pages
         protected string UTF8ByteArrayToString(Byte[] characters)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            String constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
 
         protected long  CalculateCheckSum(object objectToCheck)
         {
-            string serializedSettings = null;
-            serializedSettings = SerializeObject(objectToCheck);
+            string serializedSettings = SerializeObject(objectToCheck);
             // string.GetHashCode is only 32 bits and is not guaranteed to be stable across
             // processes or runtimes, so compare checksums only within a single run.
             return serializedSettings.GetHashCode();

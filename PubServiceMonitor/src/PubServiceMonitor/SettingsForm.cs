@@ -224,8 +224,8 @@ namespace PubServiceMonitor
                 {
                     // ImporterProperties.exe is expected beside PubCore.exe, e.g.
                     // C:\Pub\PubCore.exe gives C:\Pub\ImporterProperties.exe.
-                    string pathToCull = Path.GetDirectoryName(appPublisherPath);
-                    appImporterPropertiesPath = Path.Combine(pathToCull, @"ImporterProperties.exe");
+                    string pubCoreFolder = Path.GetDirectoryName(appPublisherPath);
+                    appImporterPropertiesPath = Path.Combine(pubCoreFolder, @"ImporterProperties.exe");
 
                     // The Process object is stored before Start, so the next click sees it through
                     // HasExited.

@@ -40,9 +40,7 @@ namespace pellenix.publisher.sentinelService.source
         {
             Interlocked.Increment(ref m_count);
 
-            bool b = m_event.Set();
-
-            return b;
+            return m_event.Set();
         }
 
         public bool WaitOne()

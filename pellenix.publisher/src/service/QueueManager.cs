@@ -255,8 +255,7 @@ namespace pellenix.publisher.service
 
         public Dictionary<string, string> GetStatusTable()
         {
-            Dictionary<string, string> statusesTable = null;
-            statusesTable = GetStatus();
+            Dictionary<string, string> statusesTable = GetStatus();
             int count = -1;
             // Throws if GetStatus already returned this key, and throws NullReferenceException if
             // it returned null.

@@ -34,7 +34,7 @@ namespace pellenix.publisher.service
 		protected System.Threading.Thread m_queueMonitorThreadHandle = null;
 
 		//this map is used to link the request with the external Id given from the calling app. It will also be the base to reconnect the queue and get the response from the server
-		protected Random m_jobIdGenrator = new Random( (int) DateTime.Now.Millisecond );
+		protected Random m_jobIdGenrator = new Random( DateTime.Now.Millisecond );
 		/// <summary>
 		/// Keyed by DB job id, shared by callers of AddRequest and the monitor thread, so it has to
 		/// be a concurrent map.
@@ -242,8 +242,7 @@ namespace pellenix.publisher.service
 					}
 				}
 				// Scan for jobs completed
-				Dictionary<long, QueueDBAccess.JobResultData> completedJobs = null;
-				completedJobs = this.GetCompletedJobListFromDB( this.m_applicationName );
+				Dictionary<long, QueueDBAccess.JobResultData> completedJobs = this.GetCompletedJobListFromDB( this.m_applicationName );
 				if ( completedJobs != null && completedJobs.Count > 0 )
 				{
 					foreach ( KeyValuePair<long, QueueDBAccess.JobResultData> job in completedJobs )

@@ -25,7 +25,7 @@ namespace PubServiceMonitor.source.dialogs
         public delegate void UpdateInstallProgressDelegate(int index, string message, int progress);
 
         ToolTip m_descriptionToolTip = new ToolTip();
-        int m_enteredWow = -1;
+        int m_enteredRow = -1;
         private Thread m_downloadThreadHandle;
         List<ImporterDescriptor> m_importersForInstall;
         protected UpdateInstallProgressDelegate m_updateUIDelegate;
@@ -311,8 +311,8 @@ namespace PubServiceMonitor.source.dialogs
                 string serviceFilePath;
                 string localImportersPath = String.Empty;
 
-                bool queueTest = m_qmanager.GetPubCoreFilePath(out serviceFilePath);
-                if (!queueTest)
+                bool pathRead = m_qmanager.GetPubCoreFilePath(out serviceFilePath);
+                if (!pathRead)
                 {
                     serviceFilePath = string.Empty;
                 }
@@ -325,7 +325,7 @@ namespace PubServiceMonitor.source.dialogs
                 string root = System.IO.Path.GetDirectoryName(serviceFilePath);
                 if (!String.IsNullOrWhiteSpace(root))
                 {
-                    localImportersPath = System.IO.Path.Combine(root, "PubCore.importers");
+                    localImportersPath = System.IO.Path.Combine(root, ImporterInstaller.ImportersListName);
                 }
 
                 if (!System.IO.File.Exists(localImportersPath))
@@ -378,21 +378,21 @@ namespace PubServiceMonitor.source.dialogs
                     String tempFileName = System.IO.Path.GetTempFileName();
 
                     // Download importer
-                    ImporterDownloader id = new ImporterDownloader(i, tempFileName);
-                    id.StartDownload();
+                    ImporterDownloader downloader = new ImporterDownloader(i, tempFileName);
+                    downloader.StartDownload();
 
                     dataGridView.Invoke(m_updateUIDelegate, new Object[] { importerGridIndex, String.Format("Importer {0} {1} / Download Preparing", i.DisplayName, i.Build), 0 });
                     m_log.Add(String.Format("Importer {0} {1} / Starting Download {2} to {3}", i.DisplayName, i.Build, i.DownloadUrl, tempFileName));
-                    while (!id.WaitForComplete(1000))
+                    while (!downloader.WaitForComplete(1000))
                     {
-                        int proc = (int)((double)id.LastPercentage * 0.8);
+                        int proc = (int)((double)downloader.LastPercentage * 0.8);
                         dataGridView.Invoke(m_updateUIDelegate, new Object[] { importerGridIndex, String.Format("Importer {0} {1} / Download {2}%", i.DisplayName, i.Build, proc), proc });
                     }
 
-                    if (!id.DownloadSuccess)
+                    if (!downloader.DownloadSuccess)
                     {
                         dataGridView.Invoke(m_updateUIDelegate, new Object[] { importerGridIndex, String.Format("Importer {0} {1} / Download Fail", i.DisplayName, i.Build), 0 });
-                        m_log.Add(String.Format("Importer {0} {1} / Download Failure. {2}", i.DisplayName, i.Build, id.LastError));
+                        m_log.Add(String.Format("Importer {0} {1} / Download Failure. {2}", i.DisplayName, i.Build, downloader.LastError));
                     }
                     else
                     {
@@ -401,11 +401,11 @@ namespace PubServiceMonitor.source.dialogs
                     }
 
                     // Install importer
-                    if (id.DownloadSuccess)
+                    if (downloader.DownloadSuccess)
                     {
                         string serviceFilePath = String.Empty;
-                        bool queueTest = m_qmanager.GetPubCoreFilePath(out serviceFilePath);
-                        if (!queueTest)
+                        bool pathRead = m_qmanager.GetPubCoreFilePath(out serviceFilePath);
+                        if (!pathRead)
                         {
                             serviceFilePath = string.Empty;
                         }
@@ -415,9 +415,9 @@ namespace PubServiceMonitor.source.dialogs
                             String installPath = Path.GetDirectoryName(serviceFilePath);
 
                             dataGridView.Invoke(m_updateUIDelegate, new Object[] { importerGridIndex, String.Format("Importer {0} {1} / Installing ...", i.DisplayName, i.Build), 85 });
-                            ImporterInstaller ii = new ImporterInstaller(i, tempFileName, i.DisplayName, installPath);
+                            ImporterInstaller installer = new ImporterInstaller(i, tempFileName, i.DisplayName, installPath);
                             m_log.Add(String.Format("Importer {0} {1} / Installing {2} with arguments: {3}", i.DisplayName, i.Build, tempFileName, String.Format(i.InstallParameters, 2, installPath)));
-                            ii.Start();
+                            installer.Start();
                         }
 
                         dataGridView.Invoke(m_updateUIDelegate, new Object[] { importerGridIndex, String.Format("Importer {0} {1} / Installed ", i.DisplayName, i.Build), 100 });
@@ -466,19 +466,19 @@ namespace PubServiceMonitor.source.dialogs
 
         private void DataGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && (e.RowIndex < dataGridView.Rows.Count) && (m_enteredWow != e.RowIndex))
+            if (e.RowIndex >= 0 && (e.RowIndex < dataGridView.Rows.Count) && (m_enteredRow != e.RowIndex))
             {
-                ImporterDescriptor row = dataGridView.Rows[e.RowIndex].Tag as ImporterDescriptor;
-                if (row == null)
+                ImporterDescriptor descriptor = dataGridView.Rows[e.RowIndex].Tag as ImporterDescriptor;
+                if (descriptor == null)
                     return;
 
                 dataGridView.PointToClient(Control.MousePosition);
 
                 m_descriptionToolTip.Hide(dataGridView);
 
-                m_descriptionToolTip.SetToolTip(dataGridView, row.Description.Replace(". ", ".\n"));
+                m_descriptionToolTip.SetToolTip(dataGridView, descriptor.Description.Replace(". ", ".\n"));
 
-                m_enteredWow = e.RowIndex;
+                m_enteredRow = e.RowIndex;
             }
         }
 
