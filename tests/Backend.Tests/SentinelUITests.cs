@@ -157,5 +157,14 @@ namespace Backend.Tests
             var option = Assert.Single(options.ImporterOptionsList);
             Assert.Equal(("units", "Units of the model", (object)3), (option.Name, option.Description, option.Value));
         }
+
+        [Fact]
+        public void PluginWithoutAnAssemblyHasNoOptions()
+        {
+            // OutputOptions builds its converter from the class attribute alone
+            var converter = new ActionData(new XElement("plugin", new XAttribute("class", "pellenix.publisher.plugins.Converters")));
+            converter.IsEnabled = true;
+            Assert.False(converter.HasOptions);
+        }
     }
 }
