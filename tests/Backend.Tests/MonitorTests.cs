@@ -63,14 +63,14 @@ namespace Backend.Tests
                 using (var monitor = new MonitorForm(queue))
                 using (var settings = new SettingsForm(queue, monitor))
                 {
-                    var concurrent = Field<NumericUpDown>(settings, "numConcurrent");
+                    var concurrent = Programs.Field<NumericUpDown>(settings, "numConcurrent");
                     // a stored count above the CPU count shows as 1
                     Assert.Equal(new decimal[] { 1, Environment.ProcessorCount, 1 }, new[] { concurrent.Minimum, concurrent.Maximum, concurrent.Value });
                     // a stored cleanup period above the control's 100 days shows as it is
-                    Assert.Equal(365m, Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value);
+                    Assert.Equal(365m, Programs.Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value);
 
                     var messages = DismissMessageBoxes();
-                    var path = Field<TextBox>(settings, "sourceFolderTextBox");
+                    var path = Programs.Field<TextBox>(settings, "sourceFolderTextBox");
                     foreach (string wrong in new[] { Path.Combine(dir, "Other.exe"), Path.Combine(dir, "none", "PubCore.exe") })
                     {
                         path.Text = wrong;
@@ -82,9 +82,9 @@ namespace Backend.Tests
                     Assert.Equal(2, messages.Count);
 
                     concurrent.Value = Environment.ProcessorCount;
-                    Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value = 7;
-                    Field<CheckBox>(settings, "autoDeployImporter").Checked = true;
-                    Field<TextBox>(settings, "addressARMServerTextBox").Text = address;
+                    Programs.Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value = 7;
+                    Programs.Field<CheckBox>(settings, "autoDeployImporter").Checked = true;
+                    Programs.Field<TextBox>(settings, "addressARMServerTextBox").Text = address;
                     Call(settings, "btnOk_Click");
                     Assert.Equal(2, messages.Count);
                 }
@@ -100,8 +100,8 @@ namespace Backend.Tests
                 {
                     // (the address shows from the file only in a new run: Mono does not reload appSettings)
                     Assert.Equal((pubCore, (decimal)Environment.ProcessorCount, 7m, true),
-                        (Field<TextBox>(settings, "sourceFolderTextBox").Text, Field<NumericUpDown>(settings, "numConcurrent").Value,
-                         Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value, Field<CheckBox>(settings, "autoDeployImporter").Checked));
+                        (Programs.Field<TextBox>(settings, "sourceFolderTextBox").Text, Programs.Field<NumericUpDown>(settings, "numConcurrent").Value,
+                         Programs.Field<NumericUpDown>(settings, "cleanupDaysPeriod").Value, Programs.Field<CheckBox>(settings, "autoDeployImporter").Checked));
                 }
             });
         }
@@ -158,8 +158,8 @@ namespace Backend.Tests
             {
                 using (var dialog = new DownloadInstallForm(queue))
                 {
-                    var grid = Field<DataGridView>(dialog, "dataGridView");
-                    var status = Field<Label>(dialog, "stCommonLabel");
+                    var grid = Programs.Field<DataGridView>(dialog, "dataGridView");
+                    var status = Programs.Field<Label>(dialog, "stCommonLabel");
                     Func<string> rows = () => string.Join(";", grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells[1].Value, r.Cells[2].Value, r.Cells[3].Value)));
                     var messages = DismissMessageBoxes();
                     dialog.Show();
@@ -255,11 +255,6 @@ namespace Backend.Tests
         static string Text(Control form, string name)
         {
             return form.Controls.Find(name, true).Single().Text;
-        }
-
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         static void Call(object form, string handler)

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
@@ -169,8 +168,7 @@ namespace Backend.Tests
         /// <summary>The display's camera position, read from the controller's display manager.</summary>
         static HPoint CameraPosition(BrowserController browser)
         {
-            object manager = typeof(BrowserController).GetField("displayManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
-            var view = (HBaseView)manager.GetType().GetField("mainDisplayBaseView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            var view = Programs.Field<HBaseView>(Programs.Field<object>(browser, "displayManager"), "mainDisplayBaseView");
             var camera = new HCamera();
             view.GetCamera(camera);
             return camera.position;
