@@ -439,24 +439,33 @@ namespace PubSentinelUI.Pages
             ExternTagWrapper result = null;
             if (IsEnabled && IsCorrect)
             {
-                result = new ExternTagWrapper(when, ActionName, AssemblyName);
-                result.OptionsHelpSyntax = ActionSyntax;
-                foreach (ActionOption option in ActionOptionsList)
-                {
-                    ExternTagWrapper.Option extOption = new ExternTagWrapper.Option();
-                    extOption.DefaultValue = option.DefaultValue != null ? option.DefaultValue.ToString() : String.Empty;
-                    extOption.Description = option.Description;
-                    extOption.DisplayName = option.DisplayName;
-                    extOption.Key = option.Key;
-                    extOption.Options = option.DefaultOptions;
-                    extOption.Required = option.IsRequired;
-                    extOption.Group = option.Group;
-                    extOption.Type = option.OptType.ToString().ToLowerInvariant();
-                    extOption.Value = option.Value != null ? option.Value.ToString() : String.Empty;
-                    result.AddOption(option.Name, extOption);
-                }
+                result = ToExternWithoutCheck(when);
             }
             return result;            
+        }
+
+        /// <summary>
+        /// The extern form of the action and its options, whether or not it is enabled and correct.
+        /// </summary>
+        public ExternTagWrapper ToExternWithoutCheck(ActionBase.ExecutionTime when)
+        {
+            ExternTagWrapper result = new ExternTagWrapper(when, ActionName, AssemblyName);
+            result.OptionsHelpSyntax = ActionSyntax;
+            foreach (ActionOption option in ActionOptionsList)
+            {
+                ExternTagWrapper.Option extOption = new ExternTagWrapper.Option();
+                extOption.DefaultValue = option.DefaultValue != null ? option.DefaultValue.ToString() : String.Empty;
+                extOption.Description = option.Description;
+                extOption.DisplayName = option.DisplayName;
+                extOption.Key = option.Key;
+                extOption.Options = option.DefaultOptions;
+                extOption.Required = option.IsRequired;
+                extOption.Group = option.Group;
+                extOption.Type = option.OptType.ToString().ToLowerInvariant();
+                extOption.Value = option.Value != null ? option.Value.ToString() : String.Empty;
+                result.AddOption(option.Name, extOption);
+            }
+            return result;
         }
 
         #endregion //Public
