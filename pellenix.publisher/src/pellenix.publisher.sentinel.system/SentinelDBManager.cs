@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using pellenix.publisher.service;
+using pellenix.publisher.service.system;
 
 namespace pellenix.publisher.sentinel.system
 {
@@ -454,14 +455,6 @@ namespace pellenix.publisher.sentinel.system
 
         #region Database helpers
 
-        SqlCommand Command(SqlConnection connection, string sql, object[] parameters)
-        {
-            SqlCommand command = new SqlCommand(sql, connection);
-            for (int i = 0; i + 1 < parameters.Length; i += 2)
-                command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
-            return command;
-        }
-
         /// <summary>Rows affected (of the last statement), -1 on error.</summary>
         protected int Execute(string sql, params object[] parameters)
         {
@@ -470,7 +463,7 @@ namespace pellenix.publisher.sentinel.system
                 using (SqlConnection connection = new SqlConnection(m_connectionString))
                 {
                     connection.Open();
-                    using (SqlCommand command = Command(connection, sql, parameters))
+                    using (SqlCommand command = QueueDBAccess.Command(connection, sql, parameters))
                         return command.ExecuteNonQuery();
                 }
             }
@@ -489,7 +482,7 @@ namespace pellenix.publisher.sentinel.system
                 using (SqlConnection connection = new SqlConnection(m_connectionString))
                 {
                     connection.Open();
-                    using (SqlCommand command = Command(connection, sql, parameters))
+                    using (SqlCommand command = QueueDBAccess.Command(connection, sql, parameters))
                         return command.ExecuteScalar();
                 }
             }
@@ -508,7 +501,7 @@ namespace pellenix.publisher.sentinel.system
                 using (SqlConnection connection = new SqlConnection(m_connectionString))
                 {
                     connection.Open();
-                    using (SqlCommand command = Command(connection, sql, parameters))
+                    using (SqlCommand command = QueueDBAccess.Command(connection, sql, parameters))
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
                         List<object[]> rows = new List<object[]>();

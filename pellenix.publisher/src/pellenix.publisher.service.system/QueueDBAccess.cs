@@ -74,7 +74,7 @@ namespace pellenix.publisher.service.system
         #endregion
 
         #region SQL helpers
-        protected SqlCommand Command(SqlConnection connection, string sql, params object[] nameValues)
+        protected internal static SqlCommand Command(SqlConnection connection, string sql, params object[] nameValues)
         {
             SqlCommand command = new SqlCommand(sql, connection);
             for (int i = 0; i + 1 < nameValues.Length; i += 2)
