@@ -356,10 +356,10 @@ namespace pellenix.publisher.service.system
         /// <summary>Number of waiting jobs; -1 on failure.</summary>
         protected long CountJobsInDBQueue(string appId, long externalId)
         {
-            long count = -1;
+            long count;
             List<object> parameters = new List<object>();
             string where = Filter(appId, externalId, parameters);
-            Try(() => count = Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [PubQueue] WHERE [STATUS] = 0" + where, parameters.ToArray())));
+            CountJobs(" WHERE [STATUS] = 0" + where, out count, parameters.ToArray());
             return count;
         }
 
@@ -687,10 +687,10 @@ namespace pellenix.publisher.service.system
             return ok;
         }
 
-        protected bool CountJobs(string where, out long value)
+        protected bool CountJobs(string where, out long value, params object[] nameValues)
         {
             long read = -1;
-            bool ok = Try(() => read = Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [PubQueue]" + where)));
+            bool ok = Try(() => read = Convert.ToInt64(Scalar("SELECT COUNT(*) FROM [PubQueue]" + where, nameValues)));
             value = read;
             return ok;
         }
@@ -730,10 +730,11 @@ namespace pellenix.publisher.service.system
         {
             Dictionary<string, string> status = new Dictionary<string, string>();
             DateTime? start;
-            TimeSpan? duration, average;
+            TimeSpan? average;
             long count;
-            status["stStartTime"] = GetStartServiceTime(out start) ? start.Value.ToString(CultureInfo.CurrentCulture) : "Unknown";
-            status["stDuration"] = GetDurationTime(out duration) ? duration.Value.ToString(@"d\.hh\:mm\:ss") : "Unknown";
+            bool started = GetStartServiceTime(out start);
+            status["stStartTime"] = started ? start.Value.ToString(CultureInfo.CurrentCulture) : "Unknown";
+            status["stDuration"] = started ? (DateTime.Now - start.Value).ToString(@"d\.hh\:mm\:ss") : "Unknown";
             status["stAverageConversion"] = GetPublishedAverageTime(out average) ? average.Value.ToString(@"hh\:mm\:ss") : "Unknown";
             status["stTotalFiles"] = GetTotalFiles(out count) ? count.ToString() : "Unknown";
             status["stFilesInQueue"] = GetFilesInQueue(out count) ? count.ToString() : "Unknown";
