@@ -230,6 +230,11 @@ namespace pellenix.publisher.service
         /// <summary>Takes jobs while fewer publishing processes run than the concurrency setting allows.</summary>
         private void StartWaitingJobs()
         {
+            long maxProcesses = Math.Max(1, m_queue.GetMaxConcurentProcessCount());
+            if (m_processes.Count >= maxProcesses)
+            {
+                return;
+            }
             string pubCorePath = m_queue.GetPubCoreFilePath();
             if (string.IsNullOrEmpty(pubCorePath))
             {
@@ -239,7 +244,6 @@ namespace pellenix.publisher.service
             {
                 pubCorePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pubCorePath);
             }
-            long maxProcesses = Math.Max(1, m_queue.GetMaxConcurentProcessCount());
 
             while (m_processes.Count < maxProcesses)
             {
