@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml.Linq;
 using System.Windows.Media;
 using pellenix.publisher.sentinel.utils;
+using pellenix.publisher.system;
 
 namespace pellenix.publisher.sentinel.system
 {
@@ -13,8 +14,6 @@ namespace pellenix.publisher.sentinel.system
     /// </summary>
     public class SentinelJob
     {
-        protected XNamespace m_pc = "http://www.pubcore-vendor.example/namespaces/pubcore";
-
         public long JobId { get; set; }
         public string JobName { get; set; }
         public SentinelJobStatus JobStatus { get; set; }
@@ -196,8 +195,8 @@ namespace pellenix.publisher.sentinel.system
 
             foreach (OptionTagWrapper option in Settings.Actions.Options)
                 request.AddProperty(option.Name, option.Value);
-            foreach (XElement output in Settings.Actions.GetSettingsOutputs())
-                request.AddOutput(new XElement(m_pc + output.Name.LocalName, output.Attributes(), output.Value));
+            foreach (XElement output in Settings.Actions.GetSettingsOutputs(PublishingJob.JobNamespace))
+                request.AddOutput(output);
             return request;
         }
 

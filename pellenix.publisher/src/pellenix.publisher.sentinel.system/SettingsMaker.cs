@@ -229,15 +229,15 @@ namespace pellenix.publisher.sentinel.system
             return new[] { Images, Partlists, Assemblies, Layers, Pmi, Meshes };
         }
 
-        /// <summary>The output elements (image, partlist, assembly, layers, pmi, mesh).</summary>
-        internal IEnumerable<XElement> GetSettingsOutputs()
+        /// <summary>The output elements (image, partlist, assembly, layers, pmi, mesh) in the namespace ns.</summary>
+        internal IEnumerable<XElement> GetSettingsOutputs(XNamespace ns)
         {
             List<OutputTagWrapper>[] outputs = Outputs();
             for (int i = 0; i < outputs.Length; i++)
             {
                 foreach (OutputTagWrapper o in outputs[i])
                 {
-                    XElement e = new XElement(s_outputKinds[i], new XAttribute("format", o.Format ?? string.Empty), o.Value ?? string.Empty);
+                    XElement e = new XElement(ns + s_outputKinds[i], new XAttribute("format", o.Format ?? string.Empty), o.Value ?? string.Empty);
                     if (i == 0)
                         e.Add(new XAttribute("width", o.Width), new XAttribute("height", o.Height));
                     yield return e;
@@ -250,7 +250,7 @@ namespace pellenix.publisher.sentinel.system
             XElement xml = new XElement("actions");
             foreach (OptionTagWrapper o in Options)
                 xml.Add(new XElement("option", new XAttribute("name", o.Name ?? string.Empty), o.Value ?? string.Empty));
-            xml.Add(GetSettingsOutputs());
+            xml.Add(GetSettingsOutputs(XNamespace.None));
             if (MailEnabled)
                 xml.Add(new XElement("mail", new XAttribute("from", MailFrom ?? string.Empty), new XAttribute("to", MailTo ?? string.Empty),
                     new XAttribute("subject", MailSubject ?? string.Empty), new XAttribute("when", MailWhen ?? EmailTrigger.None.ToString()),
