@@ -61,7 +61,8 @@ namespace ObnoLio
             double hullVolume = Math.Abs(hull.Volume);
             double boxVolume = lengths[0] * lengths[1] * lengths[2];
 
-            double[] sections = CrossSectionAreas(mesh, extents, lengths);
+            int axis = LongestAxis(lengths);
+            double[] sections = CrossSectionAreas(mesh, extents, lengths, axis);
             double maxSection = 0, minSection = double.MaxValue, sumSection = 0;
             foreach (double s in sections)
             {
@@ -70,7 +71,6 @@ namespace ObnoLio
                 sumSection += s;
             }
             double meanSection = sumSection / sections.Length;
-            int axis = LongestAxis(lengths);
             double sectionBox = lengths[(axis + 1) % 3] * lengths[(axis + 2) % 3];
 
             c[0] = Ratio(36 * Math.PI * volume * volume, area * area * area);
@@ -125,24 +125,29 @@ namespace ObnoLio
         /// plane cuts of their segment's signed area (shoelace), the segment turned so the inside
         /// lies to its left by the triangle's winding.
         /// </summary>
-        private static double[] CrossSectionAreas(Mesh mesh, Extents extents, double[] lengths)
+        private static double[] CrossSectionAreas(Mesh mesh, Extents extents, double[] lengths, int k)
         {
-            int k = LongestAxis(lengths);
             int u = (k + 1) % 3, v = (k + 2) % 3;
             double min = k == 0 ? extents.MinX : (k == 1 ? extents.MinY : extents.MinZ);
             double[] areas = new double[NumCrossSections];
             Vertex[] vertices = mesh.Vertices;
             double[][] p = new double[3][];
 
-            for (int s = 0; s < NumCrossSections; s++)
+            foreach (Face face in mesh.Faces)
             {
-                double level = min + lengths[k] * (s + 0.5) / NumCrossSections;
-                double sum = 0;
-                foreach (Face face in mesh.Faces)
+                p[0] = Coordinates(vertices[face.V0]);
+                p[1] = Coordinates(vertices[face.V1]);
+                p[2] = Coordinates(vertices[face.V2]);
+
+                // Triangle normal from its winding, in the section plane's axes.
+                double e1u = p[1][u] - p[0][u], e1v = p[1][v] - p[0][v], e1k = p[1][k] - p[0][k];
+                double e2u = p[2][u] - p[0][u], e2v = p[2][v] - p[0][v], e2k = p[2][k] - p[0][k];
+                double nu = e1v * e2k - e1k * e2v;
+                double nv = e1k * e2u - e1u * e2k;
+
+                for (int s = 0; s < NumCrossSections; s++)
                 {
-                    p[0] = Coordinates(vertices[face.V0]);
-                    p[1] = Coordinates(vertices[face.V1]);
-                    p[2] = Coordinates(vertices[face.V2]);
+                    double level = min + lengths[k] * (s + 0.5) / NumCrossSections;
                     double[][] ends = new double[2][];
                     int numEnds = 0;
                     for (int e = 0; e < 3; e++)
@@ -157,21 +162,17 @@ namespace ObnoLio
                     if (numEnds != 2)
                         continue;
 
-                    // Triangle normal from its winding, in the section plane's axes.
-                    double e1u = p[1][u] - p[0][u], e1v = p[1][v] - p[0][v], e1k = p[1][k] - p[0][k];
-                    double e2u = p[2][u] - p[0][u], e2v = p[2][v] - p[0][v], e2k = p[2][k] - p[0][k];
-                    double nu = e1v * e2k - e1k * e2v;
-                    double nv = e1k * e2u - e1u * e2k;
                     double[] start = ends[0], end = ends[1];
                     if ((end[u] - start[u]) * -nv + (end[v] - start[v]) * nu < 0)
                     {
                         start = ends[1];
                         end = ends[0];
                     }
-                    sum += 0.5 * (start[u] * end[v] - start[v] * end[u]);
+                    areas[s] += 0.5 * (start[u] * end[v] - start[v] * end[u]);
                 }
-                areas[s] = Math.Abs(sum);
             }
+            for (int s = 0; s < NumCrossSections; s++)
+                areas[s] = Math.Abs(areas[s]);
             return areas;
         }
 
