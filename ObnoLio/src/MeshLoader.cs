@@ -307,9 +307,6 @@ namespace ObnoLio
                 string tempPath = Path.GetTempPath() + "tmpData.meshss";
                 HoopsTranslator.SaveMeshIntoHSFFile(inMesh, tempPath);
 
-                FileInfo fileInfo = new FileInfo(tempPath);
-                meshData = new byte[fileInfo.Length];
-
                 meshData = File.ReadAllBytes(tempPath);
                 File.Delete(tempPath);
             }

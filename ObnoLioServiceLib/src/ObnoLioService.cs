@@ -359,9 +359,10 @@ namespace ObnoLioServiceLib
 				for (int i = 0; i < localCopyOfPartsToRunQueryOn.Count; i++)
 				{
 					Part current = localCopyOfPartsToRunQueryOn[i] as Part;
-					if (conf.Compare(inPart, current) <= 0)
+					int comparison = conf.Compare(inPart, current);
+					if (comparison <= 0)
 					{
-						start = conf.Compare(inPart, current) < 0 ? i : i+1;
+						start = comparison < 0 ? i : i+1;
 						break;
 					}
 				}
