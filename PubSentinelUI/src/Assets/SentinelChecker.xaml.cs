@@ -262,7 +262,7 @@ namespace PubSentinelUI.Assets
                 // Only explicit output paths under the source folder are flagged; the test is a
                 // case-insensitive substring match, so a sibling folder whose name starts with the
                 // source path also matches.
-                if ((jobSetting.ConvSettings.IsApplied) && (jobSetting.ConvSettings.OutputOptions != null))
+                if ((jobSetting.ConvSettings != null) && (jobSetting.ConvSettings.IsApplied) && (jobSetting.ConvSettings.OutputOptions != null))
                 {
                     foreach (CadOutputData currCadOutput in jobSetting.ConvSettings.OutputOptions.CustomCadOptionsList)
                     {
