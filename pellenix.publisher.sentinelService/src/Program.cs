@@ -99,22 +99,23 @@ namespace pellenix.publisher.sentinelService
                     string password = string.Empty;
                     if (args.Length > 2)
                     {
-                        password = "/Password=" + args[2];
+                        ProjectInstaller.AccountPassword = args[2];
                         msgPellenix = msgPellenix + "\r\n" + password;
                     }
 
                     // service executable name
                     string serviceExe = System.Reflection.Assembly.GetExecutingAssembly().Location;
-                    // When no account is given, userName and password stay empty strings and are
-                    // still passed in the array.
+                    // When no account is given, userName stays an empty string and is still passed
+                    // in the array. The password is never passed: the installer writes its context
+                    // parameters to the log file, so ProjectInstaller.AccountPassword carries it.
                     string[] cmdline = { "/LogFile=PubSentinelServiceInstall.log", userName, password };
 
                     // The installer loads this same executable, so the RunInstaller-marked
                     // ProjectInstaller inside it does the work.
                     AssemblyInstaller installer = new AssemblyInstaller(serviceExe, cmdline);
 
-                    // A fresh context is created from cmdline, so the /LogFile, /Username and
-                    // /Password values become Context.Parameters.
+                    // A fresh context is created from cmdline, so the /LogFile and /Username
+                    // values become Context.Parameters.
                     installer.UseNewContext = true;
 
                     // the Install method puts the service instance
@@ -178,7 +179,7 @@ namespace pellenix.publisher.sentinelService
                     string password = string.Empty;
                     if (args.Length > 2)
                     {
-                        password = "/Password=" + args[2];
+                        ProjectInstaller.AccountPassword = args[2];
                         msgPellenix = msgPellenix + "\r\n" + password;
                     }
 
@@ -190,7 +191,7 @@ namespace pellenix.publisher.sentinelService
 
                     AssemblyInstaller installer = new AssemblyInstaller(serviceExe, cmdline);
 
-                    // Without a new context the /Username and /Password values would not reach
+                    // Without a new context the /Username value would not reach
                     // ProjectInstaller.Uninstall.
                     installer.UseNewContext = true;
                     installer.Uninstall(stateSaver);

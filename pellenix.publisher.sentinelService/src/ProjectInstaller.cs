@@ -26,6 +26,9 @@ namespace pellenix.publisher.sentinelService
             InitializeComponent();
         }
 
+        /// <summary>The account password that Program hands over; kept out of Context.Parameters, which the installer logs.</summary>
+        internal static string AccountPassword;
+
         /// <summary>
         /// Installs the service when it is not yet registered, then tries to start it; a start
         /// failure is logged and never thrown.
@@ -40,9 +43,9 @@ namespace pellenix.publisher.sentinelService
                 serviceProcessInstaller.Account = ServiceAccount.User;
                 serviceProcessInstaller.Username = Context.Parameters["Username"];
 
-                if (Context.Parameters.ContainsKey("Password"))
+                if (AccountPassword != null)
                 {
-                    serviceProcessInstaller.Password = Context.Parameters["Password"];
+                    serviceProcessInstaller.Password = AccountPassword;
                 }
             }
 
@@ -140,9 +143,9 @@ namespace pellenix.publisher.sentinelService
                 serviceProcessInstaller.Account = ServiceAccount.User;
                 serviceProcessInstaller.Username = Context.Parameters["Username"];
 
-                if (Context.Parameters.ContainsKey("Password"))
+                if (AccountPassword != null)
                 {
-                    serviceProcessInstaller.Password = Context.Parameters["Password"];
+                    serviceProcessInstaller.Password = AccountPassword;
                 }
             }
 

@@ -21,19 +21,21 @@ namespace pellenix.publisher.service
             InitializeComponent();
         }
 
+        /// <summary>The account password that Main hands over; kept out of Context.Parameters, which the installer logs.</summary>
+        internal static string AccountPassword;
+
         public override void Install(System.Collections.IDictionary stateSaver)
         {
-        	// Context.Parameters is built from the /Username= and /Password= options that Main
-        	// passes in, and its keys ignore case. Without a Username, the LocalSystem account set
+        	// Context.Parameters is built from the /Username= option that Main passes in, and its keys ignore case. Without a Username, the LocalSystem account set
         	// in InitializeComponent stays.
         	if (Context.Parameters.ContainsKey("Username")) 
         	{
         		serviceProcessInstaller.Account = ServiceAccount.User;
         		serviceProcessInstaller.Username = Context.Parameters["Username"];
 
-				if (Context.Parameters.ContainsKey("Password"))
+				if (AccountPassword != null)
 				{	
-					serviceProcessInstaller.Password = Context.Parameters["Password"];
+					serviceProcessInstaller.Password = AccountPassword;
 				}
 			}
             // start event log
@@ -125,9 +127,9 @@ namespace pellenix.publisher.service
         	{
         		serviceProcessInstaller.Account = ServiceAccount.User;
         		serviceProcessInstaller.Username = Context.Parameters["Username"];
-				if (Context.Parameters.ContainsKey("Password"))
+				if (AccountPassword != null)
 				{	
-					serviceProcessInstaller.Password = Context.Parameters["Password"];
+					serviceProcessInstaller.Password = AccountPassword;
 				}
 			}
         	        	

@@ -298,14 +298,15 @@ namespace pellenix.publisher.service
 					string usernameArg = string.Empty;
             		if (args.Length > 1) 
             		{
-	 				   // args[1] and args[2] become the /Username= and /Password= options. Because
+	 				   // args[1] becomes the /Username= option and args[2] ProjectInstaller.AccountPassword,
+	 				   // which the installer does not write to its log file. Because
 	 				   // both are positional, a password cannot be given without a username.
 	 				   usernameArg = "/Username=" + args[1];
 					}
 					string Password = string.Empty;
             		if (args.Length > 2) 
             		{
-					   Password = "/Password=" + args[2];
+					   ProjectInstaller.AccountPassword = args[2];
 					}
 					// Username can be "domain\user" or ".\user"
 				    string[] commandLineOptions = 
@@ -364,7 +365,7 @@ namespace pellenix.publisher.service
 					string assemblyName = System.Reflection.Assembly.GetExecutingAssembly().Location;
 					AssemblyInstaller installer = new AssemblyInstaller(assemblyName, commandLineOptions);
 					// A fresh InstallContext is built from commandLineOptions, and
-					// ProjectInstaller reads Username and Password from it.
+					// ProjectInstaller reads Username from it.
 					installer.UseNewContext = true;
 
 					try
@@ -415,7 +416,7 @@ namespace pellenix.publisher.service
 					string Password = string.Empty;
             		if (args.Length > 2) 
             		{
-					   Password = "/Password=" + args[2];
+					   ProjectInstaller.AccountPassword = args[2];
 					}
 				    string[] commandLineOptions = 
 				    {
