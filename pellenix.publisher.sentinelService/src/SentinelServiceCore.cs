@@ -108,16 +108,20 @@ namespace pellenix.publisher.sentinelService
         {
             Console.Out.WriteLine("Live cycle of ServiceCore is stopping");
  
-            // publish heartbeat cycle shut down            
-            m_publisherHeartbeatTimer.Stop();
-            // Removing a freshly created delegate works because delegate equality compares target
-            // and method, not instance.
-            m_publisherHeartbeatTimer.Elapsed -= new System.Timers.ElapsedEventHandler(OnHeartbeatOnTimed);
+            // Start creates no timers when initialization failed.
+            if (m_publisherLiveCycleTimer != null)
+            {
+                // publish heartbeat cycle shut down            
+                m_publisherHeartbeatTimer.Stop();
+                // Removing a freshly created delegate works because delegate equality compares
+                // target and method, not instance.
+                m_publisherHeartbeatTimer.Elapsed -= new System.Timers.ElapsedEventHandler(OnHeartbeatOnTimed);
 
-            // publish queuing cycle shut down            
-            m_publisherLiveCycleTimer.Stop();
-            m_publisherLiveCycleTimer.Elapsed -= new System.Timers.ElapsedEventHandler(OnPublishLiveCycleOnTimed);         
-            Console.Out.WriteLine("Live cycle has being stop to process Sentinel actions");
+                // publish queuing cycle shut down            
+                m_publisherLiveCycleTimer.Stop();
+                m_publisherLiveCycleTimer.Elapsed -= new System.Timers.ElapsedEventHandler(OnPublishLiveCycleOnTimed);         
+                Console.Out.WriteLine("Live cycle has being stop to process Sentinel actions");
+            }
                 
             //Stop Sentinel manager
             m_sentinelManager.Stop();         
@@ -308,9 +312,9 @@ namespace pellenix.publisher.sentinelService
             {
                 // Check live interval
                 int liveCycleFrequency = sentinelManager.LiveCycleInterval;
-                // A negative value from the database keeps the current interval; zero is accepted
-                // and becomes a 0 ms interval.
-                if ((liveCycleFrequency >=0 ) && (liveCycleFrequency != m_publisherLiveCycleFrequency))
+                // Zero or a negative value from the database (-1 when it can't be read) keeps the
+                // current interval; the timer takes no 0 ms interval.
+                if ((liveCycleFrequency > 0) && (liveCycleFrequency != m_publisherLiveCycleFrequency))
                 {
                     // interval has changed
                     EnableLiveCycle(false);
@@ -396,34 +400,38 @@ namespace pellenix.publisher.sentinelService
             }
 
             m_isInsideHeartbeatTimer = true;
-
-            //Verify if heartbeat interval has changed
-
-            SentinelDBManager sentinelDataAccess = new SentinelDBManager();
-            // The interval is read from the database on every tick, so a change applies on the
-            // next tick without a restart.
-            int heartbeatInterval = sentinelDataAccess.HeartBeatInterval;
-
-            // Same rule as the live cycle: a negative value leaves the interval unchanged, e.g. 30
-            // becomes a 30000 ms interval.
-            if ((heartbeatInterval >= 0) && (heartbeatInterval != m_publisherHeartbeatFrequency))
+            try
             {
-                EnableHeartbeat(false);
+                //Verify if heartbeat interval has changed
 
-                m_publisherHeartbeatFrequency = heartbeatInterval;               
-                m_publisherHeartbeatTimer.Interval = m_publisherHeartbeatFrequency * 1000;
+                SentinelDBManager sentinelDataAccess = new SentinelDBManager();
+                // The interval is read from the database on every tick, so a change applies on the
+                // next tick without a restart.
+                int heartbeatInterval = sentinelDataAccess.HeartBeatInterval;
 
-                string dStr = string.Format(Thread.CurrentThread.CurrentCulture, "{0} - Initialize Heartbeat thread with {1} sec. interval", DateTime.Now.ToLongTimeString(), m_publisherHeartbeatFrequency);
-                Console.Out.WriteLine(dStr);
+                // Same rule as the live cycle: zero or a negative value leaves the interval unchanged,
+                // e.g. 30 becomes a 30000 ms interval.
+                if ((heartbeatInterval > 0) && (heartbeatInterval != m_publisherHeartbeatFrequency))
+                {
+                    EnableHeartbeat(false);
 
-                EnableHeartbeat(true);
+                    m_publisherHeartbeatFrequency = heartbeatInterval;               
+                    m_publisherHeartbeatTimer.Interval = m_publisherHeartbeatFrequency * 1000;
+
+                    string dStr = string.Format(Thread.CurrentThread.CurrentCulture, "{0} - Initialize Heartbeat thread with {1} sec. interval", DateTime.Now.ToLongTimeString(), m_publisherHeartbeatFrequency);
+                    Console.Out.WriteLine(dStr);
+
+                    EnableHeartbeat(true);
+                }
+
+                HeartBeatNow();
             }
-
-            HeartBeatNow();
-
-            // If reading the interval or the heartbeat throws, this line is never reached and
-            // later ticks are skipped.
-            m_isInsideHeartbeatTimer = false;
+            finally
+            {
+                // Cleared even when reading the interval or the heartbeat throws, or every later
+                // tick would be skipped and Stop would wait forever.
+                m_isInsideHeartbeatTimer = false;
+            }
         }
 
         #endregion

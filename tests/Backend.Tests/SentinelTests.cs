@@ -187,6 +187,8 @@ namespace Backend.Tests
                 Assert.True(sentinel.GetCheckedPathStatus(missing, ref state, ref exists));
                 Assert.Equal((ChekedPathStatus.CPS_PROCESSED, false), (state, exists));
 
+                // zero intervals in the database keep the current ones: live cycles and heartbeats go on
+                Database.Execute(db, "UPDATE [SentinelService] SET [HEARTBEAT_INTERVAL] = 0, [LIVECYCLE_INTERVAL] = 0");
                 // restarted with its processed files: a.stl is queued again; the deleted job is gone
                 Assert.True(sentinel.RestartSentinelJob(jobA, true));
                 Assert.True(sentinel.DeleteSentinelJob(jobB));
@@ -198,7 +200,7 @@ namespace Backend.Tests
                 Assert.Null(sentinel.GetSentinelJobById(jobB));
                 Assert.Equal(0, Convert.ToInt32(Database.Scalar(db, "SELECT COUNT(*) FROM [PubQueue] WHERE [JOB_XML] LIKE '%b2.stl%'")));
                 Assert.Equal(3, Convert.ToInt32(Database.Scalar(db, "SELECT COUNT(*) FROM [PubQueue] WHERE [APPLICATION_ID] = 'Sentinel'")));
-                // heartbeats every 2 s keep the service alive past its 9 s window
+                // heartbeats every 2 s keep the service alive past its 5 s window (interval 0)
                 Assert.True(sentinel.Status.IsAlive);
             }
             finally
@@ -206,6 +208,17 @@ namespace Backend.Tests
                 host.Stop();
                 AppDomain.Unload(domain);
             }
+        }
+
+        [Fact]
+        public void StopAfterAFailedStartEndsTheConsoleRun()
+        {
+            // the tests' config has no publisher_queue connection string, so the core starts no cycles
+            var stopped = new AutoResetEvent(false);
+            var core = new SentinelServiceCore();
+            core.Start(stopped);
+            core.Stop();
+            Assert.True(stopped.WaitOne(0));
         }
 
         [Fact]
