@@ -33,8 +33,8 @@ namespace pellenix.publisher.plugins
         }
 
         /// <summary>
-        /// Returns false when the uploader or connection file path is missing from the registry, or
-        /// when the upload times out.
+        /// Returns false when the uploader or connection file path is missing from the registry,
+        /// when the upload times out, or when it fails with an exception.
         /// </summary>
         bool IPublishingAction.ExecutePostPublishing(PublishingJob job, ref PublishingResult result)
         {
@@ -163,6 +163,9 @@ namespace pellenix.publisher.plugins
                         log.Error(string.Format("Inner exception: {0}", ex.InnerException.Message));
                     }
                 }
+
+                // e.g. the uploader could not be started: nothing was uploaded
+                return false;
             }
 
             return true;

@@ -9,6 +9,7 @@ using System.Xml.Linq;
 using Microsoft.Win32;
 using pellenix.publisher.service;
 using pellenix.publisher.service.system;
+using pellenix.publisher.system;
 using Xunit;
 
 namespace Backend.Tests
@@ -98,6 +99,13 @@ namespace Backend.Tests
                     PubServiceStatus status = manager.Status;
                     Assert.Equal("Alive", status.RunningState);
                     Assert.Equal("1 (50%)", status.SuccessRate);
+
+                    // an uploader that can't be started is a failed upload
+                    key.SetValue("ObnoLio.FileUploader.exe", Path.Combine(folder, "missing.sh"));
+                    var plugin = (IPublishingAction)Activator.CreateInstanceFrom(Path.Combine(Path.GetDirectoryName(ServiceExe),
+                        "PubCorePlugin.ObnoLio.CentroConnectorV5.dll"), "pellenix.publisher.plugins.ObnoLioCentroConnectorV5").Unwrap();
+                    PublishingResult none = null;
+                    Assert.False(plugin.ExecutePostPublishing(new PublishingJob(Job(source, source + ".3D")), ref none));
                 }
                 finally
                 {
