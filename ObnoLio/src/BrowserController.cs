@@ -1163,8 +1163,8 @@ namespace ObnoLio
             // Ignore parts that are in the selection set already
             if (selectedPartsList.Contains(selectedPart))
                 return;
-            // Add in the indicated selection
-            if (orderedPartsList.Contains(selectedPart)) selectedPartsList.Add(selectedPart);
+            // Add in the indicated selection (before the first query there is no dataset)
+            if (orderedPartsList != null && orderedPartsList.Contains(selectedPart)) selectedPartsList.Add(selectedPart);
         }
 
         /// <summary>
@@ -1417,7 +1417,7 @@ namespace ObnoLio
         protected ArrayList orderedPartsList;
 
         // Selected parts that will be highlighted
-        protected ArrayList selectedPartsList;
+        protected ArrayList selectedPartsList = new ArrayList();
 
         // Highlighted part that has a small blocker
         protected Part highlightedPart;

@@ -302,7 +302,7 @@ namespace ObnoLio
         /// <param name="sourceSegmentKey">The Hoops segment holding the mesh to decimate.</param>
         /// <param name="destinationFileFullName">The full filename to use when the resulting mesh should be written to file(as a .HSF).</param>
         /// <param name="percentageToDecimate">The percentage of mesh should get decimated.</param>
-        /// <returns>The decimated Mesh</returns>
+        /// <returns>The decimated Mesh, null when decimating or writing the file fails</returns>
         public static Mesh DecimateSegmentIntoHSFFile(int sourceSegmentKey, string destinationFileFullName, float percentageToDecimate)
         {
             Mesh RetVal = null;
@@ -321,8 +321,10 @@ namespace ObnoLio
                     //Finally decimate the shell into the out put segment
                     RetVal = DecimateSegment(sourceSegmentKey, destinationSegmentKey, percentageToDecimate);
 
-                    // This statement writes out the HSF in the tempImports directory
-                    HCSSTREAM.HTK_Write_Stream_File(destinationFileFullName);
+                    // This statement writes out the HSF in the tempImports directory; a file that
+                    // is not written gives null, as a failed decimation does
+                    if (HCSSTREAM.HTK_Write_Stream_File(destinationFileFullName) != TK_Status.TK_Complete)
+                        RetVal = null;
 
                 }
                 catch
@@ -454,7 +456,7 @@ namespace ObnoLio
         /// <param name="sourceMesh">The mesh to decimate</param>
         /// <param name="destinationFileFullName">where the new Hoops Stream File (.HSF) should be saved</param>
         /// <param name="percentageToDecimate">The percentage of the mesh that should be decimated</param>
-        /// <returns>The decimated Mesh</returns>
+        /// <returns>The decimated Mesh, null when decimating or writing the file fails</returns>
         public static Mesh DecimateMeshIntoHSFFile(Mesh sourceMesh, string destinationFileFullName, float percentageToDecimate)
         {
             HCS.Open_Segment("?Include Library");

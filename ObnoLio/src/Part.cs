@@ -187,7 +187,9 @@ namespace ObnoLio
 			set
 			{
 				// Setting the mesh re-serialises the current state into byte arrays and forces
-				// InternallyStored.
+				// InternallyStored. A LocallyCached part is read back first, so the cache file's
+				// old mesh does not replace the new one.
+				if (PartState.LocallyCached == partState_) MakeInternallyStored();
 				mesh_ = value;
 				MakeInternallyStored();
 			}
@@ -221,6 +223,7 @@ namespace ObnoLio
 			}
 			set
 			{
+				if (PartState.LocallyCached == partState_) MakeInternallyStored();
 				bitmap_ = value;
 				MakeInternallyStored();
 			}
@@ -261,7 +264,8 @@ namespace ObnoLio
 		#region Methods
 		/// <summary>
 		/// Writes mesh and bitmap bytes to uniquely named files, then frees the byte arrays and
-		/// marks the part LocallyCached. An empty directory leaves everything unchanged.
+		/// marks the part LocallyCached. An empty directory leaves everything unchanged; a failed
+		/// write leaves the part InternallyStored with its byte arrays.
 		/// </summary>
 		public void MakeLocallyCached(string directoryToSaveTo)
 		{
@@ -305,20 +309,19 @@ namespace ObnoLio
 					bitmapFileInfo_ = new FileInfo(fileName);
 
 				}
+
+				// Go ahead and drop the data as it should now be on the disk
+				meshData_ = null;
+				bitmapData_ = null; // There maybe GDI errors when this occurs in the GC as something in the Bitmap may not be destroyed
 			}
 
 			catch(Exception)
 			{
-				// Maybe internal swallowing may not be so good idea.
+				// The data stays in memory, so the part is not marked LocallyCached.
+				return;
 			}
 			finally
 			{
-				// Go ahead and drop the data as it should now be on the disk
-				meshData_ = null;
-				// The byte arrays are cleared even when a write failed, and the state still
-				// becomes LocallyCached, so a failed write can leave the part without data.
-				bitmapData_ = null; // There maybe GDI errors when this occurs in the GC as something in the Bitmap may not be destroyed
-				
 				// Wish there was some better way here, probably I am just bad at GC!
 				GC.Collect();
 			}
@@ -346,6 +349,8 @@ namespace ObnoLio
 				// Both GloballyCached and InternallyStored parts are written to disk first so that
 				// file names exist to build URIs from.
 				MakeLocallyCached(directoryToSaveTo);
+				// A failed write leaves the part InternallyStored, so it keeps its data and no URIs.
+				if (PartState.InternallyStored == partState_) return;
 			}
 
 			if (PartState.LocallyCached == partState_)
@@ -726,7 +731,10 @@ namespace ObnoLio
 			return outPath;
 		}
 
-		public static void SaveToXml(Part partToSave, string destinationFileName)
+		/// <summary>
+		/// False when the file could not be written in full.
+		/// </summary>
+		public static bool SaveToXml(Part partToSave, string destinationFileName)
 		{
 			try
 			{
@@ -736,10 +744,11 @@ namespace ObnoLio
 
 				xser.Serialize(stream, partToSave);
 				stream.Close();
+				return true;
 			}
 			catch
 			{
-				// Do nothing but eat it dude!
+				return false;
 			}
 		}
 

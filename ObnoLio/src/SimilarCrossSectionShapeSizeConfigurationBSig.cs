@@ -20,11 +20,10 @@ namespace ObnoLio
 
 		private void Init()
 		{
-			// Index 15 appears twice, so that criterion is counted twice in the comparison.
 			_criteriaIndicesToUse = new int[] { 
 			2,3,4,5,6,
 			10,11,12,13,14,15,
-			15,
+			16,
 			17,
 			21,
 			23,

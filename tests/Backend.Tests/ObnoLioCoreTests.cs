@@ -104,6 +104,10 @@ namespace Backend.Tests
             Mesh back = MeshLoader.LoadMeshFromHSFMeshData(data);
             AssertBox(back);
             Assert.Equal(Triangles(mesh), Triangles(back));
+
+            // decimating into a file that can't be written gives no mesh
+            Assert.NotNull(HoopsTranslator.DecimateMeshIntoHSFFile(mesh, Path.Combine(dir, "d.hsf"), 50));
+            Assert.Null(HoopsTranslator.DecimateMeshIntoHSFFile(mesh, Path.Combine(dir, "missing", "d.hsf"), 50));
         }
 
         static IEnumerable<(Vertex, Vertex, Vertex)> Triangles(Mesh m) => m.Faces.Select(f => (m.Vertices[f.V0], m.Vertices[f.V1], m.Vertices[f.V2]));
@@ -148,6 +152,9 @@ namespace Backend.Tests
             Assert.Equal((1.0, 1.0, 1.0), (small.criteriaValues[1], small.criteriaValues[2], small.criteriaValues[3]), new TupleTolerance());
             var tetra = new BasicSignature(MeshLoader.LoadFromCADFile(new FileInfo(WriteAsciiStl(Programs.TempFolder(), "t.stl", Tetrahedron(10)))));
             Assert.True(shape.CalculateDistanceBetween(small, tetra) > 0.1);
+            // the cross-section shape-and-size configuration is the cross-section shape and the size criteria, each once
+            Assert.Equal(new SimilarCrossSectionShapeConfigurationBSig(small, false).CalculateDistanceSquaredBetween(small, large) + size.CalculateDistanceSquaredBetween(small, large),
+                new SimilarCrossSectionShapeSizeConfigurationBSig(small, false).CalculateDistanceSquaredBetween(small, large), 6);
         }
 
         static Mesh Box(float x, float y, float z) =>
@@ -220,6 +227,28 @@ namespace Backend.Tests
 
             var range = new SizeRange { XLow = 25, XHigh = 35, YLow = 5, YHigh = 15, ZLow = 15, ZHigh = 25 };
             Assert.Equal(new[] { "a.stl" }, Names(store.RunSizeFilter(range).OrderedPartsList));
+        }
+
+        [Fact]
+        public void PartCacheKeepsTheDataAndTheNewMesh()
+        {
+            string dir = Programs.TempFolder();
+            ArrayList parts = Parts(dir);
+            Part a = (Part)parts[0], d = (Part)parts[3];
+            // a file stands where the cache folder goes: the part keeps its data in memory
+            a.MakeLocallyCached(Path.Combine(dir, "a.stl"));
+            Assert.Equal(PartState.InternallyStored, a.PartState);
+            a.DropMesh();
+            AssertBox(a.Mesh);
+
+            // a mesh set on a cached part is the one its data holds
+            a.MakeLocallyCached(Path.Combine(dir, "cache"));
+            Assert.Equal(PartState.LocallyCached, a.PartState);
+            a.Mesh = d.Mesh;
+            Assert.Equal(Triangles(d.Mesh), Triangles(MeshLoader.LoadMeshFromHSFMeshData(a.MeshData)));
+
+            Assert.True(Part.SaveToXml(a, Path.Combine(dir, "a.xml")));
+            Assert.False(Part.SaveToXml(a, Path.Combine(dir, "missing", "a.xml")));
         }
 
         [Fact]

@@ -135,6 +135,11 @@ namespace Backend.Tests
         {
             InBrowser((browser, display) =>
             {
+                // before any query a key or a sheet move selects nothing
+                browser.KeyDown(new KeyEventArgs(Keys.X));
+                browser.SheetForward();
+                Assert.Empty(browser.SelectedPartsList);
+
                 browser.RunSortingQuery(parts, new AscendingAlphabeticNameConfiguration(false), "sorted");
                 browser.Render();
                 // the layout starts on the middle cell (1, 1) of sheet 0: a a2 / b c, then d on sheet 1
