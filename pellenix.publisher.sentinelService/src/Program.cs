@@ -96,11 +96,9 @@ namespace pellenix.publisher.sentinelService
                         userName = "/Username=" + args[1];
                         msgPellenix = msgPellenix + "\r\n" + userName;
                     }
-                    string password = string.Empty;
                     if (args.Length > 2)
                     {
                         ProjectInstaller.AccountPassword = args[2];
-                        msgPellenix = msgPellenix + "\r\n" + password;
                     }
 
                     // service executable name
@@ -108,7 +106,7 @@ namespace pellenix.publisher.sentinelService
                     // When no account is given, userName stays an empty string and is still passed
                     // in the array. The password is never passed: the installer writes its context
                     // parameters to the log file, so ProjectInstaller.AccountPassword carries it.
-                    string[] cmdline = { "/LogFile=PubSentinelServiceInstall.log", userName, password };
+                    string[] cmdline = { "/LogFile=PubSentinelServiceInstall.log", userName };
 
                     // The installer loads this same executable, so the RunInstaller-marked
                     // ProjectInstaller inside it does the work.
@@ -176,18 +174,16 @@ namespace pellenix.publisher.sentinelService
                         userName = "/Username=" + args[1];
                         msgPellenix = msgPellenix + "\r\n" + userName;
                     }
-                    string password = string.Empty;
                     if (args.Length > 2)
                     {
                         ProjectInstaller.AccountPassword = args[2];
-                        msgPellenix = msgPellenix + "\r\n" + password;
                     }
 
                     // service executable name
                     string serviceExe = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     // Same argument form as install, but the log goes to a separate uninstall
                     // file.
-                    string[] cmdline = { "/LogFile=PubSentinelServiceUninstall.log", userName, password };
+                    string[] cmdline = { "/LogFile=PubSentinelServiceUninstall.log", userName };
 
                     AssemblyInstaller installer = new AssemblyInstaller(serviceExe, cmdline);
 

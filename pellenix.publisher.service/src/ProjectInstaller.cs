@@ -26,8 +26,9 @@ namespace pellenix.publisher.service
 
         public override void Install(System.Collections.IDictionary stateSaver)
         {
-        	// Context.Parameters is built from the /Username= option that Main passes in, and its keys ignore case. Without a Username, the LocalSystem account set
-        	// in InitializeComponent stays.
+        	// Context.Parameters is built from the /Username= option that Main passes in, and its
+        	// keys ignore case. Without a Username, the LocalSystem account set in
+        	// InitializeComponent stays.
         	if (Context.Parameters.ContainsKey("Username")) 
         	{
         		serviceProcessInstaller.Account = ServiceAccount.User;

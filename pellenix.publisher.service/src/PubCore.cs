@@ -303,7 +303,6 @@ namespace pellenix.publisher.service
 	 				   // both are positional, a password cannot be given without a username.
 	 				   usernameArg = "/Username=" + args[1];
 					}
-					string Password = string.Empty;
             		if (args.Length > 2) 
             		{
 					   ProjectInstaller.AccountPassword = args[2];
@@ -313,7 +312,6 @@ namespace pellenix.publisher.service
 				    {
 				        logFileArg
 				        , usernameArg
-				        , Password
 				    };
 					
 					// Reading Status on a service that does not exist throws
@@ -413,7 +411,6 @@ namespace pellenix.publisher.service
             		{
 	 				   usernameArg = "/Username=" + args[1];
 					}
-					string Password = string.Empty;
             		if (args.Length > 2) 
             		{
 					   ProjectInstaller.AccountPassword = args[2];
@@ -422,7 +419,6 @@ namespace pellenix.publisher.service
 				    {
 				        logFileArg
 				        , usernameArg
-				        , Password
 				    };
 				    
 				    string assemblyName = System.Reflection.Assembly.GetExecutingAssembly().Location;
